@@ -122,7 +122,7 @@ public class FormDictionary : Form
     // current line.
     if (this.contextMenuStrip1.Items[1].Text == "")
     {
-      tango = !(this.textBox1.SelectedText == "") ? this.textBox1.SelectedText : AppGlobals.GetLineString((Control) this.textBox1);
+      tango = !(this.textBox1.SelectedText == "") ? this.textBox1.SelectedText : AppGlobals.GetLineString(this.textBox1);
     }
     else
     {
@@ -203,7 +203,7 @@ public class FormDictionary : Form
     string str;
     if (this.contextMenuStrip1.Items[1].Text == "")
     {
-      str = !(textb.SelectedText == "") ? textb.SelectedText : AppGlobals.GetLineString((Control) textb);
+      str = !(textb.SelectedText == "") ? textb.SelectedText : AppGlobals.GetLineString(textb);
     }
     else
     {
@@ -242,7 +242,7 @@ public class FormDictionary : Form
 
   private void toolStripMenuItem3_Click(object sender, EventArgs e)
   {
-    string Match = AppGlobals.GetLineString((Control) this.textBox1);
+    string Match = AppGlobals.GetLineString(this.textBox1);
     string text = this.textBox1.SelectedText.Trim();
     if (text != "")
     {

@@ -290,7 +290,7 @@ namespace Bing
         /// </summary>
         private static bool ContainsTransparentPixel(MagickImage image)
         {
-            using (IPixelCollection<ushort> pc = image.GetPixels())
+            using (IPixelCollection<byte> pc = image.GetPixels())
             {
                 foreach (var p in pc)
                 {

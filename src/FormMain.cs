@@ -32,6 +32,60 @@ namespace Bing
 {
     public partial class FormMain : Form
     {
+        string datapath = "";
+        // inject.js: the insert script ({escapedText} is replaced) and the script that reads the reply.
+        string scriptTemplate = "";
+        string scriptSyutoku = "";
+        DataTable dtNini = new DataTable();
+        string openfileNameTango = "";
+        int idougo = 0;
+        CancellationTokenSource cts;
+        SpeechSynthesizer synthSpeak;
+        SpeechSynthesizer synthRecord;
+        string[] textLines;
+        int currentLine = 0;
+        bool isPaused = false;
+        Stopwatch stopwatch;
+        System.Windows.Forms.Timer elapsedTimer;
+
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+
+        private async void FormMain_Load(object sender, EventArgs e)
+        {
+            gro.formMain = this;
+            datapath = gro.dbFilePath = SetConfig.Load(Application.StartupPath);
+            Directory.CreateDirectory(gro.htmlPath);
+            Directory.CreateDirectory(gro.mp3Path);
+            Directory.CreateDirectory(Application.StartupPath + "\\pic");
+            string dbFile = Path.Combine(Application.StartupPath, "pathData", "ZITEN.FBN");
+            gro.conString = gro.conString2 = Func.GetConnectionString(dbFile);
+            if (!File.Exists(dbFile)) DB.CreateDatabase();
+
+            txtBody.Text = File.ReadAllText(datapath + "\\Body.txt");
+            txtPrP1.Text = File.ReadAllText(datapath + "\\prompt1.txt");
+            textURL_ChatGPT.Text = SetConfig.URL_ChatGPT;
+            for (int i = -10; i <= 10; i++) comboSpeed.Items.Add(i.ToString());
+            comboSpeed.SelectedItem = "0";
+            comKind.Items.AddRange(new object[] { "", "1", "2", "3", "4", "5" });
+
+            // inject.js: "// version: x", then the insert script after //==INSERT==, the read script after //==READ==.
+            string[] inject = File.ReadAllText(datapath + "\\inject.js").Split(new[] { "//==INSERT==", "//==READ==" }, StringSplitOptions.None);
+            labelSyutokuMoziretuVer.Text = inject[0].Replace("// version:", "").Trim();
+            scriptTemplate = inject[1].Trim();
+            scriptSyutoku = inject[2].Trim();
+            await webView2.EnsureCoreWebView2Async(null);
+            webView2.CoreWebView2.Navigate(textURL_ChatGPT.Text);
+        }
+
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            SetConfig.URL_ChatGPT = textURL_ChatGPT.Text;
+            SetConfig.Save();
+        }
+
         // プロンプト作成
 
         private async void MakePrompt(string s)

@@ -3,6 +3,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
+namespace Bing
+{
 /// <summary>
 /// A RichTextBox with a panel on its left that draws the line numbers. Common properties are passed
 /// through to the inner text box.
@@ -168,4 +170,5 @@ public class LineNumberedRichTextBox : UserControl
     // もろもろ操作したい場合はこれで内部コントローラを取得するしかないかも。
     // 中途半端ならいっそテンプレートスタイル（コントローラを継承する）の方が楽かも
     public RichTextBox InnerRichTextBox { get => this.richTextBox; }
+}
 }
