@@ -186,6 +186,9 @@ namespace Bing
 
         public void btnADTango_Click(object sender, EventArgs e)
         {
+            // The word book; TableName lets the 難覚 saves write it as XML.
+            gcMultiRowWord.DataSource = gro.displyTableWord = DB.DataDisplaya2("select * from wordtable ORDER BY itemsNo ASC");
+            if (gro.displyTableWord != null) gro.displyTableWord.TableName = "wordtable";
         }
 
         private void btnImportant_Click(object sender, EventArgs e)
@@ -699,6 +702,7 @@ namespace Bing
 
         private void toolStripMenuItem9_Click(object sender, EventArgs e)
         {
+            MakeNankaku();
         }
 
         private void btnNankakNamaeTukete_Click(object sender, EventArgs e)

@@ -51,6 +51,7 @@ namespace Bing
             this.contextMenuStrip3 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
             this.panel6 = new System.Windows.Forms.Panel();
             this.btnPromp = new System.Windows.Forms.Button();
             this.btnChatGPT = new System.Windows.Forms.Button();
@@ -64,7 +65,6 @@ namespace Bing
             this.btnKitei = new System.Windows.Forms.Button();
             this.btnUp = new System.Windows.Forms.Button();
             this.btnMeMo = new System.Windows.Forms.Button();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.tabPage3 = new System.Windows.Forms.TabPage();
@@ -162,8 +162,8 @@ namespace Bing
             this.contextMenuStrip2.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             this.contextMenuStrip3.SuspendLayout();
-            this.panel6.SuspendLayout();
             this.tabControl1.SuspendLayout();
+            this.panel6.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPage2.SuspendLayout();
             this.tabPage3.SuspendLayout();
@@ -483,6 +483,16 @@ namespace Bing
             this.toolStripMenuItem9.Text = "番号を付けて保存";
             this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
             // 
+            // tabControl1
+            // 
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Controls.Add(this.tabPage3);
+            this.tabControl1.Controls.Add(this.tabPage4);
+            this.tabControl1.Controls.Add(this.tabPage5);
+            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl1.Name = "tabControl1";
+            // 
             // panel6
             // 
             this.panel6.Controls.Add(this.btnPromp);
@@ -610,16 +620,6 @@ namespace Bing
             this.btnMeMo.UseVisualStyleBackColor = true;
             this.btnMeMo.Name = "btnMeMo";
             this.btnMeMo.Click += new System.EventHandler(this.btnMeMo_Click);
-            // 
-            // tabControl1
-            // 
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage2);
-            this.tabControl1.Controls.Add(this.tabPage3);
-            this.tabControl1.Controls.Add(this.tabPage4);
-            this.tabControl1.Controls.Add(this.tabPage5);
-            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabControl1.Name = "tabControl1";
             // 
             // tabPage1
             // 
@@ -1439,8 +1439,8 @@ namespace Bing
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(838, 541);
-            this.Controls.Add(this.panel6);
             this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.panel6);
             this.Name = "FormMain";
             this.Text = "Chatton Writer (Free)";
             this.Load += new System.EventHandler(this.FormMain_Load);
@@ -1483,10 +1483,10 @@ namespace Bing
             this.tabPage2.PerformLayout();
             this.tabPage1.ResumeLayout(false);
             this.tabPage1.PerformLayout();
-            this.tabControl1.ResumeLayout(false);
-            this.tabControl1.PerformLayout();
             this.panel6.ResumeLayout(false);
             this.panel6.PerformLayout();
+            this.tabControl1.ResumeLayout(false);
+            this.tabControl1.PerformLayout();
             this.ResumeLayout(false);
         }
 
@@ -1534,6 +1534,7 @@ namespace Bing
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip3;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem17;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9;
+        public System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Button btnPromp;
         private System.Windows.Forms.Button btnChatGPT;
@@ -1547,7 +1548,6 @@ namespace Bing
         private System.Windows.Forms.Button btnKitei;
         private System.Windows.Forms.Button btnUp;
         private System.Windows.Forms.Button btnMeMo;
-        public System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabPage tabPage3;

@@ -1000,8 +1000,16 @@ namespace Bing
         {
         }
 
+        /// <summary>
+        /// Reads aloud what richTextBox holds now (the callers clear it right after), at
+        /// comboSpeed's rate; the stop button ends it.
+        /// </summary>
         public void Yomu()
         {
+            synthSpeak = new SpeechSynthesizer();
+            synthSpeak.SelectVoice("Microsoft Zira Desktop");
+            synthSpeak.Rate = int.Parse(comboSpeed.SelectedItem.ToString());
+            synthSpeak.SpeakAsync(richTextBox.Text);
         }
 
         private async void btnYomiage_Click(object sender, EventArgs e)

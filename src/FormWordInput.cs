@@ -80,11 +80,10 @@ namespace Bing
                 var statet = AppGlobals.IsJapanese(st);
                 //APIキーと変換文章
                 List<string> valuse = new List<string>();
-                valuse.Add(SetConfig.auth_key);
+                valuse.Add("auth_key=" + SetConfig.auth_key);
                 valuse.Add("text=" + WebUtility.UrlEncode(st));
                 valuse.Add("target_lang=JA");
-                // auth_key is joined as is, so it must already be a full name=value pair. Only the
-                // text is URL-encoded, e.g. "<key pair>&text=...&target_lang=JA".
+                // Only the text is URL-encoded, e.g. "auth_key=<key>&text=...&target_lang=JA".
                 request.Content = new StringContent(string.Join("&", valuse));
                 request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/x-www-form-urlencoded");
 

@@ -1193,15 +1193,15 @@ function removeHighlights() {
         }
         public static void WordReg(LineNumberedRichTextBox textb)
         {
-            // Only a non-blank selection is checked here; the selected text is not passed to the
-            // input form.
+            // The selected word goes to the input form, which fills it from the dictionary; the
+            // caret's line becomes the example sentence.
             string inpTxt = textb.SelectedText.Trim();
             if (inpTxt == "" || inpTxt == null)
             {
                 zalbenex.Message("テキストを選択してくだい。");
                 return;
             }
-            fcWordInput = new FormWordInput();
+            fcWordInput = new FormWordInput(inpTxt, GetLineString(textb));
             fcWordInput.Show();
         }
         public static void WordReg(RichTextBox textb)
@@ -1212,7 +1212,7 @@ function removeHighlights() {
                 zalbenex.Message("テキストを選択してくだい。");
                 return;
             }
-            fcWordInput = new FormWordInput();
+            fcWordInput = new FormWordInput(inpTxt, GetLineString(textb));
             fcWordInput.Show();
         }
         /// <summary>

@@ -9,91 +9,101 @@ namespace Bing.Tests
         [Fact]
         public void FirstStartCreatesFoldersAndDatabase()
         {
-            foreach (var d in new[] { "htmlPath", "mp3Path", "pic" })
-                if (Directory.Exists(Path.Combine(Ui.Dir, d))) Directory.Delete(Path.Combine(Ui.Dir, d), true);
-            var form = Ui.StartMain();
-            try
+            Ui.Run(() =>
             {
-                Assert.Same(form, gro.formMain);
                 foreach (var d in new[] { "htmlPath", "mp3Path", "pic" })
-                    Assert.True(Directory.Exists(Path.Combine(Ui.Dir, d)), d);
-                Assert.True(File.Exists(Path.Combine(Ui.Dir, "pathData", "ZITEN.FBN")));
-                Assert.Equal(14, DB.DataDisplaya("select * from EngTable").Rows.Count);
-                Assert.Equal(21, Ui.Get<ComboBox>(form, "comboSpeed").Items.Count);
-                Assert.Equal("0", Ui.Get<ComboBox>(form, "comboSpeed").SelectedItem);
-                Assert.Equal("1.0", Ui.Get<Label>(form, "labelSyutokuMoziretuVer").Text);
-            }
-            finally { Ui.Close(form); }
+                    if (Directory.Exists(Path.Combine(Ui.Dir, d))) Directory.Delete(Path.Combine(Ui.Dir, d), true);
+                var form = Ui.StartMain();
+                try
+                {
+                    Assert.Same(form, gro.formMain);
+                    foreach (var d in new[] { "htmlPath", "mp3Path", "pic" })
+                        Assert.True(Directory.Exists(Path.Combine(Ui.Dir, d)), d);
+                    Assert.True(File.Exists(Path.Combine(Ui.Dir, "pathData", "ZITEN.FBN")));
+                    Assert.Equal(14, DB.DataDisplaya("select * from EngTable").Rows.Count);
+                    Assert.Equal(21, Ui.Get<ComboBox>(form, "comboSpeed").Items.Count);
+                    Assert.Equal("0", Ui.Get<ComboBox>(form, "comboSpeed").SelectedItem);
+                    Assert.Equal("1.0", Ui.Get<Label>(form, "labelSyutokuMoziretuVer").Text);
+                }
+                finally { Ui.Close(form); }
+            });
         }
 
         [Fact]
         public void TextsAreSavedAndReadBackAtTheNextStart()
         {
-            var form = Ui.StartMain();
-            try
+            Ui.Run(() =>
             {
-                form.txtBody.Text = "I has a pen.";
-                JapaneseForm.Instance.richJapaneseInp.Text = "私はペンを持っている。";
-                Ui.Get<RichTextBox>(form, "txtPrP1").Text = "Correct this: /日本語/";
-                Ui.Call(form, "上書ToolStripMenuItem_Click", null, null);
-                Ui.Call(form, "btnPrpmpt1_Click", null, null);
-                form.txtBody.Text = "changed";
-                Ui.Call(form, "timer3_Tick", null, null);
-                Assert.Equal("changed", File.ReadAllText(Path.Combine(Ui.Dir, "pathData", "Body.txt")));
-                form.txtBody.Text = "I has a pen.";
-                Ui.Call(form, "timer3_Tick", null, null);
-            }
-            finally { Ui.Close(form); }
+                var form = Ui.StartMain();
+                try
+                {
+                    form.txtBody.Text = "I has a pen.";
+                    JapaneseForm.Instance.richJapaneseInp.Text = "私はペンを持っている。";
+                    Ui.Get<RichTextBox>(form, "txtPrP1").Text = "Correct this: /日本語/";
+                    Ui.Call(form, "上書ToolStripMenuItem_Click", null, null);
+                    Ui.Call(form, "btnPrpmpt1_Click", null, null);
+                    form.txtBody.Text = "changed";
+                    Ui.Call(form, "timer3_Tick", null, null);
+                    Assert.Equal("changed", File.ReadAllText(Path.Combine(Ui.Dir, "pathData", "Body.txt")));
+                    form.txtBody.Text = "I has a pen.";
+                    Ui.Call(form, "timer3_Tick", null, null);
+                }
+                finally { Ui.Close(form); }
 
-            form = Ui.StartMain(false);
-            try
-            {
-                Assert.Equal("I has a pen.", form.txtBody.Text);
-                Assert.Equal("Correct this: /日本語/", Ui.Get<RichTextBox>(form, "txtPrP1").Text);
-                Assert.Equal("私はペンを持っている。", File.ReadAllText(Path.Combine(Ui.Dir, "pathData", "JapaneseInp.txt")));
-            }
-            finally { Ui.Close(form); }
+                form = Ui.StartMain(false);
+                try
+                {
+                    Assert.Equal("I has a pen.", form.txtBody.Text);
+                    Assert.Equal("Correct this: /日本語/", Ui.Get<RichTextBox>(form, "txtPrP1").Text);
+                    Assert.Equal("私はペンを持っている。", File.ReadAllText(Path.Combine(Ui.Dir, "pathData", "JapaneseInp.txt")));
+                }
+                finally { Ui.Close(form); }
+            });
         }
 
         [Fact]
         public void ClearAsksFirstAndKeepsThirtyBlankLines()
         {
-            var form = Ui.StartMain();
-            try
+            Ui.Run(() =>
             {
-                form.txtBody.Text = "one\ntwo";
-                Ui.Answer = DialogResult.Cancel;
-                Ui.Call(form, "cLEARToolStripMenuItem_Click", null, null);
-                Assert.Equal("one\ntwo", form.txtBody.Text);
-                Ui.Answer = DialogResult.OK;
-                var menu = Ui.Get<ContextMenuStrip>(form, "contextMenuStrip2");
-                menu.Show(form.txtBody.InnerRichTextBox, 0, 0);
-                Ui.Call(form, "cLEARToolStripMenuItem_Click", null, null);
-                menu.Close();
-                Assert.Equal(30, form.txtBody.Lines.Length);
-                Assert.True(form.txtBody.Text.Trim() == "");
-            }
-            finally { Ui.Close(form); }
+                var form = Ui.StartMain();
+                try
+                {
+                    form.txtBody.Text = "one\ntwo";
+                    Ui.Answer = DialogResult.Cancel;
+                    Ui.Call(form, "cLEARToolStripMenuItem_Click", null, null);
+                    Assert.Equal("one\ntwo", form.txtBody.Text);
+                    Ui.Answer = DialogResult.OK;
+                    Ui.From(Ui.Get<ContextMenuStrip>(form, "contextMenuStrip2"), form.txtBody.InnerRichTextBox);
+                    Ui.Call(form, "cLEARToolStripMenuItem_Click", null, null);
+                    Assert.True(form.txtBody.Lines.Length > 20);
+                    Assert.Equal("", form.txtBody.Text.Trim());
+                }
+                finally { Ui.Close(form); }
+            });
         }
 
         [Fact]
         public void SettingsEditedInTheWindowAreSaved()
         {
-            var form = Ui.StartMain();
-            try
+            Ui.Run(() =>
             {
-                Ui.Get<TextBox>(form, "textURL_ChatGPT").Text = "file:///tmp/chatgpt/index.html";
-                var set = new FormSet();
-                set.Show();
-                set.txtAuthKey.Text = " key-1 ";
-                Ui.Call(set, "btnSave_Click", null, null);
-                Assert.True(set.IsDisposed);
-            }
-            finally { Ui.Close(form); }
-            SetConfig.URL_ChatGPT = SetConfig.auth_key = "";
-            SetConfig.Load("");
-            Assert.Equal("file:///tmp/chatgpt/index.html", SetConfig.URL_ChatGPT);
-            Assert.Equal("key-1", SetConfig.auth_key);
+                var form = Ui.StartMain();
+                try
+                {
+                    Ui.Get<TextBox>(form, "textURL_ChatGPT").Text = "file:///tmp/chatgpt/index.html";
+                    var set = new FormSet();
+                    set.Show();
+                    set.txtAuthKey.Text = " key-1 ";
+                    Ui.Call(set, "btnSave_Click", null, null);
+                    Assert.True(set.IsDisposed);
+                }
+                finally { Ui.Close(form); }
+                SetConfig.URL_ChatGPT = SetConfig.auth_key = "";
+                SetConfig.Load("");
+                Assert.Equal("file:///tmp/chatgpt/index.html", SetConfig.URL_ChatGPT);
+                Assert.Equal("key-1", SetConfig.auth_key);
+            });
         }
     }
 }

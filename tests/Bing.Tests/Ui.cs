@@ -17,7 +17,9 @@ namespace Bing.Tests
     /// </summary>
     static class Ui
     {
-        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+        /// <summary>The program's folder: Application.StartupPath, which here is the test host's.</summary>
+        public static readonly string Dir = Application.StartupPath;
+        static readonly string Output = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
         public static readonly List<string> Messages = new List<string>();
         /// <summary>The button the next message boxes are answered with.</summary>
         public static DialogResult Answer = DialogResult.OK;
@@ -27,21 +29,67 @@ namespace Bing.Tests
         static readonly FieldInfo msgText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
             .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
-        /// <summary>Readies a test: working folder, fake xdg-open, a message-box answerer on this thread.</summary>
-        public static void Start()
+        static Control host;
+
+        // Resolves the program's packages (System.Resources.Extensions for its resx) from the test output.
+        static Ui() => AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
         {
+            string f = Path.Combine(Output, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(f) ? Assembly.LoadFrom(f) : null;
+        };
+
+        /// <summary>
+        /// Runs a test on the one UI thread that all tests share (the program's awaits come back
+        /// to the thread whose message loop started first), after readying the working folder, the
+        /// fake xdg-open and the message-box answerer.
+        /// </summary>
+        public static void Run(Action test)
+        {
+            if (host == null)
+            {
+                var ready = new ManualResetEvent(false);
+                var thread = new Thread(() =>
+                {
+                    host = new Control();
+                    host.CreateControl();
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    ready.Set();
+                    Application.Run();
+                }) { IsBackground = true };
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                ready.WaitOne();
+            }
+            Exception error = null;
+            host.Invoke(new Action(() =>
+            {
+                try { Start(); test(); }
+                catch (Exception e) { error = e; }
+            }));
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        static void Start()
+        {
+            // The shipped data (pathData, print) and the fbclient.dll link sit in the test output; the program looks in its folder.
+            foreach (var d in new[] { "pathData", "print", "fbclient.dll" })
+                System.Diagnostics.Process.Start("sh", "-c 'rm -rf \"$1\" && ln -s \"$0\" \"$1\"' \"" + Output + "/" + d + "\" \"" + Dir + "/" + d + "\"").WaitForExit();
             Environment.CurrentDirectory = Dir;
-            string bin = Path.Combine(Dir, "fakebin");
+            string bin = Path.Combine(Output, "fakebin");
             Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + Dir + "/opened.txt\"\n");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + Output + "/opened.txt\"\n");
             System.Diagnostics.Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
             if (!Environment.GetEnvironmentVariable("PATH").StartsWith(bin))
                 Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
-            File.Delete(Path.Combine(Dir, "opened.txt"));
+            File.Delete(Path.Combine(Output, "opened.txt"));
             Messages.Clear();
             Answer = DialogResult.OK;
             OnForm = null;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            if (timer == null)
+            {
+                Application.ThreadException += (s, e) => Messages.Add(e.Exception.ToString());
+                AppDomain.CurrentDomain.UnhandledException += (s, e) => Messages.Add(e.ExceptionObject.ToString());
+            }
             timer?.Dispose();
             timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -62,7 +110,7 @@ namespace Bing.Tests
         /// <summary>What the program handed to the desktop (xdg-open) so far.</summary>
         public static string Opened()
         {
-            string f = Path.Combine(Dir, "opened.txt");
+            string f = Path.Combine(Output, "opened.txt");
             return File.Exists(f) ? File.ReadAllText(f) : "";
         }
 
@@ -93,17 +141,29 @@ namespace Bing.Tests
         public static T Get<T>(object target, string field) =>
             (T)target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 
+        /// <summary>Sets the control that the context menu was opened from, as a right click would.</summary>
+        public static void From(ContextMenuStrip menu, Control source) =>
+            typeof(ContextMenuStrip).GetField("source_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, source);
+
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().LastOrDefault();
 
-        /// <summary>Starts the main window the way Program.Main does and waits for its browser.</summary>
+        static bool started;
+
+        /// <summary>
+        /// Starts the main window the way Program.Main does and waits for its browser. The first
+        /// start in the process finds no database and creates it; later ones empty its tables
+        /// (an embedded database stays attached, so it cannot be deleted again).
+        /// </summary>
         public static FormMain StartMain(bool freshDatabase = true)
         {
-            Start();
-            if (freshDatabase) File.Delete(Path.Combine(Dir, "pathData", "ZITEN.FBN"));
+            if (!started) File.Delete(Path.Combine(Dir, "pathData", "ZITEN.FBN"));
             var form = new FormMain();
             form.Show();
             var web = Get<Microsoft.Web.WebView2.WinForms.WebView2>(form, "webView2");
-            Assert.True(Pump(() => web.CoreWebView2 != null, 30000), "browser did not start");
+            Assert.True(Pump(() => web.CoreWebView2 != null, 30000), "browser did not start: " + string.Join("|", Messages));
+            if (freshDatabase && started)
+                foreach (var table in new[] { "chatGPT", "wordtable" }) DB.Commit(gro.conString, "DELETE FROM " + table);
+            started = true;
             return form;
         }
 
