@@ -19,7 +19,7 @@ namespace Bing.Tests
     {
         /// <summary>The program's folder: Application.StartupPath, which here is the test host's.</summary>
         public static readonly string Dir = Application.StartupPath;
-        static readonly string Output = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+        static readonly string Output = Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath);
         public static readonly List<string> Messages = new List<string>();
         /// <summary>The button the next message boxes are answered with.</summary>
         public static DialogResult Answer = DialogResult.OK;
