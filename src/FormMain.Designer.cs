@@ -578,8 +578,8 @@ namespace Bing
             // 
             // checkSupplement
             // 
-            this.checkSupplement.AutoSize = true;
             this.checkSupplement.Location = new System.Drawing.Point(523, 8);
+            this.checkSupplement.Size = new System.Drawing.Size(46, 20);
             this.checkSupplement.Text = "補足";
             this.checkSupplement.UseVisualStyleBackColor = true;
             this.checkSupplement.Name = "checkSupplement";
@@ -818,8 +818,8 @@ namespace Bing
             // 
             // checkHonyaku
             // 
-            this.checkHonyaku.AutoSize = true;
             this.checkHonyaku.Location = new System.Drawing.Point(511, 7);
+            this.checkHonyaku.Size = new System.Drawing.Size(72, 20);
             this.checkHonyaku.Text = "自動翻訳";
             this.checkHonyaku.UseVisualStyleBackColor = true;
             this.checkHonyaku.Name = "checkHonyaku";
@@ -871,8 +871,8 @@ namespace Bing
             // 
             // radioChat
             // 
-            this.radioChat.AutoSize = true;
             this.radioChat.Location = new System.Drawing.Point(6, 6);
+            this.radioChat.Size = new System.Drawing.Size(76, 20);
             this.radioChat.Text = "ChatGPT";
             this.radioChat.UseVisualStyleBackColor = true;
             this.radioChat.Checked = true;
@@ -881,8 +881,8 @@ namespace Bing
             // 
             // radioBing
             // 
-            this.radioBing.AutoSize = true;
             this.radioBing.Location = new System.Drawing.Point(90, 6);
+            this.radioBing.Size = new System.Drawing.Size(52, 20);
             this.radioBing.Text = "Bing";
             this.radioBing.UseVisualStyleBackColor = true;
             this.radioBing.Name = "radioBing";
@@ -964,65 +964,65 @@ namespace Bing
             // combBeing
             // 
             this.combBeing.FormattingEnabled = true;
-            this.combBeing.Location = new System.Drawing.Point(40, 4);
-            this.combBeing.Size = new System.Drawing.Size(56, 23);
+            this.combBeing.Location = new System.Drawing.Point(36, 4);
+            this.combBeing.Size = new System.Drawing.Size(50, 23);
             this.combBeing.Name = "combBeing";
             // 
             // combEnd
             // 
             this.combEnd.FormattingEnabled = true;
-            this.combEnd.Location = new System.Drawing.Point(100, 4);
-            this.combEnd.Size = new System.Drawing.Size(56, 23);
+            this.combEnd.Location = new System.Drawing.Point(90, 4);
+            this.combEnd.Size = new System.Drawing.Size(50, 23);
             this.combEnd.Name = "combEnd";
             // 
             // checkIsHedder
             // 
-            this.checkIsHedder.AutoSize = true;
-            this.checkIsHedder.Location = new System.Drawing.Point(162, 6);
+            this.checkIsHedder.Location = new System.Drawing.Point(146, 6);
+            this.checkIsHedder.Size = new System.Drawing.Size(46, 20);
             this.checkIsHedder.Text = "全文";
             this.checkIsHedder.UseVisualStyleBackColor = true;
             this.checkIsHedder.Name = "checkIsHedder";
             // 
             // checkPiriodo
             // 
-            this.checkPiriodo.AutoSize = true;
-            this.checkPiriodo.Location = new System.Drawing.Point(218, 6);
+            this.checkPiriodo.Location = new System.Drawing.Point(200, 6);
+            this.checkPiriodo.Size = new System.Drawing.Size(46, 20);
             this.checkPiriodo.Text = "改行";
             this.checkPiriodo.UseVisualStyleBackColor = true;
             this.checkPiriodo.Name = "checkPiriodo";
             // 
             // txtFileName
             // 
-            this.txtFileName.Location = new System.Drawing.Point(276, 4);
-            this.txtFileName.Size = new System.Drawing.Size(80, 23);
+            this.txtFileName.Location = new System.Drawing.Point(254, 4);
+            this.txtFileName.Size = new System.Drawing.Size(70, 23);
             this.txtFileName.Name = "txtFileName";
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(362, 8);
+            this.label2.Location = new System.Drawing.Point(330, 8);
             this.label2.Text = "種類";
             this.label2.Name = "label2";
             // 
             // comKind
             // 
             this.comKind.FormattingEnabled = true;
-            this.comKind.Location = new System.Drawing.Point(398, 4);
-            this.comKind.Size = new System.Drawing.Size(50, 23);
+            this.comKind.Location = new System.Drawing.Point(362, 4);
+            this.comKind.Size = new System.Drawing.Size(44, 23);
             this.comKind.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comKind.Name = "comKind";
             this.comKind.SelectedIndexChanged += new System.EventHandler(this.comKind_SelectedIndexChanged);
             // 
             // txtSerch
             // 
-            this.txtSerch.Location = new System.Drawing.Point(454, 4);
-            this.txtSerch.Size = new System.Drawing.Size(120, 23);
+            this.txtSerch.Location = new System.Drawing.Point(410, 4);
+            this.txtSerch.Size = new System.Drawing.Size(100, 23);
             this.txtSerch.Name = "txtSerch";
             // 
             // radioKaitou
             // 
-            this.radioKaitou.AutoSize = true;
-            this.radioKaitou.Location = new System.Drawing.Point(580, 6);
+            this.radioKaitou.Location = new System.Drawing.Point(514, 6);
+            this.radioKaitou.Size = new System.Drawing.Size(46, 20);
             this.radioKaitou.Text = "回答";
             this.radioKaitou.UseVisualStyleBackColor = true;
             this.radioKaitou.Checked = true;
@@ -1030,24 +1030,24 @@ namespace Bing
             // 
             // radioNihongo
             // 
-            this.radioNihongo.AutoSize = true;
-            this.radioNihongo.Location = new System.Drawing.Point(636, 6);
+            this.radioNihongo.Location = new System.Drawing.Point(566, 6);
+            this.radioNihongo.Size = new System.Drawing.Size(59, 20);
             this.radioNihongo.Text = "日本語";
             this.radioNihongo.UseVisualStyleBackColor = true;
             this.radioNihongo.Name = "radioNihongo";
             // 
             // radioBikou
             // 
-            this.radioBikou.AutoSize = true;
-            this.radioBikou.Location = new System.Drawing.Point(702, 6);
+            this.radioBikou.Location = new System.Drawing.Point(632, 6);
+            this.radioBikou.Size = new System.Drawing.Size(46, 20);
             this.radioBikou.Text = "備考";
             this.radioBikou.UseVisualStyleBackColor = true;
             this.radioBikou.Name = "radioBikou";
             // 
             // btnSercg
             // 
-            this.btnSercg.Location = new System.Drawing.Point(758, 2);
-            this.btnSercg.Size = new System.Drawing.Size(60, 26);
+            this.btnSercg.Location = new System.Drawing.Point(690, 2);
+            this.btnSercg.Size = new System.Drawing.Size(56, 26);
             this.btnSercg.Text = "検索";
             this.btnSercg.UseVisualStyleBackColor = true;
             this.btnSercg.Name = "btnSercg";
@@ -1275,8 +1275,8 @@ namespace Bing
             // 
             // checkRokuon
             // 
-            this.checkRokuon.AutoSize = true;
             this.checkRokuon.Location = new System.Drawing.Point(342, 6);
+            this.checkRokuon.Size = new System.Drawing.Size(86, 20);
             this.checkRokuon.Text = "録音(MP3)";
             this.checkRokuon.UseVisualStyleBackColor = true;
             this.checkRokuon.Name = "checkRokuon";
