@@ -588,7 +588,7 @@ namespace Bing
                     }
                     else
                     {
-                        sFName = openfileNameTango;
+                        sFName = Path.GetDirectoryName(openfileNameTango);
                     }
 
                     string wFileT = "";
