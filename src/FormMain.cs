@@ -84,9 +84,6 @@ namespace Bing
         {
             SetConfig.URL_ChatGPT = textURL_ChatGPT.Text;
             SetConfig.Save();
-            // Embedded Firebird: a process that exits with pooled attachments hangs in the engine's
-            // shutdown and blocks the next start.
-            FbConnection.ClearAllPools();
         }
 
         // プロンプト作成
