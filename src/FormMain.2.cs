@@ -223,7 +223,8 @@ namespace Bing
                         fileName2 = tmpdir + @"\" + tuki + ".png";
                     }
 
-                    img.Save(fileName2);
+                    // Through a FileStream: Mono maps the backslashes there, not in libgdiplus's Save(path).
+                    using (var fs = File.Create(fileName2)) img.Save(fs, img.RawFormat);
 
                     Process.Start(tmpdir);
                 }
@@ -848,7 +849,7 @@ namespace Bing
 
         /// <summary>
         /// Moves the current row's inpData to two minutes from now. Because inpData is the row key,
-        /// this changes the key of the row, and the stored value takes the local DateTime.ToString
+        /// this changes the key of the row, and the stored value takes the yyyy/MM/dd H:mm:ss
         /// format. Quotes in the old value are doubled so it stays a valid SQL literal.
         /// </summary>
         private void ChangeDate()
@@ -861,7 +862,7 @@ namespace Bing
                 DateTime dt = DateTime.Now.AddMinutes(2);
                 string answer = gcMultiRowKamoku.GetValue(index, "textANSWER").ToString();
                 string inPdata = gcMultiRowKamoku.GetValue(index, "textINPDATA").ToString();
-                string sql = "UPDATE chatGPT " + "SET inpData='"+dt.ToString()  +"'  WHERE inpData='" + inPdata.Replace("'", "''") + "'";
+                string sql = "UPDATE chatGPT " + "SET inpData='"+dt.ToString("yyyy/MM/dd H:mm:ss")  +"'  WHERE inpData='" + inPdata.Replace("'", "''") + "'";
                 DB.Commit(gro.conString, sql);
 
             }

@@ -1678,7 +1678,8 @@ function removeHighlights() {
             // the array. If the cut splits a two-byte character, prev ends with a broken character
             // and next completes it, so both decode to the same number of characters and the
             // broken last character is removed. For example, "あい" cut at 3 gives "あ".
-            string prev = enc.GetString(bytes, 0, byteCount);
+            // Mono's Shift_JIS decoder adds a NUL after a broken last character; it is trimmed.
+            string prev = enc.GetString(bytes, 0, byteCount).TrimEnd('\0');
             string next = enc.GetString(bytes, 0, byteCount + 1);
 
             if (prev.Length == next.Length)
