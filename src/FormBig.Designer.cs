@@ -66,6 +66,7 @@ namespace Bing
             this.richTextAllDis.ReadOnly = false;
             this.richTextAllDis.Rtf = resources.GetString("richTextAllDis.Rtf");
             this.richTextAllDis.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.ForcedVertical;
+            this.richTextAllDis.ContextMenuStrip = this.contextMenuStrip1;
             this.richTextAllDis.SelectedText = "";
             this.richTextAllDis.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Left;
             this.richTextAllDis.SelectionBackColor = System.Drawing.SystemColors.Window;

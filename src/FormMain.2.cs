@@ -1109,8 +1109,8 @@ namespace Bing
             // escaped; deserializing gives the raw value to compare with "inserted". A script that
             // returns nothing or a non-string yields a value other than "inserted" and takes the
             // failure path.
-            var serializer = new JavaScriptSerializer();
-            string result = serializer.Deserialize<string>(resultJson);
+            // Mono's JavaScriptSerializer throws on a bare "null"; Json.NET reads it as null.
+            string result = JsonConvert.DeserializeObject<string>(resultJson);
             if (result != "inserted")
             {
                 flag = false;
