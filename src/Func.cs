@@ -82,7 +82,8 @@ namespace Bing
                 UserID = "SYSDBA",
                 Password = "masterkey",
                 ServerType = FbServerType.Embedded,
-                ClientLibrary = "fbclient.dll"
+                ClientLibrary = "fbclient.dll",
+                Pooling = false
             };
             return fbConnectionStringBuilder.ToString();
         }

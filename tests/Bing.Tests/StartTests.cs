@@ -84,6 +84,22 @@ namespace Bing.Tests
         }
 
         [Fact]
+        public void ClosingTheMainWindowEndsTheProcess()
+        {
+            // Bing.exe as its own process in a folder of its own, on its own X display with a window
+            // manager to close its window: its first start creates the database, then the close must end it.
+            string output = Path.GetDirectoryName(new System.Uri(typeof(FormMain).Assembly.CodeBase).LocalPath), dir = Path.Combine(Path.GetTempPath(), "bing-exit");
+            string script = "set -e; rm -rf \"$1\"; mkdir -p \"$1/pathData\"; cp -r \"$0\"/*.exe \"$0\"/*.dll \"$0\"/*.config \"$0/print\" \"$1\"\n"
+                + "cp \"$0\"/pathData/*.txt \"$0/pathData/inject.js\" \"$1/pathData\"; cd \"$1\"\n"
+                + "openbox & MONO_IOMAP=all mono Bing.exe >bing.log 2>&1 & p=$!\n"
+                + "until [ -f pathData/ZITEN.FBN ] && wmctrl -l | grep -qF \"$2\"; do sleep 0.2; done; wmctrl -c \"$2\"; wait $p";
+            var run = System.Diagnostics.Process.Start("setsid", "xvfb-run -a sh -c '" + script + "' \"" + output + "\" \"" + dir + "\" \"" + gro.thisText + "\"");
+            try { Assert.True(run.WaitForExit(120000), "Bing.exe did not end after its window closed"); }
+            finally { System.Diagnostics.Process.Start("kill", "-9 -- -" + run.Id).WaitForExit(); }
+            Assert.True(File.Exists(Path.Combine(dir, "pathData", "ZITEN.FBN")));
+        }
+
+        [Fact]
         public void SettingsEditedInTheWindowAreSaved()
         {
             Ui.Run(() =>
