@@ -82,8 +82,8 @@ namespace Bing
                 UserID = "SYSDBA",
                 Password = "masterkey",
                 ServerType = FbServerType.Embedded,
-                ClientLibrary = "fbclient.dll",
-                Pooling = false
+                Pooling = false,
+                ClientLibrary = "fbclient.dll"
             };
             return fbConnectionStringBuilder.ToString();
         }
