@@ -50,9 +50,11 @@ namespace Bing
 				WebRequest req = WebRequest.Create(adress);
 				// The timeout is 15000 ms, i.e. 15 seconds.
 				req.Timeout = 15000;
-				HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-
-                byte[] body = ReadBytes(res.GetResponseStream());
+				byte[] body;
+				using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+				{
+					body = ReadBytes(res.GetResponseStream());
+				}
                 // The body is first decoded as ASCII only to find a charset declaration, since
                 // that declaration is written in ASCII.
                 txt = System.Text.Encoding.ASCII.GetString(body);

@@ -390,7 +390,7 @@ namespace Bing
                         var reader = command.ExecuteReader();
 
                         reader.Read();
-                        int count = reader.GetInt32(0);
+                        int count = reader.IsDBNull(0) ? 0 : reader.GetInt32(0);
                         return count + 1;
                     }
                 }

@@ -223,12 +223,12 @@ public class FormDictionary : Form
     {
       if (this.contextMenuStrip1.SourceControl != null)
         text1 = this.SelectWord(this.textBox1);
-      text2 = $"https://www.google.com/search?q={text1} 意味";
+      text2 = "https://www.google.com/search?q=" + Uri.EscapeDataString(text1 + " 意味");
     }
     else
     {
       text1 = this.contextMenuStrip1.Items[1].Text;
-      text2 = $"https://www.google.com/search?q={text1} 英語";
+      text2 = "https://www.google.com/search?q=" + Uri.EscapeDataString(text1 + " 英語");
     }
     Process.Start(new ProcessStartInfo()
     {

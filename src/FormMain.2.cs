@@ -534,7 +534,7 @@ namespace Bing
                         wordSe = Func.SelectWord(txtBody, contextMenuStrip2.Items[1].Text);
                     }
                 }
-                URL = "https://www.google.com/search?q=" + wordSe + " 意味";
+                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(wordSe + " 意味");
                 if (contextMenuStrip2.Items[1].Text != "")
                 {
                     contextMenuStrip2.Items[1].Text = "";
@@ -543,7 +543,7 @@ namespace Bing
             else
             {
                 wordSe = contextMenuStrip2.Items[1].Text;
-                URL = "https://www.google.com/search?q=" + wordSe + " 英語";
+                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(wordSe + " 英語");
             }
 
             Process.Start(new ProcessStartInfo { FileName = URL, UseShellExecute = true });

@@ -121,7 +121,7 @@ namespace Bing
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
             string host = contextMenuStrip2.Items[1].Text;
-            string url = "https://www.google.com/search?q=" + host + " いらすとや";
+            string url = "https://www.google.com/search?q=" + Uri.EscapeDataString(host + " いらすとや");
             Process.Start(new ProcessStartInfo
             {
                 FileName = url,

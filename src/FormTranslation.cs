@@ -65,8 +65,7 @@ namespace Bing
         private void FormTranslation_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Bounds are saved before the copy, so they persist even when the copy throws.
-            // Clipboard.SetText rejects an empty string, so closing an empty box ends in the
-            // catch.
+            // Clipboard.SetText rejects an empty string, so an empty box is not copied.
             try
             {
                 if (isNihongo)
@@ -78,6 +77,10 @@ namespace Bing
                     SetConfig.RecTranslat2 = this.Bounds;
                 }
                 SetConfig.Save();
+                if (richJapaneseInp.Text == "")
+                {
+                    return;
+                }
                 if(richJapaneseInp.SelectedText == "")
                 {
                     Clipboard.SetText(richJapaneseInp.Text);
@@ -95,10 +98,14 @@ namespace Bing
 
         /// <summary>
         /// This is the item labelled コピー. It copies the selection, or all text when nothing is
-        /// selected.
+        /// selected; an empty box is not copied.
         /// </summary>
         private void 翻訳ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (richJapaneseInp.Text == "")
+            {
+                return;
+            }
             if (richJapaneseInp.SelectedText == "")
             {
                 Clipboard.SetText(richJapaneseInp.Text);
@@ -123,6 +130,11 @@ namespace Bing
 
         private void コピーして閉じるToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (richJapaneseInp.Text == "")
+            {
+                Close();
+                return;
+            }
             if (richJapaneseInp.SelectedText == "")
             {
                 Clipboard.SetText(richJapaneseInp.Text);
@@ -154,7 +166,7 @@ namespace Bing
                     st = richJapaneseInp.SelectedText;
                 }
                 AppGlobals.Translat(st, "", false);
-                if(contextMenuStrip1.Items[1].Text != "")
+                if(contextMenuStrip1.Items[1] is ToolStripTextBox && contextMenuStrip1.Items[1].Text != "")
                 {
                     contextMenuStrip1.Items[1].Text = "";
                 }

@@ -67,8 +67,6 @@ namespace Bing
         /// </summary>
         public static async void Translat(string st)
         {
-            st = st.Replace("'", "''");
-
             if (!AppGlobals.CheckAuth_key())
             {
                 return;
@@ -90,9 +88,13 @@ namespace Bing
                 var response = await httpClient.SendAsync(request);
                 //レスポンスから文章を取得
                 var responseBody = response.Content.ReadAsStringAsync().Result;
+                if (!response.IsSuccessStatusCode)
+                {
+                    CipherHelper.Message($"翻訳中にエラーが発生しました: {response.StatusCode}\n{responseBody}", MessageIcon.Stop);
+                    return;
+                }
                 var jsonResult = Newtonsoft.Json.JsonConvert.DeserializeObject(responseBody);
-                // Only the first entry of translations is read. A reply without that array throws
-                // here.
+                // Only the first entry of translations is read.
                 string transaltedText = ((Newtonsoft.Json.Linq.JObject)jsonResult)["translations"][0]["text"].ToString();
                 AppGlobals.fcWordInput.richTextYaku.Text = transaltedText;
             }
@@ -143,8 +145,12 @@ namespace Bing
                 CipherHelper.Message("意味が未入力です。", MessageIcon.Stop);
                 return;
             }
-            // A pronunciation without 【 is wrapped, so an empty box is saved as "【】" and a
-            // leftover "入力OK" as "【入力OK】".
+            // A pronunciation without 【 is wrapped, so an empty box, or one with the leftover
+            // "入力OK" marker, is saved as "【】".
+            if (txtHatuon.Text == "入力OK")
+            {
+                txtHatuon.Text = "";
+            }
             if (txtHatuon.Text.Contains("【") == false)
             {
                 txtHatuon.Text = "【" + txtHatuon.Text + "】";
@@ -168,11 +174,11 @@ namespace Bing
             // radioButton2 starts checked, so the search adds 意味 unless 発音記号 is picked.
             if (radioButton1.Checked)
             {
-                st = "https://www.google.com/search?q=" + textTango.Text + " 発音記号";
+                st = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 発音記号");
             }
             else
             {
-                st = "https://www.google.com/search?q=" + textTango.Text + " 意味";
+                st = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 意味");
             }
             var p = new ProcessStartInfo()
             {
@@ -195,9 +201,9 @@ namespace Bing
                     CipherHelper.Message("既に同一単語が入力されています", MessageIcon.Warning);
                     return;
                 }
-                else
+                else if (txtHatuon.Text == "")
                 {
-                    // A marker in the pronunciation box that a click on the meaning box clears.
+                    // A marker in an empty pronunciation box that a click on the meaning box clears.
                     txtHatuon.Text = "入力OK";
                 }
             }

@@ -200,14 +200,14 @@ namespace Bing
             if (contextMenuStrip1.Items[1].Text == "")
             {
                 selectWord= SelectWord(richJapaneseInp);
-                Url = "https://www.google.com/search?q=" + selectWord + " 英語";
+                Url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
 
             }
             else
             {
                 selectWord= contextMenuStrip1.Items[1].Text;
 
-                Url = "https://www.google.com/search?q=" + selectWord + " 英語";
+                Url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
 
             }
 

@@ -1376,10 +1376,6 @@ function removeHighlights() {
         {
             try
             {
-                // 文字列置換処理をメソッドの最初に行う
-                st = st.Replace("'", "''");
-                nihongo = nihongo.Replace("'", "''");
-
                 // 認証キーの存在チェック
                 if (!CheckAuth_key())
                     return;
@@ -1396,12 +1392,11 @@ function removeHighlights() {
                     var requestContent = new List<string>
             {
                 $"auth_key={SetConfig.auth_key}",
-                $"text={st}",
+                $"text={System.Net.WebUtility.UrlEncode(st)}",
                 $"target_lang={(isJapanese ? "EN" : "JA")}"
             };
 
-                    // The body is sent as form-urlencoded text. The values are joined as they are,
-                    // without URL-encoding.
+                    // The body is sent as form-urlencoded text; only the text needs URL-encoding.
                     request.Content = new StringContent(string.Join("&", requestContent));
                     request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/x-www-form-urlencoded");
 

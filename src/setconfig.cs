@@ -859,14 +859,13 @@ namespace Bing
 				= new XmlSerializer(typeof(SetData));
 
 
-			FileStream fs = new FileStream(fname, FileMode.Open);
-
-			// The whole SetData is replaced. Fields absent from the XML take SetData's own initial
-			// values, not the defaults set in the static constructor.
-			settei
-				= (SetData)serializer.Deserialize(fs);
-
-			fs.Close();
+			using (FileStream fs = new FileStream(fname, FileMode.Open))
+			{
+				// The whole SetData is replaced. Fields absent from the XML take SetData's own initial
+				// values, not the defaults set in the static constructor.
+				settei
+					= (SetData)serializer.Deserialize(fs);
+			}
 			return path;
 		}
 

@@ -234,7 +234,7 @@ var ieVer = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsof
 if (ieVer == null || ieVer.GetValue("IE") == null)
     return String.Empty;
     else
-    return ieVer.GetValue("IE").ToString().Substring(0, 1);
+    return ieVer.GetValue("IE").ToString().Split('.')[0];
 }
 
 public static string OpenFile(d filter)

@@ -25,7 +25,6 @@ namespace DeepL
             "answer","答え", "very","とても", "big","大きい", "small","小さい", "new","新しい" };
         static readonly Dictionary<string, string> EnJa = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         static readonly List<KeyValuePair<string, string>> JaEn = new List<KeyValuePair<string, string>>();
-        static readonly string[] Fields = { "auth_key", "text", "target_lang", "source_lang" };
 
         static DeepLServer()
         {
@@ -109,21 +108,17 @@ namespace DeepL
             ctx.Response.Close();
         }
 
-        // The program joins fields with '&' without URL-encoding, so split only before known names.
         static Dictionary<string, string> ParseForm(string body)
         {
             var form = new Dictionary<string, string>();
-            foreach (var part in Regex.Split(body, "&(?=(?:" + string.Join("|", Fields) + ")=)"))
+            foreach (var part in body.Split('&'))
             {
                 int eq = part.IndexOf('=');
-                if (eq > 0 && Fields.Contains(part.Substring(0, eq)))
-                    form[part.Substring(0, eq)] = Decode(part.Substring(eq + 1));
+                if (eq > 0)
+                    form[WebUtility.UrlDecode(part.Substring(0, eq))] = WebUtility.UrlDecode(part.Substring(eq + 1));
             }
             return form;
         }
-
-        static string Decode(string v) =>
-            Regex.IsMatch(v, "%[0-9A-Fa-f]{2}") || (v.Contains("+") && !v.Contains(" ")) ? WebUtility.UrlDecode(v) : v;
 
         static string TranslateLine(string line, bool toJa)
         {

@@ -192,6 +192,7 @@ namespace Bing.Tests
             Menu(form, "button3_Click");
             Assert.Equal(0, Count("chatGPT"));
             Assert.StartsWith("本文削除します。", Ui.Messages[0]);
+            Assert.Equal(1, DB.GetId()); // the next id of an empty table
         });
 
         [Fact]
@@ -347,6 +348,7 @@ namespace Bing.Tests
             Select(form, 2);
             Ui.Call(form, "FormMain_DragDrop", form, Drop(png));
             Assert.Equal(File.ReadAllBytes(png), (byte[])Column("imgBody", D3));
+            Assert.Equal(File.ReadAllBytes(png), (byte[])DB.SelectData(D3).Rows[0]["imgBody"]);
             Assert.Equal(1, Count("chatGPT WHERE imgBody IS NOT NULL"));
             Assert.Null(Grid(form).CurrentRow);                  // the list was shown again
 

@@ -88,6 +88,9 @@ namespace Bing.Tests
                 form.txtBody.Text = "hello world\ngood morning";
                 Assert.Equal("【訳】こんにちは 世界\n【訳】良い 朝",
                     Translated(() => Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null)).Replace("\r", ""));
+                // The text reaches the service as typed: apostrophes single, & + % intact.
+                form.txtBody.Text = "don't stop & go 1+1 100%";
+                Assert.Equal("【訳】don't stop & 行く 1+1 100%", Translated(() => Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null)));
             });
         }
 
@@ -197,6 +200,7 @@ namespace Bing.Tests
                 Assert.Equal("学校", Clipboard.GetText());
 
                 Assert.Equal("[EN] school", Translated(() => Ui.Call(fc, "翻訳ToolStripMenuItem1_Click", null, null)));
+                Assert.Equal("全翻訳", Ui.Get<ContextMenuStrip>(fc, "contextMenuStrip1").Items[1].Text);
                 Assert.StartsWith("[EN] 【訳】 school is new 。",
                     Translated(() => Ui.Call(fc, "全翻訳ToolStripMenuItem_Click", null, null)));
 
@@ -208,6 +212,14 @@ namespace Bing.Tests
                 Ui.Call(fc, "コピーして閉じるToolStripMenuItem_Click", null, null);
                 Assert.Equal("学校", Clipboard.GetText());
                 Assert.True(fc.IsDisposed);
+
+                // An empty box copies nothing: コピー does nothing, コピーして閉じる only closes.
+                en.richJapaneseInp.Text = "";
+                Ui.Call(en, "翻訳ToolStripMenuItem_Click", null, null);
+                Ui.Call(en, "コピーして閉じるToolStripMenuItem_Click", null, null);
+                Assert.Equal("学校", Clipboard.GetText());
+                Assert.True(en.IsDisposed);
+                Assert.Empty(Ui.Messages);
             });
         }
 
@@ -275,6 +287,14 @@ namespace Bing.Tests
                 Assert.StartsWith("翻訳中にエラーが発生しました: BadRequest", Ui.Messages[1]);
                 Assert.Equal(0, form.tabControl1.SelectedIndex);
                 Assert.Same(before, gro.fc);
+
+                SetConfig.auth_key = "wrong-key"; // the word window's example translation shows the refusal too
+                gro.fcWordInput = new FormWordInput("study", "We study");
+                gro.fcWordInput.Show();
+                Ui.Call(gro.fcWordInput, "btnYaku_Click", null, null);
+                Assert.True(Ui.Pump(() => Ui.Messages.Count > 2));
+                Assert.StartsWith("翻訳中にエラーが発生しました: Forbidden", Ui.Messages[2]);
+                Assert.Equal("", gro.fcWordInput.richTextYaku.Text);
             }, "wrong-key");
         }
     }

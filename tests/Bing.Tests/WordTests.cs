@@ -169,6 +169,7 @@ namespace Bing.Tests
                     var input = gro.fcWordInput;
                     Assert.True(input.Visible);
                     Assert.Equal("book|【búk】|名 本 / 動 予約する|I read a book.", Filled(input));
+                    Ui.Call(input, "btnComfirm_Click", null, null); // no repeat: the pronunciation stays
                     input.btnWordReg.PerformClick();
                     Assert.True(input.IsDisposed);
                     Assert.Equal(new[] { "book|【búk】|名 本 / 動 予約する|I read a book.|1" }, Book());
