@@ -297,8 +297,8 @@ namespace Bing
         }
 
         /// <summary>
-        /// Same as DataDisplaya but uses gro.adapter2, so the adapter from DataDisplaya stays as it
-        /// was. Both methods still replace gro.displyDataTable.
+        /// Same as DataDisplaya but uses gro.adapter2 and a table of its own, so the list's adapter
+        /// and gro.displyDataTable from DataDisplaya stay as they were.
         /// </summary>
         public static System.Data.DataTable DataDisplaya2(string sql)
         {
@@ -314,15 +314,15 @@ namespace Bing
 
                 gro.adapter2.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                gro.displyDataTable = new DataTable();
+                var table = new DataTable();
 
                 var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(gro.adapter2);
 
-                gro.adapter2.Fill(gro.displyDataTable);
+                gro.adapter2.Fill(table);
 
                 myConnection2.Close();
 
-                return gro.displyDataTable;
+                return table;
             }
             catch (Exception e)
             {
@@ -335,7 +335,7 @@ namespace Bing
         }
 
 
-        // Data Base操作時に接続されないもの
+        // Data Base操作時に接続されないもの (a look-up: its adapter and table are its own)
         public static System.Data.DataTable DataDisplaya(string sql, string conString)
         {
             try
@@ -345,20 +345,20 @@ namespace Bing
 
                 myConnection2.Open();
 
-                gro.adapter
+                var adapter
                     = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
 
-                gro.adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+                adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                gro.displyDataTable = new DataTable();
+                var table = new DataTable();
 
-                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(gro.adapter);
+                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(adapter);
 
-                gro.adapter.Fill(gro.displyDataTable);
+                adapter.Fill(table);
 
                 myConnection2.Close();
 
-                return gro.displyDataTable;
+                return table;
             }
             catch (Exception e)
             {

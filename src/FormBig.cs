@@ -150,7 +150,8 @@ namespace Bing
         {
             if (richTextAllDis.SelectedText == "")
             {
-                Clipboard.SetText(AppGlobals.GetLineString(richTextAllDis));
+                if (AppGlobals.GetLineString(richTextAllDis) != "")
+                    Clipboard.SetText(AppGlobals.GetLineString(richTextAllDis));
             }
             else
             {
@@ -315,7 +316,8 @@ namespace Bing
 
         private void 全コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(richTextAllDis.Text);
+            if (richTextAllDis.Text != "")
+                Clipboard.SetText(richTextAllDis.Text);
         }
         /// <summary>
         /// The source is chosen in this order: the menu text box, then the selection, then

@@ -138,7 +138,10 @@ public class FormDictionary : Form
   private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
   {
     if (this.textBox1.SelectedText == "")
-      Clipboard.SetText(this.textBox1.Text);
+    {
+      if (this.textBox1.Text != "")
+        Clipboard.SetText(this.textBox1.Text);
+    }
     else
       Clipboard.SetText(this.textBox1.SelectedText);
   }

@@ -114,15 +114,15 @@ namespace Bing
             {
                 if (dc.Name == "txtFooter")
                 {
-                    Clipboard.SetText(txtPrP4.Text);
+                    if (txtPrP4.Text != "") Clipboard.SetText(txtPrP4.Text);
                 }
                 else if (dc.Name == "richTextBody")
                 {
-                    Clipboard.SetText(txtPrP2.Text);
+                    if (txtPrP2.Text != "") Clipboard.SetText(txtPrP2.Text);
                 }
                 else if (dc.Name == "txtHeader")
                 {
-                    Clipboard.SetText(txtPrP1.Text);
+                    if (txtPrP1.Text != "") Clipboard.SetText(txtPrP1.Text);
                 }
                 else
                 {

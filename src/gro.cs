@@ -1098,10 +1098,12 @@ function removeHighlights() {
         /// <param name="textb"></param>
         public static void Copy(LineNumberedRichTextBox textb)
         {
-            // With no selection, the whole caret line is copied instead.
+            // With no selection, the whole caret line is copied instead; a blank line is not
+            // copied, since Clipboard.SetText rejects an empty string.
             if (textb.SelectedText == "")
             {
-                Clipboard.SetText(GetLineString(textb));
+                if (GetLineString(textb) != "")
+                    Clipboard.SetText(GetLineString(textb));
                 return;
             }
 
@@ -1113,10 +1115,12 @@ function removeHighlights() {
         /// <param name="textb"></param>
         public static void Copy(RichTextBox textb)
         {
-            // With no selection, the whole caret line is copied instead.
+            // With no selection, the whole caret line is copied instead; a blank line is not
+            // copied, since Clipboard.SetText rejects an empty string.
             if (textb.SelectedText == "")
             {
-                Clipboard.SetText(GetLineString(textb));
+                if (GetLineString(textb) != "")
+                    Clipboard.SetText(GetLineString(textb));
                 return;
             }
             Clipboard.SetText(textb.SelectedText);
@@ -1323,9 +1327,9 @@ function removeHighlights() {
                     end = s.IndexOf('\n', start);//改行位置を検索
                 }
 
-                // lineIndex starts at 1, so lineIndex - 1 indexes Lines. Any out-of-range or other
-                // failure returns "".
-                return textb.Lines[lineIndex - 1];
+                // lineIndex starts at 1, so lineIndex - 1 indexes Lines. An empty box has no lines
+                // and gives "". Any other failure is shown and returns "".
+                return textb.Lines.Length == 0 ? "" : textb.Lines[lineIndex - 1];
             }
             catch (Exception ex)
             {
@@ -1359,7 +1363,7 @@ function removeHighlights() {
                     end = s.IndexOf('\n', start);//改行位置を検索
                 }
 
-                return textb.Lines[lineIndex - 1];
+                return textb.Lines.Length == 0 ? "" : textb.Lines[lineIndex - 1];
             }
             catch (Exception ex)
             {
@@ -1688,13 +1692,13 @@ function removeHighlights() {
             // so "3.5" also loses "3.".
             allDis = Regex.Replace(allDis, @"[0-9]+[.]", "");
             string s = "";
-            s = GetByteSubstr(allDis + "\r\n\r\n" + txtTag, 280);
+            s = GetByteSubstr(allDis, 280 - Encoding.GetEncoding("Shift_JIS").GetByteCount("\r\n\r\n" + txtTag));
             StringBuilder sb = new StringBuilder();
             char[] chars = (s.ToCharArray());
             Boolean isAddString = false;
-            // The scan runs backwards, and copying starts only at the last '。' or '.'. Everything
-            // after the final sentence end is dropped, including the tag when the tag holds
-            // neither mark. Text with no sentence end gives "".
+            // The body is cut to leave room for the tag. The scan runs backwards, and copying
+            // starts only at the last '。' or '.', so a sentence cut short is dropped; the tag
+            // follows the body. Text with no sentence end gives "".
             for (int i = chars.Length - 1; i >= 0; i--)
             {
                 if (chars[i].ToString() == "。" || chars[i].ToString() == ".")
@@ -1706,7 +1710,8 @@ function removeHighlights() {
                     sb.Append(chars[i]);
                 }
             }
-            return new string(sb.ToString().Reverse().ToArray());
+            string body = new string(sb.ToString().Reverse().ToArray());
+            return body == "" ? "" : body + "\r\n\r\n" + txtTag;
         }
         public static List<string> MakeTwitterAll(string answer, string nihongo, string txtTag)
         {

@@ -270,6 +270,9 @@ namespace Bing.Tests
                     Ui.Answer = DialogResult.OK;
                     Menu(big, "cLEARToolStripMenuItem");
                     Assert.Equal("", big.richTextAllDis.Text);
+                    Menu(big, "コピーToolStripMenuItem");     // nothing to copy: the clipboard keeps its text
+                    Menu(big, "全コピーToolStripMenuItem");
+                    Assert.Equal("One.\n Two?\n 三。\n", Clipboard.GetText(), ignoreLineEndingDifferences: true);
                     Assert.Equal(2, Ui.Messages.Count);
                 }
                 finally { Ui.Close(form); }

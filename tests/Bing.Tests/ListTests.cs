@@ -160,6 +160,9 @@ namespace Bing.Tests
             Grid(form).Rows[1].Cells["textANSWER"].Value = "Edited answer.";
             Grid(form).Rows[1].Cells["texKind"].Value = "3";
             Select(form, 0);
+            gro.Dic("book");                  // a dictionary look-up and the word book in between
+            gro.formDictionary.Dispose();
+            form.btnADTango_Click(null, null);
             Menu(form, "btnUpdate_Click");
             Assert.Equal("Edited answer.", Column("answer", D2));
             Assert.Equal("3", Column("postKind", D2));
@@ -388,7 +391,7 @@ namespace Bing.Tests
             SetConfig.txtTag = "#tag";
             var copies = new Dictionary<string, string>
             {
-                ["x転記ToolStripMenuItem_Click"] = Pen,
+                ["x転記ToolStripMenuItem_Click"] = Pen + "\r\n\r\n#tag",
                 ["toolStripMenuItem15_Click"] = "https://blog.example/contents/img/pen.webp",
                 ["toolStripMenuItem16_Click"] = Pen + "\r\n\r\n" + PenJa + "\r\n\r\n↓この題材でクリック英訳⇔和訳、読み上げをします。↓\r\n[blogcard url=\"https://blog.example/pen/?lang=en\"]",
                 ["hPアドレスToolStripMenuItem_Click"] = "https://blog.example/pen/",
@@ -440,10 +443,10 @@ namespace Bing.Tests
             // Shift_JIS lengths: a full-width character counts 2, and a cut never splits one.
             Assert.Equal(new[] { "あ", "あ", "aあ", "aあい" },
                 new[] { ("あい", 2), ("あい", 3), ("aあい", 4), ("aあい", 5) }.Select(x => gro.GetByteSubstr(x.Item1, x.Item2)));
-            Assert.Equal(" I like it.  Yes.", gro.MakeTwitter280("1. I like it. 2. Yes.", "#tag"));
+            Assert.Equal(" I like it.  Yes.\r\n\r\n#tag", gro.MakeTwitter280("1. I like it. 2. Yes.", "#tag"));
             Assert.Equal("", gro.MakeTwitter280("no end", "#tag"));
             string longText = string.Concat(Enumerable.Repeat("あいうえお。", 30));   // 360 Shift_JIS bytes
-            Assert.Equal(string.Concat(Enumerable.Repeat("あいうえお。", 23)), gro.MakeTwitter280(longText, "#tag"));
+            Assert.Equal(string.Concat(Enumerable.Repeat("あいうえお。", 22)) + "\r\n\r\n#tag", gro.MakeTwitter280(longText, "#tag"));
         }
     }
 }

@@ -78,6 +78,13 @@ namespace Bing.Tests
                     Ui.Call(form, "cLEARToolStripMenuItem_Click", null, null);
                     Assert.True(form.txtBody.Lines.Length > 20);
                     Assert.Equal("", form.txtBody.Text.Trim());
+                    // Copying a blank line or an empty pane leaves the clipboard as it was.
+                    Clipboard.SetText("kept");
+                    Ui.Call(form, "コピーToolStripMenuItem_Click", null, null);
+                    Ui.Get<RichTextBox>(form, "txtPrP2").Text = "";
+                    Ui.From(Ui.Get<ContextMenuStrip>(form, "contextMenuStrip2"), Ui.Get<RichTextBox>(form, "txtPrP2"));
+                    Ui.Call(form, "全コピーToolStripMenuItem_Click", null, null);
+                    Assert.Equal("kept", Clipboard.GetText());
                 }
                 finally { Ui.Close(form); }
             });

@@ -68,6 +68,10 @@ namespace Bing.Tests
                     Assert.True(gro.formDictionary.Visible);
                     Assert.Equal("英和辞書", gro.formDictionary.Text);
                     Assert.Equal("apple【ǽpl】|名 りんご", Shown(gro.formDictionary));
+                    Clipboard.SetText("kept");   // an emptied meaning box copies nothing
+                    F<RichTextBox>(gro.formDictionary, "textBox1").Text = "";
+                    Ui.Call(gro.formDictionary, "コピーToolStripMenuItem_Click", null, null);
+                    Assert.Equal("kept", Clipboard.GetText());
                     CloseDictionary();
                     // A word typed into the menu's box is looked up instead of the selection.
                     menu.Items[1].Text = "wat";
