@@ -406,9 +406,8 @@ namespace Bing
 
             ssql = "INSERT INTO chatGPT (postKind,imgBody, inpData, title, question, answer, remarks) VALUES (@is_prohikaku,@imgBody, @inpData, @title, @question, @answer, @remarks)";
             int r = 0;
-            // The full-width space is written back into the text box, so every save attempt adds
-            // one more.
-            txtTitle.Text = "　" + txtTitle.Text;
+            // The title is saved with one leading full-width space, also when saved again.
+            txtTitle.Text = "　" + txtTitle.Text.TrimStart('　');
             try
             {
                 using (var con = new FbConnection(AppGlobals.conString))

@@ -225,6 +225,7 @@ namespace Bing
 
                     // Through a FileStream: Mono maps the backslashes there, not in libgdiplus's Save(path).
                     using (var fs = File.Create(fileName2)) img.Save(fs, img.RawFormat);
+                    img.Dispose();
 
                     Process.Start(tmpdir);
                 }
@@ -656,7 +657,7 @@ namespace Bing
                 }
                 else
                 {
-                    opFileDlg.InitialDirectory = openfileNameTango;
+                    opFileDlg.InitialDirectory = Path.GetDirectoryName(openfileNameTango);
                 }
                 opFileDlg.Filter = "XMLファイル(*.xml)|*.xml;";
                 // The filter has only one entry, so index 2 falls back to the first filter.
@@ -842,6 +843,7 @@ namespace Bing
         private void toolStripMenuItem15_Click(object sender, EventArgs e)
         {
             //まず選択しているを内容取得
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string kotoba = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             Clipboard.SetText("https://blog.example/contents/img/"+kotoba);
@@ -976,6 +978,7 @@ namespace Bing
 
         private void hPアドレスToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             web = web.Replace(".webp","");
@@ -989,6 +992,7 @@ namespace Bing
         /// </summary>
         private void sHPアドレスToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             web = web.Replace(".webp", "");
@@ -1006,6 +1010,7 @@ namespace Bing
 
         private void sLinkToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             web = web.Replace(".webp", "");
@@ -1028,6 +1033,7 @@ namespace Bing
         private void 日付ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //まず選択しているを内容取得
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string kotoba = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             Clipboard.SetText(kotoba.Replace(".webp", ""));
@@ -1046,6 +1052,7 @@ namespace Bing
 
         private void toolStripMenuItem21_Click(object sender, EventArgs e)
         {
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             web = web.Replace(".webp", "");
@@ -1064,6 +1071,7 @@ namespace Bing
 
         private void toolStripMenuItem22_Click(object sender, EventArgs e)
         {
+            if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
             web = web.Replace(".webp", "");

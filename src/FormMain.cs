@@ -110,9 +110,9 @@ namespace Bing
 
             txtBody.Text = gro.AddTen(txtBody.Text,false);
 
-            // "/日本語/" in the template is replaced by the Japanese text. ".." is collapsed before
-            // "...", so "..." first becomes ".." rather than ".".
-            string nakammi = s.Replace("/日本語/", nihongo).Replace("..", ".").Replace("...", ".") + "\r\n" +
+            // "/日本語/" in the template is replaced by the Japanese text. "..." is collapsed before
+            // "..", so both become ".".
+            string nakammi = s.Replace("/日本語/", nihongo).Replace("...", ".").Replace("..", ".") + "\r\n" +
             $"-----------------------------\r\n" + txtBody.Text;
 
             // Nothing is copied to the clipboard and the reply is not fetched if submission fails.
@@ -1061,11 +1061,12 @@ namespace Bing
                         if (cts.Token.IsCancellationRequested)
                             break;
 
-                        // While paused, this loop polls every 200 ms. Cancellation is only checked
-                        // before the pause wait, so a stop requested during a pause takes effect
-                        // once the pause ends.
+                        // While paused, this loop polls every 200 ms. A stop during a pause clears
+                        // the pause, and the loop ends here without reading the next line.
                         while (isPaused)
                             await Task.Delay(200); // ポーズ中は待機
+                        if (cts.Token.IsCancellationRequested)
+                            break;
                         string line = textLines[currentLine];
                         // The worker runs off the UI thread, so progress updates are marshalled
                         // back with Invoke.
@@ -1141,6 +1142,7 @@ namespace Bing
                     {
                         zalbenex.Message("読み上げが完了しました");
                         textPassTime.Enabled = true;
+                        btnYomiage.Enabled = true;
                         btnPause.Text = "一時停止";
                         panel13.BackColor = SystemColors.ButtonFace;
                         progressBar1.Value = 0;
@@ -1210,12 +1212,13 @@ namespace Bing
         // 停止（タスクキャンセル方式で確実に止める）
         private async void button4_Click(object sender, EventArgs e)
         {
-            // Stopping only acts while a speaking synthesizer exists. Cancel is signalled first so
-            // the loop exits at its next check. SpeakAsyncCancelAll then ends the current line,
+            // Stopping only acts while a speaking synthesizer exists. Cancel is signalled first and
+            // a pause is cleared, so the loop exits at its next check. SpeakAsyncCancelAll then ends the current line,
             // which raises SpeakCompleted and frees the awaiting task.
             if (synthSpeak != null)
             {
                 cts?.Cancel(); // タスクキャンセル指示
+                isPaused = false;
                 synthSpeak.SpeakAsyncCancelAll();
                 // The short delay gives the worker time to leave the synthesizer before it is
                 // disposed.

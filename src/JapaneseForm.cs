@@ -60,8 +60,9 @@ namespace Bing
         }
 
         /// <summary>
-        /// Closing is cancelled and the form only hidden, so the same object stays alive and
-        /// Instance returns it again. The text and bounds are saved before hiding.
+        /// Closing by the user is cancelled and the form only hidden, so the same object stays alive
+        /// and Instance returns it again; an application exit or shutdown closes it. The text and
+        /// bounds are saved before hiding.
         /// </summary>
         private void JapaneseForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -70,7 +71,7 @@ namespace Bing
             SetConfig.rect2 = this.Bounds;
             SetConfig.Save();
             this.Hide();
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         private void 上書ToolStripMenuItem_Click(object sender, EventArgs e)

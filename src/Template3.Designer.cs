@@ -174,7 +174,7 @@ namespace Bing {
             this.columnHeaderCell8.Name = "columnHeaderCell8";
             this.columnHeaderCell8.SelectionMode = MultiRowSelectionMode.None;
             this.columnHeaderCell8.Size = new System.Drawing.Size(37, 21);
-            this.columnHeaderCell8.SortCellName = "IMPORTANT";
+            this.columnHeaderCell8.SortCellName = "checkBoxCell3";
             this.columnHeaderCell8.SortMode = SortMode.Automatic;
             this.columnHeaderCell8.Style = new NamedCellStyle("HeaderCellStyle1");
             this.columnHeaderCell8.TabIndex = 9;
@@ -184,7 +184,7 @@ namespace Bing {
             this.columnHeaderCell9.Name = "columnHeaderCell9";
             this.columnHeaderCell9.SelectionMode = MultiRowSelectionMode.None;
             this.columnHeaderCell9.Size = new System.Drawing.Size(29, 21);
-            this.columnHeaderCell9.SortCellName = "IMPORTANT";
+            this.columnHeaderCell9.SortCellName = "checkBoxCell2";
             this.columnHeaderCell9.SortMode = SortMode.Automatic;
             this.columnHeaderCell9.Style = new NamedCellStyle("HeaderCellStyle1");
             this.columnHeaderCell9.TabIndex = 10;
@@ -246,7 +246,7 @@ namespace Bing {
             this.checkBoxCell2.DataField = "YOBI1";
             this.checkBoxCell2.Location = new System.Drawing.Point(659, 0);
             this.checkBoxCell2.Name = "checkBoxCell2";
-            this.checkBoxCell2.Size = new System.Drawing.Size(37, 29);
+            this.checkBoxCell2.Size = new System.Drawing.Size(29, 29);
             style7.ImeMode = System.Windows.Forms.ImeMode.Off;
             style7.TextAlign = MultiRowContentAlignment.MiddleCenter;
             this.checkBoxCell2.Style = style7;

@@ -428,6 +428,12 @@ namespace Bing.Tests
                 form.btnDsp_Click(null, null);
                 if (menu == moves[0].Item1) Assert.Equal(id, Shown(form, "textBoxCell2")[2]);
             }
+            // Shown again, no row is chosen: the link copies do nothing.
+            Clipboard.SetText("kept");
+            foreach (string menu in new[] { "toolStripMenuItem15_Click", "hPアドレスToolStripMenuItem_Click", "sHPアドレスToolStripMenuItem_Click",
+                "sLinkToolStripMenuItem_Click", "日付ToolStripMenuItem_Click", "toolStripMenuItem21_Click", "toolStripMenuItem22_Click" })
+                Menu(form, menu);
+            Assert.Equal("kept", Clipboard.GetText());
             Assert.Empty(Ui.Messages);
         });
 

@@ -140,6 +140,7 @@ namespace Bing.Tests
                     Assert.Equal(new[] { "Good morning.", "Good morning.", "How are you today?", "How are you today?" }, Spoken());
                     Assert.Equal(0, Ui.Get<ProgressBar>(form, "progressBar1").Value);
                     Assert.Equal("一時停止", Ui.Get<Button>(form, "btnPause").Text);
+                    Assert.True(Ui.Get<Button>(form, "btnYomiage").Enabled); // ready for the next reading
                     Assert.Empty(Mp3s()); // 録音 unchecked
                 }
                 finally { Close(form, path); }
@@ -202,6 +203,16 @@ namespace Bing.Tests
                     Assert.Equal("一時停止", pause.Text);
                     Assert.True(Ui.Pump(() => Ui.Messages.Contains(Done)));
                     Assert.Contains("Then the second line.", Spoken());
+
+                    // A stop during a pause ends that reading, and the next one runs.
+                    Ui.Messages.Clear();
+                    Ui.Call(form, "btnYomiage_Click", null, null);
+                    Assert.True(Ui.Pump(() => bar.Value == 1));
+                    Ui.Call(form, "btnPause_Click", null, null);
+                    Ui.Call(form, "button4_Click", null, null);
+                    var time = Ui.Get<TextBox>(form, "textPassTime");
+                    Assert.True(Ui.Pump(() => Ui.Messages.Contains(Done) && time.Text == "停止", 4000), time.Text);
+                    Assert.Equal(1, Read(form, "Once more."));
                 }
                 finally { Close(form, path); }
             });

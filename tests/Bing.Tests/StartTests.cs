@@ -47,6 +47,13 @@ namespace Bing.Tests
                     Assert.Equal("changed", File.ReadAllText(Path.Combine(Ui.Dir, "pathData", "Body.txt")));
                     form.txtBody.Text = "I has a pen.";
                     Ui.Call(form, "timer3_Tick", null, null);
+                    // The Japanese window's close button only hides it; an application exit is not held up.
+                    var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    var exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                    Ui.Call(JapaneseForm.Instance, "JapaneseForm_FormClosing", null, closing);
+                    Ui.Call(JapaneseForm.Instance, "JapaneseForm_FormClosing", null, exit);
+                    Assert.True(closing.Cancel);
+                    Assert.False(exit.Cancel);
                 }
                 finally { Ui.Close(form); }
 
