@@ -1213,8 +1213,8 @@ namespace Bing
         private async void button4_Click(object sender, EventArgs e)
         {
             // Stopping only acts while a speaking synthesizer exists. Cancel is signalled first and
-            // a pause is cleared, so the loop exits at its next check. SpeakAsyncCancelAll then ends the current line,
-            // which raises SpeakCompleted and frees the awaiting task.
+            // a pause is cleared, so the loop exits at its next check. SpeakAsyncCancelAll then
+            // ends the current line, which raises SpeakCompleted and frees the awaiting task.
             if (synthSpeak != null)
             {
                 cts?.Cancel(); // タスクキャンセル指示
