@@ -211,7 +211,7 @@ namespace Bing
 
             // The date is stored as text in yyyy/MM/dd HH:mm:ss form. The values follow the column
             // list: word, an empty phonetic, translat, then yourei into usage.
-            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','"
+            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
                    + word.Replace("'", "''") + "','"
                    + phonetic.Replace("'", "''") + "','"
                    + phonetict.Replace("'", "''") + "' ,'"
@@ -239,7 +239,7 @@ namespace Bing
             phonetic = yourei;
             // A null youreiNihongo is stored as an empty string. hon is stored as the text True or
             // False in yobi1.
-            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,important,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','"
+            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,important,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
                   + usage.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"
@@ -261,7 +261,7 @@ namespace Bing
             usage = word;
             phonetict = translat;
             phonetic = yourei;
-            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','"
+            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
                   + usage.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"
@@ -287,7 +287,7 @@ namespace Bing
             usage = word;
             phonetict = translat;
             phonetic = yourei;
-            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','"
+            string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
                   + usage.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"

@@ -109,7 +109,7 @@ namespace Bing
             using (var con = new FbConnection(AppGlobals.conString))
             using (var cmd = new FbCommand(ssql, con))
             {
-                cmd.Parameters.Add("@inpData", FbDbType.VarChar).Value = DateTime.Today.ToString("yyyy/MM/dd");
+                cmd.Parameters.Add("@inpData", FbDbType.VarChar).Value = DateTime.Today.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
                 cmd.Parameters.Add("@title", FbDbType.VarChar).Value = f1.comboAddQuestion.Text;
                 cmd.Parameters.Add("@question", FbDbType.VarChar).Value = AppGlobals.qestionText;
                 cmd.Parameters.Add("@answer", FbDbType.VarChar).Value = AppGlobals.nakammi;
@@ -392,7 +392,7 @@ namespace Bing
                 CipherHelper.Message(ex.ToString(), MessageIcon.Stop);
             }
             string inpdata = JapaneseForm.Instance.richJapaneseInp.Text;
-            string datetime = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss");
+            string datetime = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
             //サムネイル画像の取り出し
             byte[] bytes;

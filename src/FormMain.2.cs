@@ -864,7 +864,7 @@ namespace Bing
                 DateTime dt = DateTime.Now.AddMinutes(2);
                 string answer = gcMultiRowKamoku.GetValue(index, "textANSWER").ToString();
                 string inPdata = gcMultiRowKamoku.GetValue(index, "textINPDATA").ToString();
-                string sql = "UPDATE chatGPT " + "SET inpData='"+dt.ToString("yyyy/MM/dd H:mm:ss")  +"'  WHERE inpData='" + inPdata.Replace("'", "''") + "'";
+                string sql = "UPDATE chatGPT " + "SET inpData='"+dt.ToString("yyyy/MM/dd H:mm:ss", System.Globalization.CultureInfo.InvariantCulture)  +"'  WHERE inpData='" + inPdata.Replace("'", "''") + "'";
                 DB.Commit(gro.conString, sql);
 
             }
@@ -1036,7 +1036,7 @@ namespace Bing
             if (gcMultiRowKamoku.CurrentRow == null) return;
             int index = gcMultiRowKamoku.CurrentRow.Index;
             string kotoba = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
-            Clipboard.SetText(kotoba.Replace(".webp", ""));
+            if (kotoba != "") Clipboard.SetText(kotoba.Replace(".webp", ""));
             label23.Visible = true;
             timer1.Enabled = true;
         }

@@ -35,9 +35,9 @@ namespace Bing
 
         private void FormTranslation_Load(object sender, EventArgs e)
         {
-            // A saved X of zero or less counts as no saved position, so the designer's centered
-            // placement is kept.
-            if(SetConfig.RecTranslat.X > 0)
+            // A saved X of zero or less for this mode counts as no saved position, so the
+            // designer's centered placement is kept.
+            if((isNihongo ? SetConfig.RecTranslat : SetConfig.RecTranslat2).X > 0)
             {
                 if (isNihongo)
                 {

@@ -1644,10 +1644,10 @@ function removeHighlights() {
         public static string ExcludeTag(string s)
         {
             string replaceString = "";
-            replaceString = Regex.Replace(replaceString, "<br.*?>", "\r\n", RegexOptions.IgnoreCase);
+            replaceString = Regex.Replace(s, "<br.*?>", "\r\n", RegexOptions.IgnoreCase);
             // <p> becomes a break and '?' gets a break after it. A paragraph boundary "</p><p>"
             // therefore already yields a break from its <p>.
-            replaceString = s.Replace("<p>", "\r\n");
+            replaceString = replaceString.Replace("<p>", "\r\n");
             replaceString = replaceString.Replace("<br>", "\r\n");
             replaceString = replaceString.Replace("<BR>", "\r\n");
             replaceString = replaceString.Replace("</p><p>", "\r\n");
