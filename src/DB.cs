@@ -26,7 +26,7 @@ namespace Bing
 
                 + "' )";
 
-            DB.Commit(gro.conString, sql);
+            DB.Commit(AppGlobals.conString, sql);
 
             // Reloading the list makes the new entry appear in the combo box at once.
             DB.ImpCombo(combo, table);
@@ -40,7 +40,7 @@ namespace Bing
         {
             using (var connection =
                 new FirebirdSql.Data.FirebirdClient.FbConnection(
-                    gro.conString))
+                    AppGlobals.conString))
             using (var command =
                    connection.CreateCommand())
             {
@@ -57,7 +57,7 @@ namespace Bing
                 }
                 catch (Exception ex)
                 {
-                    zalbenex.Message(ex.ToString(), m.Stop);
+                    zalbenex.Message(ex.ToString(), MessageIcon.Stop);
                     return null;
                 }
                 finally
@@ -78,7 +78,7 @@ namespace Bing
         public static void setDel(ComboBox combo, string table)
         {
             // Nothing is deleted unless the user confirms the warning dialog.
-            bool yn = zalbenex.Message("当該データを削除してよろしいですか？？", m.WarningOKCancel);
+            bool yn = zalbenex.Message("当該データを削除してよろしいですか？？", MessageIcon.WarningOKCancel);
             if (yn == false)
             {
 
@@ -92,13 +92,13 @@ namespace Bing
                 string sql2 = "DELETE "
                    + " FROM " + table
                    + " WHERE body = '" + combo.Text.Replace("'", "''") + "'";
-                DB.Commit(gro.conString, sql2);
+                DB.Commit(AppGlobals.conString, sql2);
 
                 DB.ImpCombo(combo, table);
             }
             else
             {
-                zalbenex.Message("空白です。", m.Stop);
+                zalbenex.Message("空白です。", MessageIcon.Stop);
             }
         }
 
@@ -125,38 +125,38 @@ namespace Bing
         /// <returns></returns>
         public static System.Data.DataTable DataDisplaya(string sql)
         {
-            // Each call replaces the shared gro.adapter and gro.displyDataTable, so a table
-            // returned earlier is no longer the one held in gro. Returns null after showing the
+            // Each call replaces the shared AppGlobals.adapter and AppGlobals.displyDataTable, so a table
+            // returned earlier is no longer the one held in AppGlobals. Returns null after showing the
             // error.
             try
             {
                 FirebirdSql.Data.FirebirdClient.FbConnection myConnection2
-                   = new FirebirdSql.Data.FirebirdClient.FbConnection(gro.conString);
+                   = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString);
 
                 myConnection2.Open();
 
-                gro.adapter
+                AppGlobals.adapter
                     = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
 
                 // AddWithKey loads the primary key into the table schema, and the command builder
-                // needs that key to generate update and delete commands for gro.adapter.
-                gro.adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+                // needs that key to generate update and delete commands for AppGlobals.adapter.
+                AppGlobals.adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                gro.displyDataTable = new DataTable();
+                AppGlobals.displyDataTable = new DataTable();
 
-                // The builder attaches itself to the adapter, so a later Update on gro.adapter can
+                // The builder attaches itself to the adapter, so a later Update on AppGlobals.adapter can
                 // write edits back even though cb is not used again.
-                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(gro.adapter);
+                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(AppGlobals.adapter);
 
-                gro.adapter.Fill(gro.displyDataTable);
+                AppGlobals.adapter.Fill(AppGlobals.displyDataTable);
 
                 myConnection2.Close();
 
-                return gro.displyDataTable;
+                return AppGlobals.displyDataTable;
             }
             catch (Exception e)
             {
-                zalbenex.Message(e.ToString(), m.Stop);
+                zalbenex.Message(e.ToString(), MessageIcon.Stop);
                 return null;
             }
 
@@ -217,7 +217,7 @@ namespace Bing
                    + phonetict.Replace("'", "''") + "' ,'"
                    + usage.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + " )";
 
-            return DB.Commit(gro.conString, sql);
+            return DB.Commit(AppGlobals.conString, sql);
 
         }
 
@@ -244,7 +244,7 @@ namespace Bing
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"
                   + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + "," + important.ToString() + ",'" + hon.ToString() + "','" + (youreiNihongo ?? "").Replace("'", "''") + "' )";
-            return DB.Commit(gro.conString, sql);
+            return DB.Commit(AppGlobals.conString, sql);
 
         }
 
@@ -266,7 +266,7 @@ namespace Bing
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"
                   + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "' )";
-            return DB.Commit(gro.conString, sql);
+            return DB.Commit(AppGlobals.conString, sql);
 
         }
 
@@ -292,33 +292,33 @@ namespace Bing
                   + inpPhonetict.Replace("'", "''") + "','"
                   + phonetict.Replace("'", "''") + "' ,'"
                   + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "','" + (youreinihongo ?? "").Replace("'", "''") + "' )";
-            return DB.Commit(gro.conString, sql);
+            return DB.Commit(AppGlobals.conString, sql);
 
         }
 
         /// <summary>
-        /// Same as DataDisplaya but uses gro.adapter2 and a table of its own, so the list's adapter
-        /// and gro.displyDataTable from DataDisplaya stay as they were.
+        /// Same as DataDisplaya but uses AppGlobals.adapter2 and a table of its own, so the list's adapter
+        /// and AppGlobals.displyDataTable from DataDisplaya stay as they were.
         /// </summary>
         public static System.Data.DataTable DataDisplaya2(string sql)
         {
             try
             {
                 FirebirdSql.Data.FirebirdClient.FbConnection myConnection2
-                   = new FirebirdSql.Data.FirebirdClient.FbConnection(gro.conString);
+                   = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString);
 
                 myConnection2.Open();
 
-                gro.adapter2
+                AppGlobals.adapter2
                     = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
 
-                gro.adapter2.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+                AppGlobals.adapter2.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
                 var table = new DataTable();
 
-                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(gro.adapter2);
+                var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(AppGlobals.adapter2);
 
-                gro.adapter2.Fill(table);
+                AppGlobals.adapter2.Fill(table);
 
                 myConnection2.Close();
 
@@ -326,7 +326,7 @@ namespace Bing
             }
             catch (Exception e)
             {
-                zalbenex.Message(e.ToString(), m.Stop);
+                zalbenex.Message(e.ToString(), MessageIcon.Stop);
                 return null;
             }
 
@@ -362,7 +362,7 @@ namespace Bing
             }
             catch (Exception e)
             {
-                zalbenex.Message(e.ToString(), m.Stop);
+                zalbenex.Message(e.ToString(), MessageIcon.Stop);
                 return null;
             }
 
@@ -378,7 +378,7 @@ namespace Bing
         /// </summary>
         public static int GetId()
         {
-            using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(gro.conString))
+            using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString))
             {
                 try
                 {
@@ -396,7 +396,7 @@ namespace Bing
                 }
                 catch (Exception ex)
                 {
-                    zalbenex.Message(ex.ToString(), m.Stop);
+                    zalbenex.Message(ex.ToString(), MessageIcon.Stop);
                     return -1;
                 }
                 finally
@@ -447,9 +447,9 @@ namespace Bing
                         ///	FbTransaction.Rollback メソッド	
                         transaction.Rollback();
 
-                        zalbenex.Message(gro.ErrCount.ToString()
+                        zalbenex.Message(AppGlobals.ErrCount.ToString()
                             + "\n\n"
-                            + ex.ToString(), m.Stop);
+                            + ex.ToString(), MessageIcon.Stop);
 
                         return -9999;
 
@@ -475,8 +475,8 @@ namespace Bing
         /// </summary>
         public static void CreateDatabase()
         {
-            FirebirdSql.Data.FirebirdClient.FbConnection.CreateDatabase(gro.conString);
-            using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(gro.conString))
+            FirebirdSql.Data.FirebirdClient.FbConnection.CreateDatabase(AppGlobals.conString);
+            using (var connection = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString))
             {
 
                 using (var command = connection.CreateCommand())
@@ -506,7 +506,7 @@ namespace Bing
                         command.ExecuteNonQuery();
 
                         command.CommandText = "INSERT INTO EngTable (TANGO, YAKU) VALUES (@tango, @yaku)";
-                        foreach (string line in System.IO.File.ReadAllLines(gro.dbFilePath + "\\EngTable.txt"))
+                        foreach (string line in System.IO.File.ReadAllLines(AppGlobals.dbFilePath + "\\EngTable.txt"))
                         {
                             string[] cols = line.Split('\t');
                             if (cols.Length < 2) continue;

@@ -72,7 +72,7 @@ namespace Bing
             if (!JapaneseForm.Instance.Visible)
             {
                 JapaneseForm.Instance.Show();
-                CipherHelper.Sleep(1000, true);
+                zalbenex.Sleep(1000, true);
             }
         }
 
@@ -161,7 +161,7 @@ namespace Bing
 
         private void cLEARToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (CipherHelper.Message("このテキストを削除してよろしいですか？", MessageIcon.WarningOKCancel))
+            if (zalbenex.Message("このテキストを削除してよろしいですか？", MessageIcon.WarningOKCancel))
             {
                 richTextAllDis.Text = "";
             }
@@ -380,16 +380,16 @@ namespace Bing
                 // Saving is blocked only when more than 50 rows already exist, so with exactly 50
                 // rows the insert still runs. If the count query throws, the error is shown and
                 // saving carries on.
-                if (WordDatabase.DataDisplaya(ssql).Rows.Count > 50)
+                if (DB.DataDisplaya(ssql).Rows.Count > 50)
                 {
-                    CipherHelper.Message("フリーバージョンはデーターは50個以上は登録できません。");
+                    zalbenex.Message("フリーバージョンはデーターは50個以上は登録できません。");
                     Close();
                     return;
                 }
             }
             catch (Exception ex)
             {
-                CipherHelper.Message(ex.ToString(), MessageIcon.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
             string inpdata = JapaneseForm.Instance.richJapaneseInp.Text;
             string datetime = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss", System.Globalization.CultureInfo.InvariantCulture);

@@ -100,7 +100,7 @@ public class FormDictionary : Form
   {
     // Single quotes are doubled so that the text stays inside the SQL string literals.
     string inSql = $"UPDATE chatGPT SET answer='{this.textBox1.Text.Replace("'", "''")}'  WHERE inpData='{this.date?.Replace("'", "''")}'";
-    WordDatabase.Commit(AppGlobals.conString, inSql);
+    DB.Commit(AppGlobals.conString, inSql);
     // The commit runs before the main form refreshes, so the refresh shows the saved answer.
     AppGlobals.formMain.btnDsp_Click((object) null, (EventArgs) null);
     this.Close();
@@ -167,18 +167,18 @@ public class FormDictionary : Form
     else
       text2 = this.txtImi.Text.Trim();
     if (text1 == "")
-      CipherHelper.Message("単語が未入力です。", MessageIcon.Stop);
+      zalbenex.Message("単語が未入力です。", MessageIcon.Stop);
     else if (text2 == "")
     {
-      CipherHelper.Message("意味が未入力です。", MessageIcon.Stop);
+      zalbenex.Message("意味が未入力です。", MessageIcon.Stop);
     }
     else
     {
       // On a zero or negative result the form stays open, with no refresh and no message.
-      if (WordDatabase.Impdata(text1, text3, text2, this.txtYourei.Text, WordDatabase.GetItemsNo(), false) <= 0)
+      if (DB.Impdata(text1, text3, text2, this.txtYourei.Text, DB.GetItemsNo(), false) <= 0)
         return;
       AppGlobals.formMain.btnADTango_Click((object) null, (EventArgs) null);
-      CipherHelper.Message($"「{text1}」を単語帳に登録しました。");
+      zalbenex.Message($"「{text1}」を単語帳に登録しました。");
       this.Close();
     }
   }
@@ -250,9 +250,9 @@ public class FormDictionary : Form
     if (text != "")
     {
       // Refuses a word already in wordtable. The current line is passed along with the new word.
-      if (WordDatabase.DataDisplaya2($"SELECT * from   wordtable WHERE  word = '{text.Replace("'", "''")}'").Rows.Count > 0)
+      if (DB.DataDisplaya2($"SELECT * from   wordtable WHERE  word = '{text.Replace("'", "''")}'").Rows.Count > 0)
       {
-        CipherHelper.Message("既に同一単語が入力されています", MessageIcon.Warning);
+        zalbenex.Message("既に同一単語が入力されています", MessageIcon.Warning);
       }
       else
       {
@@ -261,7 +261,7 @@ public class FormDictionary : Form
       }
     }
     else
-      CipherHelper.Message("単語をセレクトしてください。", MessageIcon.Warning);
+      zalbenex.Message("単語をセレクトしてください。", MessageIcon.Warning);
   }
 
   private void button2_Click(object sender, EventArgs e) => this.Close();

@@ -45,28 +45,28 @@ namespace Bing
                 {
                     if (dc.Name == "txtFooter")
                     {
-                        gro.WordReg(txtPrP4);
+                        AppGlobals.WordReg(txtPrP4);
                     }
                     else if (dc.Name == "richTextBody")
                     {
-                        gro.WordReg(txtPrP2);
+                        AppGlobals.WordReg(txtPrP2);
                     }
                     else if (dc.Name == "txtHeader")
                     {
-                        gro.WordReg(txtPrP1);
+                        AppGlobals.WordReg(txtPrP1);
                     }
                     else
                     {
-                        gro.WordReg(txtBody);
+                        AppGlobals.WordReg(txtBody);
                     }
                 }
             }
             else
             {
-                    if (gro.formDictionary == null || gro.formDictionary.IsDisposed)
+                    if (AppGlobals.formDictionary == null || AppGlobals.formDictionary.IsDisposed)
                     {
-                        gro.formDictionary = new FormDictionary(contextMenuStrip2.Items[1].Text);
-                        gro.formDictionary.Show();
+                        AppGlobals.formDictionary = new FormDictionary(contextMenuStrip2.Items[1].Text);
+                        AppGlobals.formDictionary.Show();
                     }
                 contextMenuStrip2.Items[1].Text = "";
             }
@@ -74,13 +74,13 @@ namespace Bing
 
         private void 全翻訳ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            gro.Translat(txtBody.Text, "", false);
+            AppGlobals.Translat(txtBody.Text, "", false);
         }
 
         private void button4_Click_1(object sender, EventArgs e)
         {
-            gro.fcWordInput = new FormWordInput();
-            gro.fcWordInput.Show();
+            AppGlobals.fcWordInput = new FormWordInput();
+            AppGlobals.fcWordInput.Show();
         }
 
 
@@ -126,7 +126,7 @@ namespace Bing
                 }
                 else
                 {
-                    gro.Copy(txtBody);
+                    AppGlobals.Copy(txtBody);
                 }
             }
 
@@ -134,10 +134,10 @@ namespace Bing
 
         private void 単語確認ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (gro.formSuggest == null || gro.formSuggest.IsDisposed)
+            if (AppGlobals.formSuggest == null || AppGlobals.formSuggest.IsDisposed)
             {
-                gro.formSuggest = new FormSuggest();
-                gro.formSuggest.Show();
+                AppGlobals.formSuggest = new FormSuggest();
+                AppGlobals.formSuggest.Show();
             }
         }
 
@@ -169,13 +169,13 @@ namespace Bing
         {
             try
             {
-                if (gro.adapter2 != null)
+                if (AppGlobals.adapter2 != null)
                 {
-                    gro.adapter2.Update(gro.displyTableWord);
+                    AppGlobals.adapter2.Update(AppGlobals.displyTableWord);
                 }
-                if (gro.displyTableWord != null)
+                if (AppGlobals.displyTableWord != null)
                 {
-                    gro.displyTableWord.AcceptChanges();
+                    AppGlobals.displyTableWord.AcceptChanges();
                 }
             }
             catch (Exception ex)
@@ -187,8 +187,8 @@ namespace Bing
         public void btnADTango_Click(object sender, EventArgs e)
         {
             // The word book; TableName lets the 難覚 saves write it as XML.
-            gcMultiRowWord.DataSource = gro.displyTableWord = DB.DataDisplaya2("select * from wordtable ORDER BY itemsNo ASC");
-            if (gro.displyTableWord != null) gro.displyTableWord.TableName = "wordtable";
+            gcMultiRowWord.DataSource = AppGlobals.displyTableWord = DB.DataDisplaya2("select * from wordtable ORDER BY itemsNo ASC");
+            if (AppGlobals.displyTableWord != null) AppGlobals.displyTableWord.TableName = "wordtable";
         }
 
         private void btnImportant_Click(object sender, EventArgs e)
@@ -236,7 +236,7 @@ namespace Bing
             }
             catch (Exception ex)
             {
-                zalbenex.Message(ex.ToString(), m.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
 
         }
@@ -327,7 +327,7 @@ namespace Bing
                 string p = Path.GetExtension(file);
                 if (p != ".jpg" && p != ".jpeg" && p != ".png" && p != ".JPEG" && p != ".PNG" && p != ".JPG")
                 {
-                    zalbenex.Message(p + "ファイルは使えません。使えるファイルはjpgかpngファイルです。", m.Stop);
+                    zalbenex.Message(p + "ファイルは使えません。使えるファイルはjpgかpngファイルです。", MessageIcon.Stop);
                     return false;
                 }
 
@@ -336,7 +336,7 @@ namespace Bing
                 // idougo keeps the row index that the display refresh run after this call can use.
                 idougo = index2;
                 string inpdata = gcMultiRowKamoku.GetValue(index2, "textINPDATA").ToString();
-                using (FbConnection con = new FbConnection(gro.conString))
+                using (FbConnection con = new FbConnection(AppGlobals.conString))
                 {
                     try
                     {
@@ -353,7 +353,7 @@ namespace Bing
                     }
                     catch (Exception ex)
                     {
-                        zalbenex.Message(ex.ToString(),  m.Stop);
+                        zalbenex.Message(ex.ToString(),  MessageIcon.Stop);
                         return false;
                     }
                     finally
@@ -376,7 +376,7 @@ namespace Bing
         {
             if (gcMultiRowKamoku.RowCount < 1) { return; }
             string fName;
-            fName = fName = zalbenex.OpenFile(d.AllFile);
+            fName = fName = zalbenex.OpenFile(ExtendedFileFilterContents.AllFile);
             if (fName == "" || fName == null)
             {
                 return;
@@ -386,7 +386,7 @@ namespace Bing
             // here even though impImage would accept it.
             if (!fName.Contains("png") && !fName.Contains("jpg"))
             {
-                zalbenex.Message("pngかjpgファイルを指定してください。", m.Stop);
+                zalbenex.Message("pngかjpgファイルを指定してください。", MessageIcon.Stop);
                 return;
             }
 
@@ -557,7 +557,7 @@ namespace Bing
 
         private void btnMeMo_Click(object sender, EventArgs e)
         {
-            Process.Start(gro.dbFilePath + "\\memo.txt");
+            Process.Start(AppGlobals.dbFilePath + "\\memo.txt");
         }
 
         /// <summary>
@@ -622,8 +622,8 @@ namespace Bing
                     }
 
                     wFileT = sFName + "\\難覚" + (maxv + 1).ToString() + ".xml";
-                    gro.displyTableWord.WriteXmlSchema("schema.xml");
-                    gro.displyTableWord.WriteXml(wFileT);
+                    AppGlobals.displyTableWord.WriteXmlSchema("schema.xml");
+                    AppGlobals.displyTableWord.WriteXml(wFileT);
 
                     zalbenex.Message("難覚ファイル「" + Path.GetFileName(wFileT) + "」を作成しました");
 
@@ -719,16 +719,16 @@ namespace Bing
 
         private void toolStripMenuItem11_Click(object sender, EventArgs e)
         {
-            gro.formMain.richTextBox.Text = txtBody.Text;
-            gro.formMain.Yomu();
-            gro.formMain.richTextBox.Text = "";
+            AppGlobals.formMain.richTextBox.Text = txtBody.Text;
+            AppGlobals.formMain.Yomu();
+            AppGlobals.formMain.richTextBox.Text = "";
         }
 
         private void toolStripMenuItem10_Click(object sender, EventArgs e)
         {
             try
             {
-                if (!gro.CheckAuth_key())
+                if (!AppGlobals.CheckAuth_key())
                 {
                     return;
                 }
@@ -755,13 +755,13 @@ namespace Bing
                 }
                 else
                 {
-                    zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+                    zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
                 }
 
             }
             catch (Exception ex)
             {
-                zalbenex.Message(ex.ToString(), m.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
         }
 
@@ -778,7 +778,7 @@ namespace Bing
             if (contextMenuStrip2.Items[1].Text == "") { 
                 if (textb.SelectedText == "")
                 {
-                    wordSe = gro.GetLineString(textb);
+                    wordSe = AppGlobals.GetLineString(textb);
                 }
                 else {
                     wordSe = textb.SelectedText.Trim();
@@ -787,9 +787,9 @@ namespace Bing
             else {
                 wordSe = contextMenuStrip2.Items[1].Text;
             }
-            gro.formMain.richTextBox.Text = wordSe;
-            gro.formMain.Yomu();
-            gro.formMain.richTextBox.Text = "";
+            AppGlobals.formMain.richTextBox.Text = wordSe;
+            AppGlobals.formMain.Yomu();
+            AppGlobals.formMain.richTextBox.Text = "";
 
             if (contextMenuStrip2.Items[1].Text != "")
             {
@@ -802,7 +802,7 @@ namespace Bing
             if (contextMenuStrip2.Items[1].Text == "") { 
                 if (textb.SelectedText == "")
                 {
-                    wordSe = gro.GetLineString(textb);
+                    wordSe = AppGlobals.GetLineString(textb);
                 }
                 else {
                     wordSe = textb.SelectedText.Trim();
@@ -811,9 +811,9 @@ namespace Bing
             else {
                 wordSe = contextMenuStrip2.Items[1].Text;
             }
-            gro.formMain.richTextBox.Text = wordSe;
-            gro.formMain.Yomu();
-            gro.formMain.richTextBox.Text = "";
+            AppGlobals.formMain.richTextBox.Text = wordSe;
+            AppGlobals.formMain.Yomu();
+            AppGlobals.formMain.richTextBox.Text = "";
 
             if (contextMenuStrip2.Items[1].Text != "")
             {
@@ -837,7 +837,7 @@ namespace Bing
             int beingy = zalbenex.ToInt32(combBeing.Text) - 1;
             int endy = zalbenex.ToInt32(combEnd.Text);
 
-            gro.PrintExcelToukei(gcMultiRowKamoku, beingy, endy);
+            AppGlobals.PrintExcelToukei(gcMultiRowKamoku, beingy, endy);
         }
 
         private void toolStripMenuItem15_Click(object sender, EventArgs e)
@@ -865,7 +865,7 @@ namespace Bing
                 string answer = gcMultiRowKamoku.GetValue(index, "textANSWER").ToString();
                 string inPdata = gcMultiRowKamoku.GetValue(index, "textINPDATA").ToString();
                 string sql = "UPDATE chatGPT " + "SET inpData='"+dt.ToString("yyyy/MM/dd H:mm:ss", System.Globalization.CultureInfo.InvariantCulture)  +"'  WHERE inpData='" + inPdata.Replace("'", "''") + "'";
-                DB.Commit(gro.conString, sql);
+                DB.Commit(AppGlobals.conString, sql);
 
             }
             catch (Exception ex)
@@ -934,7 +934,7 @@ namespace Bing
         /// </summary>
         private void toolStripMenuItem17_Click(object sender, EventArgs e)
         {
-            string sFName = zalbenex.SaveFile(d.XML);
+            string sFName = zalbenex.SaveFile(ExtendedFileFilterContents.XML);
             if (string.IsNullOrEmpty(sFName)) { return; }
                 if (dtNini.Rows.Count > 0)
                 {
@@ -943,8 +943,8 @@ namespace Bing
                 }
                 else
                 {
-                    gro.displyTableWord.WriteXmlSchema("schema.xml");
-                    gro.displyTableWord.WriteXml(sFName);
+                    AppGlobals.displyTableWord.WriteXmlSchema("schema.xml");
+                    AppGlobals.displyTableWord.WriteXml(sFName);
                 }
                 zalbenex.Message(Path.GetFileName(sFName) + "を作成しました。");
         }
@@ -1128,7 +1128,7 @@ namespace Bing
                     $"押下後は現在のChatGPT取得スクリプトのバージョンが同じか異なるかを確認してください。" +
                     $"現在のバージョンと異なっている場合はバージョンアップが行われています。" +
                     $"\n\n現在のバージョンは{labelSyutokuMoziretuVer.Text}です。" +
-                    $"\n\n設定場面を開きます。", m.Stop);
+                    $"\n\n設定場面を開きます。", MessageIcon.Stop);
                 // Tab 4, sub-tab 1 is the settings page the message above points the user to.
                 tabControl1.SelectedIndex = 4; tabControl2.SelectedIndex = 1;
             }
@@ -1161,7 +1161,7 @@ namespace Bing
             string sTitle = gcMultiRowKamoku.GetValue(index, "texTITLE").ToString().Replace("　","");
             sTitle = sTitle + "（" + inPData.Substring(0, 11) + "）";
             string htmlCardUrl = gcMultiRowKamoku.GetValue(index, "textINPDATA").ToString();
-            gro.MakeHtml(waei, prompt, answer, sTitle, kind, htmlCardUrl, inPData);
+            AppGlobals.MakeHtml(waei, prompt, answer, sTitle, kind, htmlCardUrl, inPData);
 
         }
 
@@ -1169,25 +1169,25 @@ namespace Bing
         //P1
         private void btnpPromptMake_Click(object sender, EventArgs e)
         {
-            gro.postKind = "1";
+            AppGlobals.postKind = "1";
             MakePrompt(txtPrP1.Text);
         }
         //P2
         private void btnpPromptMake2_Click(object sender, EventArgs e)
         {
-            gro.postKind = "2";
+            AppGlobals.postKind = "2";
             MakePrompt(txtPrP2.Text);
         }
         //P3
         private void btnpPromptMake3_Click(object sender, EventArgs e)
         {
-            gro.postKind = "3";
+            AppGlobals.postKind = "3";
             MakePrompt(txtPrP3.Text);
         }
         //P4
         private void btnpPromptMake4_Click(object sender, EventArgs e)
         {
-            gro.postKind = "4";
+            AppGlobals.postKind = "4";
             MakePrompt(txtPrP4.Text);
         }
 

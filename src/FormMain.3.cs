@@ -43,7 +43,7 @@ namespace Bing
         private void btnAdcollum_Click(object sender, EventArgs e)
         {
             string sqla = "ALTER TABLE chatGPT ADD  postKind  varchar(54)";
-            CipherHelper.Message(WordDatabase.Commit(AppGlobals.conString, sqla).ToString() + "個成功");
+            zalbenex.Message(DB.Commit(AppGlobals.conString, sqla).ToString() + "個成功");
         }
         private void gcMultiRowKamoku_CellFormatting(object sender, GrapeCity.Win.MultiRow.CellFormattingEventArgs e)
         {
@@ -85,7 +85,7 @@ namespace Bing
             if (comKind.Text != "")
             {
                 string sql = "select * from chatGPT where postKind ='" + comKind.Text.Replace("'", "''") + "' ORDER BY inpData ASC";
-                gcMultiRowKamoku.DataSource = WordDatabase.DataDisplaya(sql);
+                gcMultiRowKamoku.DataSource = DB.DataDisplaya(sql);
             }
             else
             {
@@ -178,7 +178,7 @@ namespace Bing
             {
                 sql = "SELECT * FROM chatGPT WHERE japanese LIKE '%" + word + "%' ORDER BY inpData ASC";
             }
-            gcMultiRowKamoku.DataSource = WordDatabase.DataDisplaya(sql);
+            gcMultiRowKamoku.DataSource = DB.DataDisplaya(sql);
 
         }
         private void txtSerch_TextChanged(object sender, EventArgs e)

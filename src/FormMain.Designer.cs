@@ -1442,7 +1442,7 @@ namespace Bing
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.panel6);
             this.Name = "FormMain";
-            this.Text = gro.thisText;
+            this.Text = AppGlobals.thisText;
             this.Load += new System.EventHandler(this.FormMain_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormMain_FormClosed);

@@ -21,7 +21,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using static Bing.gro;
+using static Bing.AppGlobals;
 using ClosedXML.Excel;
 
 using NAudio.Lame;
@@ -55,13 +55,13 @@ namespace Bing
 
         private async void FormMain_Load(object sender, EventArgs e)
         {
-            gro.formMain = this;
-            datapath = gro.dbFilePath = SetConfig.Load(Application.StartupPath);
-            Directory.CreateDirectory(gro.htmlPath);
-            Directory.CreateDirectory(gro.mp3Path);
+            AppGlobals.formMain = this;
+            datapath = AppGlobals.dbFilePath = SetConfig.Load(Application.StartupPath);
+            Directory.CreateDirectory(AppGlobals.htmlPath);
+            Directory.CreateDirectory(AppGlobals.mp3Path);
             Directory.CreateDirectory(Application.StartupPath + "\\pic");
             string dbFile = Path.Combine(Application.StartupPath, "pathData", "ZITEN.FBN");
-            gro.conString = gro.conString2 = Func.GetConnectionString(dbFile);
+            AppGlobals.conString = AppGlobals.conString2 = Func.GetConnectionString(dbFile);
             if (!File.Exists(dbFile)) DB.CreateDatabase();
 
             txtBody.Text = File.ReadAllText(datapath + "\\Body.txt");
@@ -92,8 +92,8 @@ namespace Bing
         {
             label21.Visible = true;
             // Counts only non-blank lines in both panes, so blank spacer lines do not cause a
-            // mismatch. The English count is also stored in gro.gyousuu.
-            int gyousuu = gro.gyousuu = txtBody.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
+            // mismatch. The English count is also stored in AppGlobals.gyousuu.
+            int gyousuu = AppGlobals.gyousuu = txtBody.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
             int gyousuu2 = JapaneseForm.Instance.richJapaneseInp.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
             if (gyousuu!= gyousuu2)
             {
@@ -101,14 +101,14 @@ namespace Bing
                 // then unavailable.
                 if (zalbenex.Message("日本語と英文の行数が異なります。\r\n" +
                    "日本語は" + gyousuu2.ToString()+ "行で英文は" + gyousuu.ToString() + "行です。\r\n\r\n" +
-                   "このまま続けるにはキャンセルを押してください。この場合は英文対比はできません。", m.WarningOKCancel))
+                   "このまま続けるにはキャンセルを押してください。この場合は英文対比はできません。", MessageIcon.WarningOKCancel))
                 {
                     return;
                 }
             }
             string nihongo = JapaneseForm.Instance.richJapaneseInp.Text;
 
-            txtBody.Text = gro.AddTen(txtBody.Text,false);
+            txtBody.Text = AppGlobals.AddTen(txtBody.Text,false);
 
             // "/日本語/" in the template is replaced by the Japanese text. "..." is collapsed before
             // "..", so both become ".".
@@ -163,7 +163,7 @@ namespace Bing
         {
 
             if (gcMultiRowKamoku.RowCount < 1) return;
-            if (zalbenex.Message("このデータを削除してよろしいですか？", m.WarningOKCancel))
+            if (zalbenex.Message("このデータを削除してよろしいですか？", MessageIcon.WarningOKCancel))
             {
                 GcMultiRow dgv = gcMultiRowKamoku;
                 // Selected rows are copied to an array first, because removing rows while
@@ -198,7 +198,7 @@ namespace Bing
 
         private void cLEARToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (zalbenex.Message("このテキストを削除してよろしいですか？", m.WarningOKCancel))
+            if (zalbenex.Message("このテキストを削除してよろしいですか？", MessageIcon.WarningOKCancel))
             {
                 // SourceControl is the control that opened the context menu. It is null if the
                 // menu was not opened from a control.
@@ -228,7 +228,7 @@ namespace Bing
                         return;
                     }
                 }
-                zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+                zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
 
             }
         }
@@ -241,7 +241,7 @@ namespace Bing
             // giving a half-open range. For example, rows "3" to "5" become kaisi=2, owari=5.
             int kaisi = zalbenex.ToInt32(combBeing.Text) - 1;
             int owari = zalbenex.ToInt32(combEnd.Text);
-            gro.PrintExcel(gcMultiRowKamoku, checkIsHedder.Checked, kaisi, owari, checkPiriodo.Checked);
+            AppGlobals.PrintExcel(gcMultiRowKamoku, checkIsHedder.Checked, kaisi, owari, checkPiriodo.Checked);
         }
 
         private void btnPromp_Click(object sender, EventArgs e)
@@ -288,11 +288,11 @@ namespace Bing
 
                 try
                 {
-                    gcMultiRowKamoku.DataSource = gro.displyDataTable = DB.DataDisplaya(r);
+                    gcMultiRowKamoku.DataSource = AppGlobals.displyDataTable = DB.DataDisplaya(r);
                 }
                 catch (Exception ex)
                 {
-                    zalbenex.Message(ex.ToString(), m.Stop);
+                    zalbenex.Message(ex.ToString(), MessageIcon.Stop);
 
                 }
 
@@ -323,7 +323,7 @@ namespace Bing
             }
             catch (Exception dad)
             {
-                zalbenex.Message(dad.ToString(), m.Stop);
+                zalbenex.Message(dad.ToString(), MessageIcon.Stop);
             }
         }
 
@@ -350,11 +350,11 @@ namespace Bing
         {
             // The adapter is updated before AcceptChanges. Accepting first would clear the row
             // states, and Update would then write nothing.
-            if (gro.adapter != null)
-                gro.adapter.Update(gro.displyDataTable);
+            if (AppGlobals.adapter != null)
+                AppGlobals.adapter.Update(AppGlobals.displyDataTable);
 
-            if (gro.displyDataTable != null)
-                gro.displyDataTable.AcceptChanges();
+            if (AppGlobals.displyDataTable != null)
+                AppGlobals.displyDataTable.AcceptChanges();
         }
 
         private void btnProductUp_Click(object sender, EventArgs e)
@@ -404,7 +404,7 @@ namespace Bing
                         FormBig formBig = new FormBig(this);
                         formBig.richTextAllDis.Text = value.Replace(". ", ".");
                         formBig.Show();
-                        gro.formMain.label21.Visible = false;
+                        AppGlobals.formMain.label21.Visible = false;
                         return;
                     }
                     previousLength = currentLength;
@@ -428,7 +428,7 @@ namespace Bing
                             FormBig formBig = new FormBig(this);
                             formBig.richTextAllDis.Text = value.Replace(". ", ".");
                             formBig.Show();
-                            gro.formMain.label21.Visible = false;
+                            AppGlobals.formMain.label21.Visible = false;
                             return;
                         }
                         previousLength = currentLength;
@@ -441,7 +441,7 @@ namespace Bing
                 FormBig formBigErr = new FormBig(this);
                 formBigErr.richTextAllDis.Text = "";
                 formBigErr.Show();
-                gro.formMain.label21.Visible = false;
+                AppGlobals.formMain.label21.Visible = false;
                 return;
 
             }
@@ -452,7 +452,7 @@ namespace Bing
                 "ださい。押下後は現在のChatGPT取得スクリプトのバージョンが同じか" +
                 "異なるかを確認してください。現在のバージョンと異なっている場合は" +
                 "バージョンアップが行われています。\n\n現在のバージョンは" + labelSyutokuMoziretuVer.Text + "" +
-                "です。\n\n設定場面を開きます。", m.Stop);
+                "です。\n\n設定場面を開きます。", MessageIcon.Stop);
                 tabControl1.SelectedIndex = 4;
                 tabControl2.SelectedIndex = 1;
 
@@ -472,11 +472,11 @@ namespace Bing
         private void button3_Click(object sender, EventArgs e)
         {
             if (zalbenex.Message("本文削除します。元に戻せませんが、良いですか。" +
-                "良ければOKボタンを押してください。", m.WarningOKCancel))
+                "良ければOKボタンを押してください。", MessageIcon.WarningOKCancel))
             {
                 // Deletes every row of the table with no condition, after a single confirmation.
                 string sql = "DELETE FROM chatGPT ";
-                DB.Commit(gro.conString, sql);
+                DB.Commit(AppGlobals.conString, sql);
 
             }
 
@@ -502,8 +502,8 @@ namespace Bing
             int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
             // The answer is cut by byte length to 280 before tags are added. An empty result means
             // nothing is copied.
-            string buLaCa = gro.GetByteSubstr(gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString(), 280);
-            buLaCa = gro.MakeTwitter280(buLaCa, SetConfig.txtTag);
+            string buLaCa = AppGlobals.GetByteSubstr(gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString(), 280);
+            buLaCa = AppGlobals.MakeTwitter280(buLaCa, SetConfig.txtTag);
             if (buLaCa != "")
             {
                 Clipboard.SetText(buLaCa);
@@ -646,7 +646,7 @@ namespace Bing
                 }
                 if (isExcel)
                 {
-                    gro.PrintExcelStudy(combinedResults, japaNam);
+                    AppGlobals.PrintExcelStudy(combinedResults, japaNam);
                 }
                 else
                 {
@@ -727,7 +727,7 @@ namespace Bing
             {
                 if (textb.SelectedText == "")
                 {
-                    nolAnball = gro.GetLineString(textb);
+                    nolAnball = AppGlobals.GetLineString(textb);
                 }
                 else
                 {
@@ -738,7 +738,7 @@ namespace Bing
             {
                 nolAnball = contextMenuStrip2.Items[1].Text;
             }
-            gro.Translat(nolAnball, "", false);
+            AppGlobals.Translat(nolAnball, "", false);
             if (contextMenuStrip2.Items[1].Text != "") contextMenuStrip2.Items[1].Text = "";
         }
 
@@ -750,7 +750,7 @@ namespace Bing
             {
                 if (textb.SelectedText == "")
                 {
-                    nolAnball = gro.GetLineString(textb);
+                    nolAnball = AppGlobals.GetLineString(textb);
                 }
                 else
                 {
@@ -761,7 +761,7 @@ namespace Bing
             {
                 nolAnball = contextMenuStrip2.Items[1].Text;
             }
-            gro.Translat(nolAnball, "", false);
+            AppGlobals.Translat(nolAnball, "", false);
             if (contextMenuStrip2.Items[1].Text != "") contextMenuStrip2.Items[1].Text = "";
         }
 
@@ -770,7 +770,7 @@ namespace Bing
             try
             {
                 // Translation is not attempted without a valid key.
-                if (!gro.CheckAuth_key())
+                if (!AppGlobals.CheckAuth_key())
                 {
                     return;
                 }
@@ -797,12 +797,12 @@ namespace Bing
                 }
                 else
                 {
-                    zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+                    zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
                 }
             }
             catch (Exception ex)
             {
-                zalbenex.Message(ex.ToString(), m.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
         }
 
@@ -822,7 +822,7 @@ namespace Bing
         {
             if (gcMultiRowKamoku.RowCount < 1) return;
 
-            if (!gro.CheckAuth_key())
+            if (!AppGlobals.CheckAuth_key())
             {
                 return;
             }
@@ -837,7 +837,7 @@ namespace Bing
             // take number 1.
             answer = AddNum(answer.TrimStart());
 
-            gro.Translat(answer, remark, true);
+            AppGlobals.Translat(answer, remark, true);
 
         }
 
@@ -851,31 +851,31 @@ namespace Bing
                 {
                     if (contextMenuStrip.Name == "txtFooter")
                     {
-                        gro.Dic(txtPrP4);
+                        AppGlobals.Dic(txtPrP4);
                         return;
                     }
                     else if (contextMenuStrip.Name == "richTextBody")
                     {
-                        gro.Dic(txtPrP2);
+                        AppGlobals.Dic(txtPrP2);
                         return;
                     }
                     else if (contextMenuStrip.Name == "txtHeader")
                     {
-                        gro.Dic(txtPrP1);
+                        AppGlobals.Dic(txtPrP1);
                         return;
                     }
                     else
                     {
-                        gro.Dic(txtBody);
+                        AppGlobals.Dic(txtBody);
                         return;
                     }
                 }
-                zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+                zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
                 return;
             }
             else
             {
-                gro.Dic(contextMenuStrip2.Items[1].Text.Trim());
+                AppGlobals.Dic(contextMenuStrip2.Items[1].Text.Trim());
             }
         }
 
@@ -887,26 +887,26 @@ namespace Bing
             {
                 if (contextMenuStrip.Name == "txtFooter")
                 {
-                    gro.Copy(txtPrP4);
+                    AppGlobals.Copy(txtPrP4);
                     return;
                 }
                 else if (contextMenuStrip.Name == "richTextBody")
                 {
-                    gro.Copy(txtPrP2);
+                    AppGlobals.Copy(txtPrP2);
                     return;
                 }
                 else if (contextMenuStrip.Name == "txtHeader")
                 {
-                    gro.Copy(txtPrP1);
+                    AppGlobals.Copy(txtPrP1);
                     return;
                 }
                 else
                 {
-                    gro.Copy(txtBody);
+                    AppGlobals.Copy(txtBody);
                     return;
                 }
             }
-            zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+            zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
         }
 
         private void 上下表示エクセルToolStripMenuItem_Click(object sender, EventArgs e)
@@ -925,12 +925,12 @@ namespace Bing
 
                 // Only one dictionary window is open at a time. A new one is made only when none
                 // exists or the previous one was disposed.
-                if (gro.formDictionary == null || gro.formDictionary.IsDisposed)
+                if (AppGlobals.formDictionary == null || AppGlobals.formDictionary.IsDisposed)
                 {
                     //フォーム変数の中身が空か、フォームが破棄されていた場合は新規にインスタンスを作成する
-                    gro.formDictionary = new FormDictionary(jHense, ISection, inpData);
-                    gro.formDictionary.btnWordReg.Enabled = false;
-                    gro.formDictionary.Show();
+                    AppGlobals.formDictionary = new FormDictionary(jHense, ISection, inpData);
+                    AppGlobals.formDictionary.btnWordReg.Enabled = false;
+                    AppGlobals.formDictionary.Show();
                 }
             }
             catch (Exception daUp)
@@ -941,7 +941,7 @@ namespace Bing
 
         private void btnUp_Click(object sender, EventArgs e)
         {
-            Process.Start(gro.dbFilePath + "\\memo.txt");
+            Process.Start(AppGlobals.dbFilePath + "\\memo.txt");
         }
 
         private void richTextBody_Click(object sender, EventArgs e)
@@ -962,7 +962,7 @@ namespace Bing
 
         private void 両削除ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (zalbenex.Message("このテキストを削除してよろしいですか？", m.WarningOKCancel))
+            if (zalbenex.Message("このテキストを削除してよろしいですか？", MessageIcon.WarningOKCancel))
             {
                 // Thirty blank lines are kept, not an empty box, so both panes keep the same line
                 // slots.
@@ -991,7 +991,7 @@ namespace Bing
                         return;
                     }
                 }
-                zalbenex.Message("cLEARToolStripMenuItem_Click", m.Stop);
+                zalbenex.Message("cLEARToolStripMenuItem_Click", MessageIcon.Stop);
 
             }
         }
@@ -1115,11 +1115,11 @@ namespace Bing
                     {
                         // A missing title gives a name made only from the timestamp. Otherwise the
                         // timestamp goes in parentheses after the title.
-                        mp3Path = gro.mp3Path + @"\" + YM.Replace("/", "").Replace(":", "") + ".mp3";
+                        mp3Path = AppGlobals.mp3Path + @"\" + YM.Replace("/", "").Replace(":", "") + ".mp3";
                     }
                     else
                     {
-                        mp3Path = gro.mp3Path + @"\" + txtTitle.Text + "(" + YM.Replace("/", "").Replace(":", "") + ").mp3";
+                        mp3Path = AppGlobals.mp3Path + @"\" + txtTitle.Text + "(" + YM.Replace("/", "").Replace(":", "") + ").mp3";
                     }
 
                     if (checkRokuon.Checked)
@@ -1134,7 +1134,7 @@ namespace Bing
                         }
 
                         // フォルダを開く
-                        System.Diagnostics.Process.Start(gro.mp3Path);
+                        System.Diagnostics.Process.Start(AppGlobals.mp3Path);
                     }
 
                     // 完了後にUIリセット

@@ -29,7 +29,7 @@ namespace Bing
         {
             try
             {
-                using (var con = new FbConnection(gro.conString))
+                using (var con = new FbConnection(AppGlobals.conString))
                 using (var cmd = new FbCommand("UPDATE chatGPT SET question = @question WHERE inpData = @inpData", con))
                 {
                     cmd.Parameters.Add("@question", FbDbType.VarChar).Value = richPrompt.Text;
@@ -40,10 +40,10 @@ namespace Bing
             }
             catch (Exception ex)
             {
-                zalbenex.Message(ex.ToString(), m.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
                 return;
             }
-            gro.formMain.btnDsp_Click(null, null);
+            AppGlobals.formMain.btnDsp_Click(null, null);
             Close();
         }
 

@@ -30,7 +30,7 @@ namespace Bing
             }
             try
             {
-                using (var con = new FbConnection(gro.conString2))
+                using (var con = new FbConnection(AppGlobals.conString2))
                 using (var adapter = new FbDataAdapter("select TANGO, YAKU from EngTable where TANGO starting with @tango order by TANGO", con))
                 {
                     adapter.SelectCommand.Parameters.Add("@tango", FbDbType.VarChar).Value = txtWord.Text.Trim();
@@ -41,7 +41,7 @@ namespace Bing
             }
             catch (Exception ex)
             {
-                zalbenex.Message(ex.ToString(), m.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
         }
 

@@ -92,7 +92,7 @@ namespace Bing
             }
             catch (Exception ex)
             {
-                CipherHelper.Message(ex.ToString(), MessageIcon.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
         }
 

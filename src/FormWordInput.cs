@@ -90,7 +90,7 @@ namespace Bing
                 var responseBody = response.Content.ReadAsStringAsync().Result;
                 if (!response.IsSuccessStatusCode)
                 {
-                    CipherHelper.Message($"翻訳中にエラーが発生しました: {response.StatusCode}\n{responseBody}", MessageIcon.Stop);
+                    zalbenex.Message($"翻訳中にエラーが発生しました: {response.StatusCode}\n{responseBody}", MessageIcon.Stop);
                     return;
                 }
                 var jsonResult = Newtonsoft.Json.JsonConvert.DeserializeObject(responseBody);
@@ -110,9 +110,9 @@ namespace Bing
                 // Prefix match, so "run" also finds "runway". Only the first row is used.
                 string com = "select * from EngTable where TANGO LIKE '" + sarch.Replace("'", "''") + "%'";
                 DataRow dr = null;
-                if (WordDatabase.DataDisplaya(com, AppGlobals.conString2).Rows.Count > 0)
+                if (DB.DataDisplaya(com, AppGlobals.conString2).Rows.Count > 0)
                 {
-                    dr = WordDatabase.DataDisplaya(com, AppGlobals.conString2).Rows[0];
+                    dr = DB.DataDisplaya(com, AppGlobals.conString2).Rows[0];
                     txtImi.Text = dr[2].ToString();
                     string[] sep = { "【" };
                     // Column 1 holds the word followed by a 【-prefixed pronunciation. "apple
@@ -137,12 +137,12 @@ namespace Bing
         {
             if (textTango.Text.Trim() == "")
             {
-                CipherHelper.Message("単語が未入力です。", MessageIcon.Stop);
+                zalbenex.Message("単語が未入力です。", MessageIcon.Stop);
                 return;
             }
             if (txtImi.Text.Trim() == "")
             {
-                CipherHelper.Message("意味が未入力です。", MessageIcon.Stop);
+                zalbenex.Message("意味が未入力です。", MessageIcon.Stop);
                 return;
             }
             // A pronunciation without 【 is wrapped, so an empty box, or one with the leftover
@@ -157,10 +157,10 @@ namespace Bing
             }
             // Only a result above zero refreshes the main form's word list and closes this form.
             // Otherwise the form stays open with no message.
-            if (WordDatabase.Impdata(textTango.Text.Trim(), txtHatuon.Text.Trim(), txtImi.Text.Trim(), txtReibun.Text.Trim(), WordDatabase.GetItemsNo(), false, richTextYaku.Text) > 0)
+            if (DB.Impdata(textTango.Text.Trim(), txtHatuon.Text.Trim(), txtImi.Text.Trim(), txtReibun.Text.Trim(), DB.GetItemsNo(), false, richTextYaku.Text) > 0)
             {
                 AppGlobals.formMain.btnADTango_Click(null, null);
-                CipherHelper.Message("「" + textTango.Text + "」を単語帳に登録しました。");
+                zalbenex.Message("「" + textTango.Text + "」を単語帳に登録しました。");
                 Close();
             };
         }
@@ -195,10 +195,10 @@ namespace Bing
             // empty word does nothing.
             if (textTango.Text != "")
             {
-                DataTable dt = WordDatabase.DataDisplaya2("SELECT * from   wordtable WHERE  word = '" + textTango.Text.Replace("'", "''") + "'");
+                DataTable dt = DB.DataDisplaya2("SELECT * from   wordtable WHERE  word = '" + textTango.Text.Replace("'", "''") + "'");
                 if (dt.Rows.Count > 0)
                 {
-                    CipherHelper.Message("既に同一単語が入力されています", MessageIcon.Warning);
+                    zalbenex.Message("既に同一単語が入力されています", MessageIcon.Warning);
                     return;
                 }
                 else if (txtHatuon.Text == "")

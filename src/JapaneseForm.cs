@@ -85,7 +85,7 @@ namespace Bing
         /// </summary>
         private void cLEARToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (CipherHelper.Message("削除して良いですか？", MessageIcon.WarningOKCancel))
+            if (zalbenex.Message("削除して良いですか？", MessageIcon.WarningOKCancel))
             {
                 richJapaneseInp.Text = "";
             }

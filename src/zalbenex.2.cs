@@ -237,35 +237,35 @@ if (ieVer == null || ieVer.GetValue("IE") == null)
     return ieVer.GetValue("IE").ToString().Split('.')[0];
 }
 
-public static string OpenFile(d filter)
+public static string OpenFile(ExtendedFileFilterContents filter)
 {
 OpenFileDialog defDialog = new OpenFileDialog();
 
 defDialog.Title = "ファイルを開く";
 switch (filter)
 {
-    case d.AllFile:
+    case ExtendedFileFilterContents.AllFile:
         defDialog.Filter = "";
         break;
-    case d.MdbFile:
+    case ExtendedFileFilterContents.MdbFile:
         defDialog.Filter = "データファイル(*.mdb)|*.mdb";
         break;
-    case d.CsvFile:
+    case ExtendedFileFilterContents.CsvFile:
         defDialog.Filter = "CSVファイル(*.csv)|*.csv";
         break;
-    case d.ExeFile:
+    case ExtendedFileFilterContents.ExeFile:
         defDialog.Filter = "Exeファイル(*.exe)|*.exe";
         break;
-    case d.LzhFile:
+    case ExtendedFileFilterContents.LzhFile:
         defDialog.Filter = "LZHファイル(*.lzh)|*.lzh";
         break;
-    case d.ZipFile:
+    case ExtendedFileFilterContents.ZipFile:
         defDialog.Filter = "Zipファイル(*.zip)|*.zip";
         break;
-    case d.XlsFile:
+    case ExtendedFileFilterContents.XlsFile:
         defDialog.Filter = "Xlsファイル(*.xls)|*.xls";
         break;
-    case d.AUCFile:
+    case ExtendedFileFilterContents.AUCFile:
         defDialog.Filter = "オークションメールファイル(*.auc)|*.auc";
         break;
 }
@@ -275,35 +275,35 @@ return defDialog.FileName;
 
 }
 
-public static string OpenFile(string title,d filter, string initialDirectory)
+public static string OpenFile(string title,ExtendedFileFilterContents filter, string initialDirectory)
 {
 OpenFileDialog defDialog = new OpenFileDialog();
 
 defDialog.Title = title;
 switch (filter)
 {
-    case d.AllFile:
+    case ExtendedFileFilterContents.AllFile:
         defDialog.Filter = "";
         break;
-    case d.MdbFile:
+    case ExtendedFileFilterContents.MdbFile:
         defDialog.Filter = "データファイル(*.mdb)|*.mdb";
         break;
-    case d.CsvFile:
+    case ExtendedFileFilterContents.CsvFile:
         defDialog.Filter = "CSVファイル(*.csv)|*.csv";
         break;
-    case d.ExeFile:
+    case ExtendedFileFilterContents.ExeFile:
         defDialog.Filter = "Exeファイル(*.exe)|*.exe";
         break;
-    case d.LzhFile:
+    case ExtendedFileFilterContents.LzhFile:
         defDialog.Filter = "LZHファイル(*.lzh)|*.lzh";
         break;
-    case d.ZipFile:
+    case ExtendedFileFilterContents.ZipFile:
         defDialog.Filter = "Zipファイル(*.zip)|*.zip";
         break;
-    case d.XlsFile:
+    case ExtendedFileFilterContents.XlsFile:
         defDialog.Filter = "Xlsファイル(*.xls)|*.xls";
         break;
-    case d.AUCFile:
+    case ExtendedFileFilterContents.AUCFile:
         defDialog.Filter = "オークションメールファイル(*.auc)|*.auc";
         break;
 }
@@ -316,35 +316,35 @@ return defDialog.FileName;
 
 }
 
-public static string SaveFile(string title,d filter, string initialDirectory)
+public static string SaveFile(string title,ExtendedFileFilterContents filter, string initialDirectory)
 {
 SaveFileDialog defDialog = new SaveFileDialog();
 
 defDialog.Title = title;
 switch (filter)
 {
-    case d.AllFile:
+    case ExtendedFileFilterContents.AllFile:
         defDialog.Filter = "";
         break;
-    case d.MdbFile:
+    case ExtendedFileFilterContents.MdbFile:
         defDialog.Filter = "データファイル(*.mdb)|*.mdb";
         break;
-    case d.AUCFile:
+    case ExtendedFileFilterContents.AUCFile:
         defDialog.Filter = "オークションメールファイル(*.auc)|*.auc";
         break;
-    case d.CsvFile:
+    case ExtendedFileFilterContents.CsvFile:
         defDialog.Filter = "CSVファイル(*.csv)|*.csv";
         break;
-    case d.ExeFile:
+    case ExtendedFileFilterContents.ExeFile:
         defDialog.Filter = "Exeファイル(*.exe)|*.exe";
         break;
-    case d.LzhFile:
+    case ExtendedFileFilterContents.LzhFile:
         defDialog.Filter = "LZHファイル(*.lzh)|*.lzh";
         break;
-    case d.ZipFile:
+    case ExtendedFileFilterContents.ZipFile:
         defDialog.Filter = "Zipファイル(*.zip)|*.zip";
         break;
-    case d.XlsFile:
+    case ExtendedFileFilterContents.XlsFile:
         defDialog.Filter = "Xlsファイル(*.xls)|*.xls";
         break;
 }
@@ -357,38 +357,38 @@ return defDialog.FileName;
 
 }
 
-public static string SaveFile(d filter)
+public static string SaveFile(ExtendedFileFilterContents filter)
 {
 SaveFileDialog defDialog = new SaveFileDialog();
 
 defDialog.Title = "ファイルの保存";
 switch (filter)
 {
-    case d.AllFile:
+    case ExtendedFileFilterContents.AllFile:
         defDialog.Filter = "";
         break;
-    case d.MdbFile:
+    case ExtendedFileFilterContents.MdbFile:
         defDialog.Filter = "データファイル(*.mdb)|*.mdb";
         break;
-    case d.AUCFile:
+    case ExtendedFileFilterContents.AUCFile:
         defDialog.Filter = "オークションメールファイル(*.auc)|*.auc";
         break;
-    case d.CsvFile:
+    case ExtendedFileFilterContents.CsvFile:
         defDialog.Filter = "CSVファイル(*.csv)|*.csv";
         break;
-    case d.ExeFile:
+    case ExtendedFileFilterContents.ExeFile:
         defDialog.Filter = "Exeファイル(*.exe)|*.exe";
         break;
-    case d.LzhFile:
+    case ExtendedFileFilterContents.LzhFile:
         defDialog.Filter = "LZHファイル(*.lzh)|*.lzh";
         break;
-    case d.ZipFile:
+    case ExtendedFileFilterContents.ZipFile:
         defDialog.Filter = "Zipファイル(*.zip)|*.zip";
         break;
-    case d.XlsFile:
+    case ExtendedFileFilterContents.XlsFile:
         defDialog.Filter = "Xlsファイル(*.xls)|*.xls";
         break;
-    case d.XML:
+    case ExtendedFileFilterContents.XML:
         defDialog.Filter = "XMLファイル(*.xml)|*.xml";
         break;
 }
@@ -423,20 +423,20 @@ public static void Message(long elapsedMilliseconds)
 MessageBox.Show("実験", "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 }
 
-public static bool Message(string me, m w)
+public static bool Message(string me, MessageIcon w)
 {
 switch (w)
 {
-    case m.Warning:
+    case MessageIcon.Warning:
         MessageBox.Show(me, "情報", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return true;
-    case m.Information:
+    case MessageIcon.Information:
         MessageBox.Show(me, "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         return true;
-    case m.Question:
+    case MessageIcon.Question:
         MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Question);
         return true;
-    case m.WarningOKCancel:
+    case MessageIcon.WarningOKCancel:
         if (MessageBox.Show(me, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
         {
             return true;
@@ -445,13 +445,13 @@ switch (w)
         {
             return false;
         }
-    case m.Hand:
+    case MessageIcon.Hand:
         MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return true;
-    case m.Stop:
+    case MessageIcon.Stop:
         MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return true;
-    case m.StopOKCancel:
+    case MessageIcon.StopOKCancel:
         if (MessageBox.Show(me, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) == DialogResult.OK)
         {
             return true;

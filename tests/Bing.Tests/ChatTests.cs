@@ -106,7 +106,7 @@ namespace Bing.Tests
                         Assert.Equal("2", Ui.Get<Label>(big, "labelGGyousuu").Text);
                         Assert.Equal("3", Ui.Get<Label>(big, "txtBodyLineCount").Text);
                         Assert.Equal(1, form.tabControl1.SelectedIndex);
-                        Assert.Equal(p.ToString(), gro.postKind);
+                        Assert.Equal(p.ToString(), AppGlobals.postKind);
                         string sent = "P" + p + " Japanese: " + Japanese + "\r\n-----------------------------\r\ni has a pen.\nthank you. see you.\n";
                         Assert.Equal(sent, Clipboard.GetText(), ignoreLineEndingDifferences: true);
                         Assert.Equal(sent, Js(form, "[...document.querySelectorAll('.user')].pop().innerText"), ignoreLineEndingDifferences: true);
@@ -304,7 +304,7 @@ namespace Bing.Tests
                     Openable(meaning, english);
                     form.txtBody.Text = "i has a pen.";
                     JapaneseForm.Instance.richJapaneseInp.Text = "私はペンを持っている";
-                    gro.postKind = "1";
+                    AppGlobals.postKind = "1";
                     var big = Big(form, "I have a pen.");
                     var menu = big.richTextAllDis.InnerRichTextBox.ContextMenuStrip;
                     Ui.From(menu, big.richTextAllDis.InnerRichTextBox);
@@ -337,7 +337,7 @@ namespace Bing.Tests
                 var form = StartChat();
                 try
                 {
-                    gro.postKind = "3";
+                    AppGlobals.postKind = "3";
                     var big = Big(form, "I have a pen.");
                     Ui.Get<TextBox>(big, "txtTitle").Text = "Pens";
                     Click(big, "btnResult");
@@ -365,7 +365,7 @@ namespace Bing.Tests
                 var form = StartChat();
                 try
                 {
-                    DB.Commit(gro.conString, "EXECUTE BLOCK AS DECLARE i INT = 0; BEGIN WHILE (i < 50) DO BEGIN " +
+                    DB.Commit(AppGlobals.conString, "EXECUTE BLOCK AS DECLARE i INT = 0; BEGIN WHILE (i < 50) DO BEGIN " +
                         "INSERT INTO chatGPT (inpData, title) VALUES ('2000/01/01 0:00:' || :i, 'old'); i = i + 1; END END");
                     var big = Big(form, "Row fifty-one.");
                     Click(big, "btnResult");

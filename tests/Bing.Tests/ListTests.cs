@@ -22,7 +22,7 @@ namespace Bing.Tests
         /// <summary>Puts a row into chatGPT as FormBig's save would (id from the sequence); missing values are NULL.</summary>
         static void Add(params string[] v)
         {
-            using (var con = new FbConnection(gro.conString))
+            using (var con = new FbConnection(AppGlobals.conString))
             using (var cmd = new FbCommand("INSERT INTO chatGPT (inpData, answer, remarks, japanese, postKind, question, title, IMGFAILENAME)"
                 + " VALUES (@0, @1, @2, @3, @4, @5, @6, @7)", con))
             {
@@ -32,10 +32,10 @@ namespace Bing.Tests
             }
         }
 
-        /// <summary>Reads the database without touching gro.adapter (which btnUpdate saves through).</summary>
+        /// <summary>Reads the database without touching AppGlobals.adapter (which btnUpdate saves through).</summary>
         static List<object> Db(string sql)
         {
-            using (var con = new FbConnection(gro.conString))
+            using (var con = new FbConnection(AppGlobals.conString))
             using (var cmd = new FbCommand(sql, con))
             {
                 con.Open();
@@ -160,8 +160,8 @@ namespace Bing.Tests
             Grid(form).Rows[1].Cells["textANSWER"].Value = "Edited answer.";
             Grid(form).Rows[1].Cells["texKind"].Value = "3";
             Select(form, 0);
-            gro.Dic("book");                  // a dictionary look-up and the word book in between
-            gro.formDictionary.Dispose();
+            AppGlobals.Dic("book");                  // a dictionary look-up and the word book in between
+            AppGlobals.formDictionary.Dispose();
             form.btnADTango_Click(null, null);
             Menu(form, "btnUpdate_Click");
             Assert.Equal("Edited answer.", Column("answer", D2));
@@ -204,7 +204,7 @@ namespace Bing.Tests
             Menu(form, "btnAdcollum_Click");
             Assert.Contains("POSTKIND", Ui.Messages[0]);
             Assert.Equal("-9999個成功", Ui.Messages[1]);
-            DB.Commit(gro.conString, "ALTER TABLE chatGPT DROP postKind");
+            DB.Commit(AppGlobals.conString, "ALTER TABLE chatGPT DROP postKind");
             Ui.Messages.Clear();
             Menu(form, "btnAdcollum_Click");
             Assert.Equal(new[] { "-1個成功" }, Ui.Messages);
@@ -440,19 +440,19 @@ namespace Bing.Tests
         [Fact]
         public void BodyTagAndShiftJisRules()
         {
-            Assert.Equal("\r\nb\r\n", gro.GetBody("a//b//c", false));
-            Assert.Equal("\r\nabc\r\n", gro.GetBody("a//b//c", true));
-            Assert.Equal("\r\n\r\n", gro.GetBody("abc", false));
-            Assert.Equal("\r\nHi.\r\n\r\nYes.\r\n\r\n", gro.ExcludeTag("<b>Hi.</b><br>Yes.", true));
-            Assert.Equal("\r\nHi.\r\nYes.\r\n", gro.ExcludeTag("<b>Hi.</b><BR>Yes.", false));
-            Assert.Equal("\r\n\r\nWhy?\r\n\r\nSo.\r\n", gro.ExcludeTag("<p>Why?</p><p>So.</p>"));
+            Assert.Equal("\r\nb\r\n", AppGlobals.GetBody("a//b//c", false));
+            Assert.Equal("\r\nabc\r\n", AppGlobals.GetBody("a//b//c", true));
+            Assert.Equal("\r\n\r\n", AppGlobals.GetBody("abc", false));
+            Assert.Equal("\r\nHi.\r\n\r\nYes.\r\n\r\n", AppGlobals.ExcludeTag("<b>Hi.</b><br>Yes.", true));
+            Assert.Equal("\r\nHi.\r\nYes.\r\n", AppGlobals.ExcludeTag("<b>Hi.</b><BR>Yes.", false));
+            Assert.Equal("\r\n\r\nWhy?\r\n\r\nSo.\r\n", AppGlobals.ExcludeTag("<p>Why?</p><p>So.</p>"));
             // Shift_JIS lengths: a full-width character counts 2, and a cut never splits one.
             Assert.Equal(new[] { "あ", "あ", "aあ", "aあい" },
-                new[] { ("あい", 2), ("あい", 3), ("aあい", 4), ("aあい", 5) }.Select(x => gro.GetByteSubstr(x.Item1, x.Item2)));
-            Assert.Equal(" I like it.  Yes.\r\n\r\n#tag", gro.MakeTwitter280("1. I like it. 2. Yes.", "#tag"));
-            Assert.Equal("", gro.MakeTwitter280("no end", "#tag"));
+                new[] { ("あい", 2), ("あい", 3), ("aあい", 4), ("aあい", 5) }.Select(x => AppGlobals.GetByteSubstr(x.Item1, x.Item2)));
+            Assert.Equal(" I like it.  Yes.\r\n\r\n#tag", AppGlobals.MakeTwitter280("1. I like it. 2. Yes.", "#tag"));
+            Assert.Equal("", AppGlobals.MakeTwitter280("no end", "#tag"));
             string longText = string.Concat(Enumerable.Repeat("あいうえお。", 30));   // 360 Shift_JIS bytes
-            Assert.Equal(string.Concat(Enumerable.Repeat("あいうえお。", 22)) + "\r\n\r\n#tag", gro.MakeTwitter280(longText, "#tag"));
+            Assert.Equal(string.Concat(Enumerable.Repeat("あいうえお。", 22)) + "\r\n\r\n#tag", AppGlobals.MakeTwitter280(longText, "#tag"));
         }
     }
 }

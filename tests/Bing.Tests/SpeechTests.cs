@@ -74,7 +74,7 @@ namespace Bing.Tests
 
         static void Rows(params string[] answers)
         {
-            using (var c = new FbConnection(gro.conString))
+            using (var c = new FbConnection(AppGlobals.conString))
             {
                 c.Open();
                 for (int i = 0; i < answers.Length; i++)

@@ -16,7 +16,7 @@ namespace Bing.Tests
                 var form = Ui.StartMain();
                 try
                 {
-                    Assert.Same(form, gro.formMain);
+                    Assert.Same(form, AppGlobals.formMain);
                     foreach (var d in new[] { "htmlPath", "mp3Path", "pic" })
                         Assert.True(Directory.Exists(Path.Combine(Ui.Dir, d)), d);
                     Assert.True(File.Exists(Path.Combine(Ui.Dir, "pathData", "ZITEN.FBN")));
@@ -107,7 +107,7 @@ namespace Bing.Tests
                 + "cp \"$0\"/pathData/*.txt \"$0/pathData/inject.js\" \"$1/pathData\"; cd \"$1\"\n"
                 + "openbox & MONO_IOMAP=all mono Bing.exe >bing.log 2>&1 & p=$!\n"
                 + "until [ -f pathData/ZITEN.FBN ] && wmctrl -l | grep -qF \"$2\"; do sleep 0.2; done; wmctrl -c \"$2\"; wait $p";
-            var run = System.Diagnostics.Process.Start("setsid", "xvfb-run -a sh -c '" + script + "' \"" + output + "\" \"" + dir + "\" \"" + gro.thisText + "\"");
+            var run = System.Diagnostics.Process.Start("setsid", "xvfb-run -a sh -c '" + script + "' \"" + output + "\" \"" + dir + "\" \"" + AppGlobals.thisText + "\"");
             try { Assert.True(run.WaitForExit(120000), "Bing.exe did not end after its window closed"); }
             finally { System.Diagnostics.Process.Start("kill", "-9 -- -" + run.Id).WaitForExit(); }
             Assert.True(File.Exists(Path.Combine(dir, "pathData", "ZITEN.FBN")));

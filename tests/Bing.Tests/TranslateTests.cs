@@ -54,12 +54,12 @@ namespace Bing.Tests
         /// <summary>Runs a menu action and returns the text of the translation window it opens.</summary>
         static string Translated(Action act)
         {
-            var before = gro.fc;
+            var before = AppGlobals.fc;
             act();
-            Assert.True(Ui.Pump(() => gro.fc != before && gro.fc != null && gro.fc.richJapaneseInp.Text != ""),
+            Assert.True(Ui.Pump(() => AppGlobals.fc != before && AppGlobals.fc != null && AppGlobals.fc.richJapaneseInp.Text != ""),
                 "no translation shown: " + string.Join("|", Ui.Messages));
-            Assert.True(gro.fc.Visible);
-            return gro.fc.richJapaneseInp.Text;
+            Assert.True(AppGlobals.fc.Visible);
+            return AppGlobals.fc.richJapaneseInp.Text;
         }
 
         static void Select(RichTextBox box, string part) => box.Select(box.Text.IndexOf(part), part.Length);
@@ -168,7 +168,7 @@ namespace Bing.Tests
         {
             WithDeepL((form, url) =>
             {
-                using (var con = new FbConnection(gro.conString))
+                using (var con = new FbConnection(AppGlobals.conString))
                 using (var cmd = new FbCommand("INSERT INTO chatGPT (inpData, answer, remarks) VALUES (@d, @a, @r)", con))
                 {
                     cmd.Parameters.AddWithValue("@d", "2024/05/01 9:00:00");
@@ -191,7 +191,7 @@ namespace Bing.Tests
             {
                 form.txtBody.Text = "school is new。I study";
                 Translated(() => Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null));
-                var fc = gro.fc;
+                var fc = AppGlobals.fc;
                 Ui.Call(fc, "改行ToolStripMenuItem_Click", null, null);
                 Assert.Equal("【訳】学校 です 新しい。\n私 勉強する", fc.richJapaneseInp.Text.Replace("\r", ""));
 
@@ -204,10 +204,10 @@ namespace Bing.Tests
                 Assert.StartsWith("[EN] 【訳】 school is new 。",
                     Translated(() => Ui.Call(fc, "全翻訳ToolStripMenuItem_Click", null, null)));
 
-                var en = gro.fc;
+                var en = AppGlobals.fc;
                 Select(en.richJapaneseInp, "school");
                 Ui.Call(en, "英和辞書ToolStripMenuItem_Click", null, null);
-                Assert.Equal("school【skúːl】", Ui.Get<TextBox>(gro.formDictionary, "textTango").Text);
+                Assert.Equal("school【skúːl】", Ui.Get<TextBox>(AppGlobals.formDictionary, "textTango").Text);
 
                 Ui.Call(fc, "コピーして閉じるToolStripMenuItem_Click", null, null);
                 Assert.Equal("学校", Clipboard.GetText());
@@ -228,11 +228,11 @@ namespace Bing.Tests
         {
             WithDeepL((form, url) =>
             {
-                gro.fcWordInput = new FormWordInput("study", "We study English today");
-                gro.fcWordInput.Show();
-                Ui.Call(gro.fcWordInput, "btnYaku_Click", null, null);
-                Assert.True(Ui.Pump(() => gro.fcWordInput.richTextYaku.Text != ""), string.Join("|", Ui.Messages));
-                Assert.Equal("【訳】私たち 勉強する 英語 今日", gro.fcWordInput.richTextYaku.Text);
+                AppGlobals.fcWordInput = new FormWordInput("study", "We study English today");
+                AppGlobals.fcWordInput.Show();
+                Ui.Call(AppGlobals.fcWordInput, "btnYaku_Click", null, null);
+                Assert.True(Ui.Pump(() => AppGlobals.fcWordInput.richTextYaku.Text != ""), string.Join("|", Ui.Messages));
+                Assert.Equal("【訳】私たち 勉強する 英語 今日", AppGlobals.fcWordInput.richTextYaku.Text);
             });
         }
 
@@ -246,20 +246,20 @@ namespace Bing.Tests
                 try
                 {
                     SetConfig.URL_Deepl = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/v2/translate";
-                    var before = gro.fc;
+                    var before = AppGlobals.fc;
                     form.txtBody.Text = "hello";
                     Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null);
-                    gro.fcWordInput = new FormWordInput("hello", "hello world");
-                    gro.fcWordInput.Show();
-                    Ui.Call(gro.fcWordInput, "btnYaku_Click", null, null);
+                    AppGlobals.fcWordInput = new FormWordInput("hello", "hello world");
+                    AppGlobals.fcWordInput.Show();
+                    Ui.Call(AppGlobals.fcWordInput, "btnYaku_Click", null, null);
                     Ui.Wait(1000);
                     Assert.Equal(2, Ui.Messages.FindAll(m => m.StartsWith("auth_keyが登録されていません")).Count);
                     // The sign-up page goes to the desktop; Mono 6.8's shell-execute never reaches an opener, so there it throws.
                     Assert.True(Ui.Opened().Contains("https://manual.example/deepl-signup/")
                         || Ui.Messages.Exists(m => m.Contains("Win32Exception")), string.Join("|", Ui.Messages));
                     Assert.False(probe.Pending());
-                    Assert.Same(before, gro.fc);
-                    Assert.Equal("", gro.fcWordInput.richTextYaku.Text);
+                    Assert.Same(before, AppGlobals.fc);
+                    Assert.Equal("", AppGlobals.fcWordInput.richTextYaku.Text);
                 }
                 finally { probe.Stop(); }
             }, "");
@@ -270,7 +270,7 @@ namespace Bing.Tests
         {
             WithDeepL((form, url) =>
             {
-                var before = gro.fc;
+                var before = AppGlobals.fc;
                 form.tabControl1.SelectedIndex = 0;
                 form.txtBody.Text = "hello";
                 Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null);
@@ -286,15 +286,15 @@ namespace Bing.Tests
                 Assert.True(Ui.Pump(() => Ui.Messages.Count > 1));
                 Assert.StartsWith("翻訳中にエラーが発生しました: BadRequest", Ui.Messages[1]);
                 Assert.Equal(0, form.tabControl1.SelectedIndex);
-                Assert.Same(before, gro.fc);
+                Assert.Same(before, AppGlobals.fc);
 
                 SetConfig.auth_key = "wrong-key"; // the word window's example translation shows the refusal too
-                gro.fcWordInput = new FormWordInput("study", "We study");
-                gro.fcWordInput.Show();
-                Ui.Call(gro.fcWordInput, "btnYaku_Click", null, null);
+                AppGlobals.fcWordInput = new FormWordInput("study", "We study");
+                AppGlobals.fcWordInput.Show();
+                Ui.Call(AppGlobals.fcWordInput, "btnYaku_Click", null, null);
                 Assert.True(Ui.Pump(() => Ui.Messages.Count > 2));
                 Assert.StartsWith("翻訳中にエラーが発生しました: Forbidden", Ui.Messages[2]);
-                Assert.Equal("", gro.fcWordInput.richTextYaku.Text);
+                Assert.Equal("", AppGlobals.fcWordInput.richTextYaku.Text);
             }, "wrong-key");
         }
     }

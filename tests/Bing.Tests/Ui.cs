@@ -162,7 +162,7 @@ namespace Bing.Tests
             var web = Get<Microsoft.Web.WebView2.WinForms.WebView2>(form, "webView2");
             Assert.True(Pump(() => web.CoreWebView2 != null, 30000), "browser did not start: " + string.Join("|", Messages));
             if (freshDatabase && started)
-                foreach (var table in new[] { "chatGPT", "wordtable" }) DB.Commit(gro.conString, "DELETE FROM " + table);
+                foreach (var table in new[] { "chatGPT", "wordtable" }) DB.Commit(AppGlobals.conString, "DELETE FROM " + table);
             started = true;
             return form;
         }

@@ -26,12 +26,12 @@ namespace Bing.Tests
         static string Filled(FormWordInput f) => string.Join("|", new[] { "textTango", "txtHatuon", "txtImi" }
             .Select(n => F<TextBox>(f, n).Text).Concat(new[] { F<RichTextBox>(f, "txtReibun").Text }));
 
-        static string[] Book() => DB.DataDisplaya("select word, phonetic, translat, usage, itemsNo from wordtable order by id", gro.conString)
+        static string[] Book() => DB.DataDisplaya("select word, phonetic, translat, usage, itemsNo from wordtable order by id", AppGlobals.conString)
             .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
 
         static void CloseDictionary()
         {
-            gro.formDictionary?.Dispose();
+            AppGlobals.formDictionary?.Dispose();
             Application.DoEvents();
         }
 
@@ -65,18 +65,18 @@ namespace Bing.Tests
                     Ui.From(menu, form.txtBody.InnerRichTextBox);
                     Pick(form.txtBody.InnerRichTextBox, "I ate an apple today.", "apple");
                     Ui.Call(form, "英和辞書ToolStripMenuItem_Click", null, null);
-                    Assert.True(gro.formDictionary.Visible);
-                    Assert.Equal("英和辞書", gro.formDictionary.Text);
-                    Assert.Equal("apple【ǽpl】|名 りんご", Shown(gro.formDictionary));
+                    Assert.True(AppGlobals.formDictionary.Visible);
+                    Assert.Equal("英和辞書", AppGlobals.formDictionary.Text);
+                    Assert.Equal("apple【ǽpl】|名 りんご", Shown(AppGlobals.formDictionary));
                     Clipboard.SetText("kept");   // an emptied meaning box copies nothing
-                    F<RichTextBox>(gro.formDictionary, "textBox1").Text = "";
-                    Ui.Call(gro.formDictionary, "コピーToolStripMenuItem_Click", null, null);
+                    F<RichTextBox>(AppGlobals.formDictionary, "textBox1").Text = "";
+                    Ui.Call(AppGlobals.formDictionary, "コピーToolStripMenuItem_Click", null, null);
                     Assert.Equal("kept", Clipboard.GetText());
                     CloseDictionary();
                     // A word typed into the menu's box is looked up instead of the selection.
                     menu.Items[1].Text = "wat";
                     Ui.Call(form, "英和辞書ToolStripMenuItem_Click", null, null);
-                    Assert.Equal("water【wɔ́ːtər】|名 水", Shown(gro.formDictionary));
+                    Assert.Equal("water【wɔ́ːtər】|名 水", Shown(AppGlobals.formDictionary));
                 }
                 finally { Ui.Close(form); }
             });
@@ -88,14 +88,14 @@ namespace Bing.Tests
             Ui.Run(() =>
             {
                 var form = Ui.StartMain();
-                DB.Commit(gro.conString, "INSERT INTO EngTable (TANGO, YAKU) VALUES ('o''clock【əklɑ́k】', '副 …時')");
+                DB.Commit(AppGlobals.conString, "INSERT INTO EngTable (TANGO, YAKU) VALUES ('o''clock【əklɑ́k】', '副 …時')");
                 try
                 {
                     var menu = F<ContextMenuStrip>(form, "contextMenuStrip2");
                     Ui.From(menu, form.txtBody.InnerRichTextBox);
                     menu.Items[1].Text = "o'cl";
                     Ui.Call(form, "英和辞書ToolStripMenuItem_Click", null, null);
-                    Assert.Equal("o'clock【əklɑ́k】|副 …時", Shown(gro.formDictionary));
+                    Assert.Equal("o'clock【əklɑ́k】|副 …時", Shown(AppGlobals.formDictionary));
                     CloseDictionary();
                     menu.Items[1].Text = "zebra";
                     Ui.Call(form, "英和辞書ToolStripMenuItem_Click", null, null);
@@ -103,11 +103,11 @@ namespace Bing.Tests
                     form.txtBody.Text = "no selection";
                     Ui.Call(form, "英和辞書ToolStripMenuItem_Click", null, null);
                     Assert.Equal(new[] { "該当なし", "テキストを選択してくだい。" }, Ui.Messages);
-                    Assert.True(gro.formDictionary.IsDisposed);
+                    Assert.True(AppGlobals.formDictionary.IsDisposed);
                 }
                 finally
                 {
-                    DB.Commit(gro.conString, "DELETE FROM EngTable WHERE TANGO STARTING WITH 'o''clock'");
+                    DB.Commit(AppGlobals.conString, "DELETE FROM EngTable WHERE TANGO STARTING WITH 'o''clock'");
                     Ui.Close(form);
                 }
             });
@@ -125,13 +125,13 @@ namespace Bing.Tests
                     tr.Show();
                     Pick(tr.richJapaneseInp, "I study every morning.", "morning");
                     Ui.Call(tr, "英和辞書ToolStripMenuItem_Click", null, null);
-                    Assert.StartsWith("morning【", Shown(gro.formDictionary));
+                    Assert.StartsWith("morning【", Shown(AppGlobals.formDictionary));
                     CloseDictionary();
                     var big = new FormBig(form);
                     big.Show();
                     Pick(big.richTextAllDis.InnerRichTextBox, "He is my friend.", "friend");
                     Ui.Call(big, "英和辞書ToolStripMenuItem_Click", null, null);
-                    Assert.Equal("friend【frénd】|名 友達、友人", Shown(gro.formDictionary));
+                    Assert.Equal("friend【frénd】|名 友達、友人", Shown(AppGlobals.formDictionary));
                 }
                 finally { Ui.Close(form); }
             });
@@ -146,7 +146,7 @@ namespace Bing.Tests
                 try
                 {
                     Ui.Call(form, "単語確認ToolStripMenuItem_Click", null, null);
-                    var s = gro.formSuggest;
+                    var s = AppGlobals.formSuggest;
                     Assert.True(s.Visible);
                     s.txtWord.Text = "b";
                     Assert.Equal(new[] { "beautiful【bjúːtəfl】", "book【búk】" },
@@ -170,7 +170,7 @@ namespace Bing.Tests
                     Ui.From(menu, form.txtBody.InnerRichTextBox);
                     Pick(form.txtBody.InnerRichTextBox, "Hello.\nI read a book.", "book");
                     Ui.Call(form, "単語登録ToolStripMenuItem_Click", null, null);
-                    var input = gro.fcWordInput;
+                    var input = AppGlobals.fcWordInput;
                     Assert.True(input.Visible);
                     Assert.Equal("book|【búk】|名 本 / 動 予約する|I read a book.", Filled(input));
                     Ui.Call(input, "btnComfirm_Click", null, null); // no repeat: the pronunciation stays
@@ -181,7 +181,7 @@ namespace Bing.Tests
                     Assert.Equal("「book」を単語帳に登録しました。", Ui.Messages.Last());
                     // 既単語確認 refuses the same word again.
                     Ui.Call(form, "単語登録ToolStripMenuItem_Click", null, null);
-                    Ui.Call(gro.fcWordInput, "btnComfirm_Click", null, null);
+                    Ui.Call(AppGlobals.fcWordInput, "btnComfirm_Click", null, null);
                     Assert.Equal("既に同一単語が入力されています", Ui.Messages.Last());
                 }
                 finally { Ui.Close(form); }
@@ -197,7 +197,7 @@ namespace Bing.Tests
                 try
                 {
                     Assert.Equal(1, DB.GetItemsNo());
-                    DB.Commit(gro.conString, "INSERT INTO wordtable (word, itemsNo) VALUES ('x', 41)");
+                    DB.Commit(AppGlobals.conString, "INSERT INTO wordtable (word, itemsNo) VALUES ('x', 41)");
                     Assert.Equal(42, DB.GetItemsNo());
                     Ui.From(F<ContextMenuStrip>(form, "contextMenuStrip2"), form.txtBody.InnerRichTextBox);
                     form.txtBody.Text = "nothing selected";
@@ -206,8 +206,8 @@ namespace Bing.Tests
                     // A word the dictionary lacks keeps the selection and no meaning, which registration refuses.
                     Pick(form.txtBody.InnerRichTextBox, "Go to Tokyo.", "Tokyo");
                     Ui.Call(form, "単語登録ToolStripMenuItem_Click", null, null);
-                    Assert.Equal("Tokyo|||Go to Tokyo.", Filled(gro.fcWordInput));
-                    gro.fcWordInput.btnWordReg.PerformClick();
+                    Assert.Equal("Tokyo|||Go to Tokyo.", Filled(AppGlobals.fcWordInput));
+                    AppGlobals.fcWordInput.btnWordReg.PerformClick();
                     Assert.Equal(new[] { "テキストを選択してくだい。", "意味が未入力です。" }, Ui.Messages);
                     Assert.Single(Book());
                 }
@@ -224,20 +224,20 @@ namespace Bing.Tests
                 try
                 {
                     // The looked-up word: 【 splits the word from its pronunciation, the body is the meaning.
-                    gro.Dic("happ");
-                    Ui.Call(gro.formDictionary, "btnWordReg_Click", null, null);
-                    Assert.True(gro.formDictionary.IsDisposed);
+                    AppGlobals.Dic("happ");
+                    Ui.Call(AppGlobals.formDictionary, "btnWordReg_Click", null, null);
+                    Assert.True(AppGlobals.formDictionary.IsDisposed);
                     Assert.Equal(new[] { "happy|【hǽpi】|形 幸せな、うれしい||1" }, Book());
                     // In the answer window, a selected word goes to the input form ("word from selection").
-                    gro.Henkou("We learn English.\nIt is fun.", 0, "2024/01/01 9:00:00");
-                    var box = F<RichTextBox>(gro.formDictionary, "textBox1");
+                    AppGlobals.Henkou("We learn English.\nIt is fun.", 0, "2024/01/01 9:00:00");
+                    var box = F<RichTextBox>(AppGlobals.formDictionary, "textBox1");
                     box.Select(3, 5);
-                    Ui.Call(gro.formDictionary, "toolStripMenuItem3_Click", null, null);
-                    Assert.Equal("learn|【lə́ːrn】|動 学ぶ、習う|We learn English.", Filled(gro.fcWordInput));
-                    gro.fcWordInput.Dispose();
+                    Ui.Call(AppGlobals.formDictionary, "toolStripMenuItem3_Click", null, null);
+                    Assert.Equal("learn|【lə́ːrn】|動 学ぶ、習う|We learn English.", Filled(AppGlobals.fcWordInput));
+                    AppGlobals.fcWordInput.Dispose();
                     box.Text = "I am happy.";
                     box.Select(5, 5);
-                    Ui.Call(gro.formDictionary, "toolStripMenuItem3_Click", null, null);
+                    Ui.Call(AppGlobals.formDictionary, "toolStripMenuItem3_Click", null, null);
                     Assert.Equal("既に同一単語が入力されています", Ui.Messages.Last());
                 }
                 finally { Ui.Close(form); }
@@ -303,7 +303,7 @@ namespace Bing.Tests
                     Choose(a);
                     Ui.Call(form, "toolStripMenuItem17_Click", null, null);
                     Assert.Equal("難覚A.xmlを作成しました。", Ui.Messages.Last());
-                    DB.Commit(gro.conString, "DELETE FROM wordtable");
+                    DB.Commit(AppGlobals.conString, "DELETE FROM wordtable");
                     DB.Impdata("book", "【búk】", "名 本", "", 1, false);
                     Ui.Call(form, "btnADTango_Click", null, null);
                     Choose(b);

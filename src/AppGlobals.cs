@@ -18,7 +18,7 @@ using System.Net.Http.Headers;
 
 namespace Bing
 {
-    class gro
+    class AppGlobals
     {
         /// <summary>
         /// These names start with a backslash so that they can be appended directly to a folder
@@ -1417,13 +1417,13 @@ function removeHighlights() {
                         if (response.StatusCode == System.Net.HttpStatusCode.Forbidden ||
                             response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                         {
-                            zalbenex.Message("認証に失敗しました。auth_key が正しくありません。正しい auth_key を入力してください。", m.Stop);
+                            zalbenex.Message("認証に失敗しました。auth_key が正しくありません。正しい auth_key を入力してください。", MessageIcon.Stop);
                             formMain.tabControl1.SelectedIndex = 4;
                             formMain.tabControl2.SelectedIndex = 1; // 設定タブに移動
                         }
                         else
                         {
-                            zalbenex.Message($"翻訳中にエラーが発生しました: {response.StatusCode}\n{error}", m.Stop);
+                            zalbenex.Message($"翻訳中にエラーが発生しました: {response.StatusCode}\n{error}", MessageIcon.Stop);
                         }
 
                         return;
@@ -1815,7 +1815,7 @@ function removeHighlights() {
                 else
                 {
                     str = sStr + plus;
-                    zalbenex.Message("文字数注意", m.Warning);
+                    zalbenex.Message("文字数注意", MessageIcon.Warning);
                 }
             }
             else
@@ -1860,7 +1860,7 @@ function removeHighlights() {
             bool b = true;
             if (SetConfig.auth_key == null || SetConfig.auth_key == "")
             {
-                zalbenex.Message("auth_keyが登録されていません。auth_keyの無料登録説明のサイトを開きますので、この要領で登録してください。費用は一切かかりません。" + "\n\nこの要領で登録後にキーが発行されますので、そのキーを当ソフトの「設定」-「auth_key」に記述してください。", m.Information);
+                zalbenex.Message("auth_keyが登録されていません。auth_keyの無料登録説明のサイトを開きますので、この要領で登録してください。費用は一切かかりません。" + "\n\nこの要領で登録後にキーが発行されますので、そのキーを当ソフトの「設定」-「auth_key」に記述してください。", MessageIcon.Information);
                 string url = @"https://manual.example/deepl-signup/";
                 Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
                 b = false;
@@ -1939,11 +1939,11 @@ function removeHighlights() {
                             }
                             if (k == 2)
                             {
-                                work.Cell(4 + i - begin, 2 + k).Value = gro.GetBody(gro.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString()), b);
+                                work.Cell(4 + i - begin, 2 + k).Value = AppGlobals.GetBody(AppGlobals.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString()), b);
                             }
                             else
                             {
-                                work.Cell(4 + i - begin, 2 + k).Value = gro.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString(), kaigyou);
+                                work.Cell(4 + i - begin, 2 + k).Value = AppGlobals.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString(), kaigyou);
                             }
                         }
                     }
