@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Bing.Tests
 {
-    /// <summary>The chat round trip (J3) on the stand-in chat page, and the reply window FormBig (J4).</summary>
+    /// <summary>The chat round trip on the stand-in chat page, and the reply window FormBig.</summary>
     public class ChatTests
     {
         static readonly string Output = Path.GetDirectoryName(new Uri(typeof(ChatTests).Assembly.CodeBase).LocalPath);

@@ -11,7 +11,7 @@ using Xunit;
 namespace Bing.Tests
 {
     /// <summary>
-    /// Read aloud (J11): the read-aloud tab's reading, recording, pause and stop, and the ways text
+    /// Read aloud: the read-aloud tab's reading, recording, pause and stop, and the ways text
     /// reaches it. espeak-ng is reached through a spy on PATH that logs each text it is given.
     /// </summary>
     public class SpeechTests

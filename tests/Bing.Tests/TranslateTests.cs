@@ -8,7 +8,7 @@ using Xunit;
 namespace Bing.Tests
 {
     /// <summary>
-    /// J8: translation through the DeepL stand-in (stubs/DeepL), started here on a free port; its
+    /// Translation through the DeepL stand-in (stubs/DeepL), started here on a free port; its
     /// "translation" marks each English line with 【訳】 and swaps known words (hello → こんにちは…),
     /// and turns Japanese into "[EN] …".
     /// </summary>
