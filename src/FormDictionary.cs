@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-#nullable disable
 namespace Bing;
 
 public class FormDictionary : Form
@@ -12,7 +11,7 @@ public class FormDictionary : Form
   /// Mode flag: -1 opens as the dictionary, 9999 as user word registration, and any other value
   /// from 0 up as answer editing for the row keyed by date.
   /// </summary>
-  private int x = -1;
+  private int mode = -1;
   private string eiwa = "";
   private string tango = "";
   private string yaku = "";
@@ -41,7 +40,7 @@ public class FormDictionary : Form
 
   public FormDictionary()
   {
-    this.x = 9999;
+    this.mode = 9999;
     this.InitializeComponent();
   }
 
@@ -58,17 +57,17 @@ public class FormDictionary : Form
     this.InitializeComponent();
   }
 
-  public FormDictionary(string _eiwa, int _x, string _date)
+  public FormDictionary(string _eiwa, int _mode, string _date)
   {
     this.date = _date;
-    this.x = _x;
+    this.mode = _mode;
     this.eiwa = _eiwa;
     this.InitializeComponent();
   }
 
   private void FormDictionary_Load(object sender, EventArgs e)
   {
-    System.Drawing.Font font = new System.Drawing.Font(this.textBox1.Font.FontFamily, (float) SetConfig.FontTranslation, System.Drawing.FontStyle.Bold);
+    System.Drawing.Font font = new System.Drawing.Font(this.textBox1.Font.FontFamily, SetConfig.FontTranslation, System.Drawing.FontStyle.Bold);
     this.textTango.Font = this.textBox1.Font = font;
     this.Bounds = SetConfig.rectEiwa;
     if (this.tango != "")
@@ -79,12 +78,12 @@ public class FormDictionary : Form
     else
       this.textBox1.Text = this.eiwa.Trim();
     // 9999 must be tested before the general "> -1" case, since it would also match there.
-    if (this.x == 9999)
+    if (this.mode == 9999)
     {
       this.button1.Enabled = false;
       this.Text = "ユーザー単語登録";
     }
-    else if (this.x > -1)
+    else if (this.mode > -1)
     {
       this.button1.Enabled = true;
       this.Text = "回答変更";
@@ -102,7 +101,7 @@ public class FormDictionary : Form
     string inSql = $"UPDATE chatGPT SET answer='{this.textBox1.Text.Replace("'", "''")}'  WHERE inpData='{this.date?.Replace("'", "''")}'";
     DB.Commit(AppGlobals.conString, inSql);
     // The commit runs before the main form refreshes, so the refresh shows the saved answer.
-    AppGlobals.formMain.btnDsp_Click((object) null, (EventArgs) null);
+    AppGlobals.formMain.btnDsp_Click(null, null);
     this.Close();
   }
 
@@ -122,7 +121,7 @@ public class FormDictionary : Form
     // current line.
     if (this.contextMenuStrip1.Items[1].Text == "")
     {
-      tango = !(this.textBox1.SelectedText == "") ? this.textBox1.SelectedText : AppGlobals.GetLineString(this.textBox1);
+      tango = this.textBox1.SelectedText != "" ? this.textBox1.SelectedText : AppGlobals.GetLineString(this.textBox1);
     }
     else
     {
@@ -130,9 +129,8 @@ public class FormDictionary : Form
     }
     AppGlobals.Translat(tango, "", false);
     // Clearing the typed text makes the next use fall back to the selection again.
-    if (!(this.contextMenuStrip1.Items[1].Text != ""))
-      return;
-    this.contextMenuStrip1.Items[1].Text = "";
+    if (this.contextMenuStrip1.Items[1].Text != "")
+      this.contextMenuStrip1.Items[1].Text = "";
   }
 
   private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
@@ -150,35 +148,34 @@ public class FormDictionary : Form
 
   private void btnWordReg_Click(object sender, EventArgs e)
   {
-    string text1 = "";
-    string text2 = "";
-    string text3 = "";
-    string[] separator = new string[1]{ "【" };
+    string word = "";
+    string meaning = "";
+    string phonetic = "";
     // For example, "run【動】" gives the word "run" and "【動】" as the second field. Text after a
     // second 【 is not kept.
-    string[] parts = this.textTango.Text.Split(separator, StringSplitOptions.None);
+    string[] parts = this.textTango.Text.Split(new[] { "【" }, StringSplitOptions.None);
     if (parts.Length != 0 && parts[0] != null)
-      text1 = parts[0].Trim();
+      word = parts[0].Trim();
     if (parts.Length > 1 && parts[1] != null)
-      text3 = "【" + parts[1];
+      phonetic = "【" + parts[1];
     // An empty meaning box falls back to the whole body text.
     if (this.txtImi.Text == "")
-      text2 = this.textBox1.Text.Trim();
+      meaning = this.textBox1.Text.Trim();
     else
-      text2 = this.txtImi.Text.Trim();
-    if (text1 == "")
+      meaning = this.txtImi.Text.Trim();
+    if (word == "")
       zalbenex.Message("単語が未入力です。", MessageIcon.Stop);
-    else if (text2 == "")
+    else if (meaning == "")
     {
       zalbenex.Message("意味が未入力です。", MessageIcon.Stop);
     }
     else
     {
       // On a zero or negative result the form stays open, with no refresh and no message.
-      if (DB.Impdata(text1, text3, text2, this.txtYourei.Text, DB.GetItemsNo(), false) <= 0)
+      if (DB.Impdata(word, phonetic, meaning, this.txtYourei.Text, DB.GetItemsNo(), false) <= 0)
         return;
-      AppGlobals.formMain.btnADTango_Click((object) null, (EventArgs) null);
-      zalbenex.Message($"「{text1}」を単語帳に登録しました。");
+      AppGlobals.formMain.btnADTango_Click(null, null);
+      zalbenex.Message($"「{word}」を単語帳に登録しました。");
       this.Close();
     }
   }
@@ -187,7 +184,7 @@ public class FormDictionary : Form
   {
     // Reads the window title set in Load, so these strings must stay identical to the ones
     // assigned there. Only in answer-edit mode does the selection fill textTango.
-    if (!(this.Text != "英和辞書") || !(this.Text != "ユーザー単語登録"))
+    if (this.Text == "英和辞書" || this.Text == "ユーザー単語登録")
       return;
     this.textTango.Text = this.textBox1.SelectedText.Trim();
   }
@@ -206,7 +203,7 @@ public class FormDictionary : Form
     string str;
     if (this.contextMenuStrip1.Items[1].Text == "")
     {
-      str = !(textb.SelectedText == "") ? textb.SelectedText : AppGlobals.GetLineString(textb);
+      str = textb.SelectedText != "" ? textb.SelectedText : AppGlobals.GetLineString(textb);
     }
     else
     {
@@ -219,44 +216,43 @@ public class FormDictionary : Form
 
   private void toolStripMenuItem2_Click(object sender, EventArgs e)
   {
-    string text1 = "";
-    string text2;
+    string word = "";
+    string url;
     // An empty box searches the selected word with 意味. Typed text is searched with 英語 instead.
     if (this.contextMenuStrip1.Items[1].Text == "")
     {
       if (this.contextMenuStrip1.SourceControl != null)
-        text1 = this.SelectWord(this.textBox1);
-      text2 = "https://www.google.com/search?q=" + Uri.EscapeDataString(text1 + " 意味");
+        word = this.SelectWord(this.textBox1);
+      url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 意味");
     }
     else
     {
-      text1 = this.contextMenuStrip1.Items[1].Text;
-      text2 = "https://www.google.com/search?q=" + Uri.EscapeDataString(text1 + " 英語");
+      word = this.contextMenuStrip1.Items[1].Text;
+      url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 英語");
     }
     Process.Start(new ProcessStartInfo()
     {
-      FileName = text2,
+      FileName = url,
       UseShellExecute = true
     });
-    if (!(this.contextMenuStrip1.Items[1].Text != ""))
-      return;
-    this.contextMenuStrip1.Items[1].Text = "";
+    if (this.contextMenuStrip1.Items[1].Text != "")
+      this.contextMenuStrip1.Items[1].Text = "";
   }
 
   private void toolStripMenuItem3_Click(object sender, EventArgs e)
   {
-    string Match = AppGlobals.GetLineString(this.textBox1);
-    string text = this.textBox1.SelectedText.Trim();
-    if (text != "")
+    string line = AppGlobals.GetLineString(this.textBox1);
+    string word = this.textBox1.SelectedText.Trim();
+    if (word != "")
     {
       // Refuses a word already in wordtable. The current line is passed along with the new word.
-      if (DB.DataDisplaya2($"SELECT * from   wordtable WHERE  word = '{text.Replace("'", "''")}'").Rows.Count > 0)
+      if (DB.DataDisplaya2($"SELECT * from   wordtable WHERE  word = '{word.Replace("'", "''")}'").Rows.Count > 0)
       {
         zalbenex.Message("既に同一単語が入力されています", MessageIcon.Warning);
       }
       else
       {
-        AppGlobals.fcWordInput = new FormWordInput(text, Match);
+        AppGlobals.fcWordInput = new FormWordInput(word, line);
         AppGlobals.fcWordInput.Show();
       }
     }
@@ -320,7 +316,7 @@ public class FormDictionary : Form
     this.textBox1.Text = "";
     this.textBox1.SelectionChanged += new EventHandler(this.textBox1_SelectionChanged);
     this.textBox1.TextChanged += new EventHandler(this.textBox1_TextChanged);
-    this.contextMenuStrip1.Items.AddRange(new ToolStripItem[9]{ (ToolStripItem) this.翻訳ToolStripMenuItem, (ToolStripItem) this.toolStripTextBox1, (ToolStripItem) this.全翻訳ToolStripMenuItem, (ToolStripItem) this.toolStripMenuItem1, (ToolStripItem) this.toolStripMenuItem3, (ToolStripItem) this.toolStripMenuItem4, (ToolStripItem) this.toolStripMenuItem2, (ToolStripItem) this.コピーToolStripMenuItem, (ToolStripItem) this.閉じるToolStripMenuItem });
+    this.contextMenuStrip1.Items.AddRange(new ToolStripItem[9]{ this.翻訳ToolStripMenuItem, this.toolStripTextBox1, this.全翻訳ToolStripMenuItem, this.toolStripMenuItem1, this.toolStripMenuItem3, this.toolStripMenuItem4, this.toolStripMenuItem2, this.コピーToolStripMenuItem, this.閉じるToolStripMenuItem });
     this.contextMenuStrip1.Name = "contextMenuStrip1";
     this.contextMenuStrip1.Size = new System.Drawing.Size(311, 173);
     this.翻訳ToolStripMenuItem.Name = "翻訳ToolStripMenuItem";
@@ -396,13 +392,13 @@ public class FormDictionary : Form
     this.label2.TabIndex = 8;
     this.label2.Text = "用例";
     this.label2.Visible = false;
-    this.panel1.Controls.Add((Control) this.button2);
-    this.panel1.Controls.Add((Control) this.button1);
-    this.panel1.Controls.Add((Control) this.txtImi);
-    this.panel1.Controls.Add((Control) this.btnWordReg);
-    this.panel1.Controls.Add((Control) this.txtYourei);
-    this.panel1.Controls.Add((Control) this.label2);
-    this.panel1.Controls.Add((Control) this.label1);
+    this.panel1.Controls.Add(this.button2);
+    this.panel1.Controls.Add(this.button1);
+    this.panel1.Controls.Add(this.txtImi);
+    this.panel1.Controls.Add(this.btnWordReg);
+    this.panel1.Controls.Add(this.txtYourei);
+    this.panel1.Controls.Add(this.label2);
+    this.panel1.Controls.Add(this.label1);
     this.panel1.Dock = DockStyle.Bottom;
     this.panel1.Location = new System.Drawing.Point(0, 190);
     this.panel1.Name = "panel1";
@@ -417,7 +413,7 @@ public class FormDictionary : Form
     this.button2.UseVisualStyleBackColor = true;
     this.button2.Click += new EventHandler(this.button2_Click);
     this.panel2.BackColor = System.Drawing.SystemColors.Window;
-    this.panel2.Controls.Add((Control) this.textBox1);
+    this.panel2.Controls.Add(this.textBox1);
     this.panel2.Dock = DockStyle.Fill;
     this.panel2.Location = new System.Drawing.Point(0, 0);
     this.panel2.Name = "panel2";
@@ -433,11 +429,11 @@ public class FormDictionary : Form
     this.AutoScaleMode = AutoScaleMode.Font;
     this.ClientSize = new System.Drawing.Size(602, 266);
     this.ContextMenuStrip = this.contextMenuStrip1;
-    this.Controls.Add((Control) this.panel2);
-    this.Controls.Add((Control) this.textTango);
-    this.Controls.Add((Control) this.panel1);
+    this.Controls.Add(this.panel2);
+    this.Controls.Add(this.textTango);
+    this.Controls.Add(this.panel1);
     this.Icon = (System.Drawing.Icon) componentResourceManager.GetObject("$this.Icon");
-    this.Name = nameof (FormDictionary);
+    this.Name = "FormDictionary";
     this.StartPosition = FormStartPosition.CenterScreen;
     this.Text = "英和辞典";
     this.FormClosing += new FormClosingEventHandler(this.FormDictionary_FormClosing);
