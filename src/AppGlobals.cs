@@ -98,7 +98,7 @@ namespace Bing
             }
 
 
-            string body1 = @"<!DOCTYPE html>
+            string beforeHeading = @"<!DOCTYPE html>
 <html lang=""ja"">
 <head>
   <meta charset=""UTF-8"" />
@@ -217,7 +217,7 @@ namespace Bing
 <body>
 
 <h3 id=""editable-title"" contenteditable=""true"">";
-            string body2 = @"</h3>
+            string beforeDefaultText = @"</h3>
 
 
 
@@ -253,11 +253,11 @@ namespace Bing
   let showingBlueOnly = false;
 
   const defaultText =  ";
-            string body3 = @"
+            string beforeDefaultTitle = @"
 
       const defaultLines = defaultText.split(/\r?\n/);
   const defaultTitle = ";
-            string body4 = @";
+            string afterDefaultTitle = @";
 
   const baseKey = location.pathname.split('/').pop();
   const storageKey = 'editableLines_' + baseKey;
@@ -608,9 +608,9 @@ function removeHighlights() {
 
 ";
 
-            string ss = body1 + System.Net.WebUtility.HtmlEncode(title) + body2
+            string html = beforeHeading + System.Net.WebUtility.HtmlEncode(title) + beforeDefaultText
                 + JsonConvert.ToString(String.Join("\n", outputLines), '"', StringEscapeHandling.EscapeHtml) + ";"
-                + body3 + JsonConvert.ToString(title ?? "", '"', StringEscapeHandling.EscapeHtml) + body4;
+                + beforeDefaultTitle + JsonConvert.ToString(title ?? "", '"', StringEscapeHandling.EscapeHtml) + afterDefaultTitle;
             // An empty name falls back to "temp.html". The ".html" suffix is still added below, so
             // the result is "temp.html.html".
             if (fileName == "") fileName = @"temp.html";
@@ -618,7 +618,7 @@ function removeHighlights() {
             // WriteAllText throws. Nothing here catches that exception.
             string htmlName = htmlPath + @"\" + fileName.Replace("/", "").Replace(":", "") + ".html";
 
-            File.WriteAllText(htmlName, ss, Encoding.UTF8);
+            File.WriteAllText(htmlName, html, Encoding.UTF8);
 
             // 書き込み完了を待つ
             for (int i = 0; i < 5; i++)
@@ -659,7 +659,7 @@ function removeHighlights() {
                     // Every sheet print reuses tmp.xlsx. If that file is still open in another
                     // program, SaveAs fails and only the message is shown.
                     book.SaveAs(pathPrintTmp);
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -727,7 +727,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -782,7 +782,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -836,7 +836,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -875,7 +875,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -912,7 +912,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -963,7 +963,7 @@ function removeHighlights() {
 
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -1125,11 +1125,11 @@ function removeHighlights() {
             }
             Clipboard.SetText(textb.SelectedText);
         }
-        public static void Dic(string textb)
+        public static void Dic(string text)
         {
             // All spaces are removed, not only those at the ends, so a selected phrase is looked
             // up as one joined word.
-            string inpTxt = textb.Trim().Replace(" ", "");
+            string inpTxt = text.Trim().Replace(" ", "");
             if (inpTxt == "" || inpTxt == null)
             {
                 zalbenex.Message("テキストが選択されていません。");
@@ -1186,12 +1186,12 @@ function removeHighlights() {
                 zalbenex.Message("該当なし");
             }
         }
-        public static void Henkou(string textb, int x, string date)
+        public static void Henkou(string eiwa, int mode, string date)
         {
             // A new form is created only when none is open; otherwise the call does nothing.
             if (formDictionary == null || formDictionary.IsDisposed)
             {
-                formDictionary = new FormDictionary(textb, x, date);
+                formDictionary = new FormDictionary(eiwa, mode, date);
                 formDictionary.Show();
             }
         }
@@ -1223,9 +1223,9 @@ function removeHighlights() {
         /// The text is used as given, without trimming or removing spaces. A null or empty value
         /// becomes the pattern '%', which matches every row, and the first row is shown.
         /// </summary>
-        public static void Dic2(string textb)
+        public static void Dic2(string text)
         {
-            string inpTxt = textb;
+            string inpTxt = text;
             string query = "select * from EngTable where TANGO LIKE '" + (inpTxt ?? "").Replace("'", "''") + "%'";
             DataRow dr = null;
             if (DB.DataDisplaya(query, conString2).Rows.Count > 0)
@@ -1376,7 +1376,7 @@ function removeHighlights() {
         /// This method is async void, so callers cannot await it. Every failure has to be caught
         /// and shown here.
         /// </summary>
-        public static async void Translat(string st, string nihongo, bool isNihongo)
+        public static async void Translat(string text, string nihongo, bool isNihongo)
         {
             try
             {
@@ -1390,13 +1390,13 @@ function removeHighlights() {
                     var request = new HttpRequestMessage(HttpMethod.Post, SetConfig.URL_Deepl);
 
                     // 日本語チェック
-                    bool isJapanese = IsJapanese(st);
+                    bool isJapanese = IsJapanese(text);
 
                     // リクエストのコンテンツを構成
                     var requestContent = new List<string>
             {
                 $"auth_key={SetConfig.auth_key}",
-                $"text={System.Net.WebUtility.UrlEncode(st)}",
+                $"text={System.Net.WebUtility.UrlEncode(text)}",
                 $"target_lang={(isJapanese ? "EN" : "JA")}"
             };
 
@@ -1456,12 +1456,12 @@ function removeHighlights() {
             }
         }
 
-        public static async void XXXTranslat(string st, string nihongo, bool isNihongo)
+        public static async void XXXTranslat(string text, string nihongo, bool isNihongo)
         {
             try
             {
                 // 文字列置換処理をメソッドの最初に行う
-                st = st.Replace("'", "''");
+                text = text.Replace("'", "''");
                 nihongo = nihongo.Replace("'", "''");
 
                 // 認証キーの存在チェック
@@ -1474,13 +1474,13 @@ function removeHighlights() {
                     var request = new HttpRequestMessage(HttpMethod.Post, SetConfig.URL_Deepl);
 
                     // 日本語チェック
-                    bool isJapanese = IsJapanese(st);
+                    bool isJapanese = IsJapanese(text);
 
                     // リクエストのコンテンツを構成
                     var requestContent = new List<string>
             {
                 $"authd_key={SetConfig.auth_key}",
-                $"text={st}",
+                $"text={text}",
                 $"target_lang={(isJapanese ? "EN" : "JA")}"
             };
 
@@ -1521,11 +1521,11 @@ function removeHighlights() {
             }
         }
 
-        public static async void XXTranslat(string st, string nihongo, bool isNihongo)
+        public static async void XXTranslat(string text, string nihongo, bool isNihongo)
         {
             try
             {
-                st = st.Replace("'", "''");
+                text = text.Replace("'", "''");
                 nihongo = nihongo.Replace("'", "''");
                 if (CheckAuth_key() == false)
                 {
@@ -1538,10 +1538,10 @@ function removeHighlights() {
 
                     // Any Japanese character sends the text to English; all other text is sent to
                     // Japanese.
-                    var isJapanese = IsJapanese(st);
+                    var isJapanese = IsJapanese(text);
                     var requestContent = new List<string>();
                     requestContent.Add("auth_key=" + SetConfig.auth_key);
-                    requestContent.Add("text=" + st);
+                    requestContent.Add("text=" + text);
                     if (isJapanese == false)
                     {
                         requestContent.Add("target_lang=JA");
@@ -1568,11 +1568,11 @@ function removeHighlights() {
                 zalbenex.Message(ex.ToString());
             }
         }
-        public static async void XTranslat(string st, string nihongo, bool isNihongo)
+        public static async void XTranslat(string text, string nihongo, bool isNihongo)
         {
             try
             {
-                st = st.Replace("'", "''");
+                text = text.Replace("'", "''");
                 nihongo = nihongo.Replace("'", "''");
                 if (CheckAuth_key() == false)
                 {
@@ -1583,10 +1583,10 @@ function removeHighlights() {
                 {
                     HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, SetConfig.URL_Deepl);
 
-                    var isJapanese = IsJapanese(st);
+                    var isJapanese = IsJapanese(text);
                     var requestContent = new List<string>();
                     requestContent.Add("auths_key=" + SetConfig.auth_key);
-                    requestContent.Add("text=" + st);
+                    requestContent.Add("text=" + text);
                     if (isJapanese == false)
                     {
                         requestContent.Add("target_lang=JA");
@@ -1624,7 +1624,7 @@ function removeHighlights() {
             }
         }
 
-        public static string ExcludeTag(string s, bool b)
+        public static string ExcludeTag(string s, bool breakAfterDot)
         {
             string replaceString = "";
 
@@ -1632,9 +1632,9 @@ function removeHighlights() {
             replaceString = s.Replace("<br>", "\r\n");
             replaceString = replaceString.Replace("<BR>", "\r\n");
             replaceString = Regex.Replace(replaceString, @"<.*?>", string.Empty);
-            // When b is set, every '.' gets a line break after it, including the dots in
+            // When breakAfterDot is set, every '.' gets a line break after it, including the dots in
             // abbreviations and decimals.
-            if (b)
+            if (breakAfterDot)
             {
                 replaceString = replaceString.Replace(".", ".\r\n");
             }
@@ -1726,7 +1726,7 @@ function removeHighlights() {
             string[] jArray = nihongo.Split(new string[] { "。" }, StringSplitOptions.None);
             Encoding sjisEnc = Encoding.GetEncoding("Shift_JIS");
             List<string> twitterStrings = new List<string>();
-            List<string> twitterStrings2 = new List<string>();
+            List<string> mergedTwitterStrings = new List<string>();
             int breakCount = 0;
             if (eArray.Length > jArray.Length)
             {
@@ -1749,7 +1749,7 @@ function removeHighlights() {
 
             int byteCountOne = 0;
             int byteCountTwo = 0;
-            int ii = 0;
+            int postCount = 0;
             for (int i = 0; i < twitterStrings.Count; i++)
             {
                 byteCountOne = sjisEnc.GetByteCount(twitterStrings[i]);
@@ -1763,28 +1763,28 @@ function removeHighlights() {
                 // 280 bytes they are joined and i++ skips the post that was used.
                 if (byteCountOne + byteCountTwo > 280)
                 {
-                    twitterStrings2.Add(twitterStrings[i]);
+                    mergedTwitterStrings.Add(twitterStrings[i]);
                 }
                 else
                 {
                     if (i + 1 < twitterStrings.Count)
                     {
-                        twitterStrings2.Add(twitterStrings[i].Replace(plus, "") + "\r\n" + twitterStrings[i + 1]);
+                        mergedTwitterStrings.Add(twitterStrings[i].Replace(plus, "") + "\r\n" + twitterStrings[i + 1]);
                     }
                     else
                     {
-                        twitterStrings2.Add(twitterStrings[i]);
+                        mergedTwitterStrings.Add(twitterStrings[i]);
                     }
 
                     i++;
                 }
-                ii++;
+                postCount++;
             }
-            return twitterStrings2;
+            return mergedTwitterStrings;
         }
         public static string MakeTwitter(string allDis, string nihongo, string txtTag)
         {
-            string str = "";
+            string tweet = "";
             allDis = Regex.Replace(allDis, @"[0-9]+[.]", "");
             allDis = allDis.Replace("Mr.", "Mr ").Replace("Ms.", "Ms ").Replace("Mrs.", "Mrs ").Replace("Miss.", "Miss ");
             string[] eArray = allDis.Split(new string[] { "." }, StringSplitOptions.None);
@@ -1795,26 +1795,26 @@ function removeHighlights() {
             // enough, since it leaves an empty second element.
             if (eArray.Length > 1 && jArray.Length > 1)
             {
-                string sStr = jArray[0] + "。\r\n" + eArray[0] + ".";
-                string sStr2 = jArray[1] + "。\r\n" + eArray[1] + ".";
+                string firstPair = jArray[0] + "。\r\n" + eArray[0] + ".";
+                string secondPair = jArray[1] + "。\r\n" + eArray[1] + ".";
                 string plus = "\r\n\r\n" + txtTag;
-                int byteCountOne = sjisEnc.GetByteCount(sStr + plus);
-                int byteCountTwo = sjisEnc.GetByteCount(sStr2);
+                int byteCountOne = sjisEnc.GetByteCount(firstPair + plus);
+                int byteCountTwo = sjisEnc.GetByteCount(secondPair);
 
                 // The first two sentence pairs plus one tag are used when their total is strictly
                 // under 280 Shift_JIS bytes. Otherwise only the first pair is used. When even that
                 // is 280 bytes or more, it is still returned along with a warning.
                 if (byteCountOne + byteCountTwo < 280)
                 {
-                    str = sStr + "\r\n" + sStr2 + plus;
+                    tweet = firstPair + "\r\n" + secondPair + plus;
                 }
                 else if (byteCountOne < 280)
                 {
-                    str = sStr + plus;
+                    tweet = firstPair + plus;
                 }
                 else
                 {
-                    str = sStr + plus;
+                    tweet = firstPair + plus;
                     zalbenex.Message("文字数注意", MessageIcon.Warning);
                 }
             }
@@ -1823,32 +1823,32 @@ function removeHighlights() {
                 zalbenex.Message("各行２行以上記載してください。");
                 return "";
             }
-            return str;
+            return tweet;
         }
 
-        public static string GetBody(string s, bool b)
+        public static string GetBody(string s, bool joinAll)
         {
-            string str = "";
-            // The text is split on "//". When b is set, all parts are joined back without the
+            string body = "";
+            // The text is split on "//". When joinAll is set, all parts are joined back without the
             // separators. Otherwise only the second part is kept, and it is "" when there is no
             // "//".
-            string[] s1 = s.Split(new[] { "//" }, StringSplitOptions.None);
-            if (b)
+            string[] parts = s.Split(new[] { "//" }, StringSplitOptions.None);
+            if (joinAll)
             {
-                for (int i = 0; i < s1.Length; i++)
+                for (int i = 0; i < parts.Length; i++)
                 {
-                    str += s1[i];
+                    body += parts[i];
                 }
             }
             else
             {
-                if (s1.Length > 1)
+                if (parts.Length > 1)
                 {
-                    str = s1[1];
+                    body = parts[1];
                 }
             }
 
-            return "\r\n" + str + "\r\n";
+            return "\r\n" + body + "\r\n";
         }
 
         /// <summary>
@@ -1857,15 +1857,15 @@ function removeHighlights() {
         /// </summary>
         public static bool CheckAuth_key()
         {
-            bool b = true;
+            bool hasKey = true;
             if (SetConfig.auth_key == null || SetConfig.auth_key == "")
             {
                 zalbenex.Message("auth_keyが登録されていません。auth_keyの無料登録説明のサイトを開きますので、この要領で登録してください。費用は一切かかりません。" + "\n\nこの要領で登録後にキーが発行されますので、そのキーを当ソフトの「設定」-「auth_key」に記述してください。", MessageIcon.Information);
                 string url = @"https://manual.example/deepl-signup/";
                 Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
-                b = false;
+                hasKey = false;
             }
-            return b;
+            return hasKey;
         }
         public static void PrintExcelStudy(List<string> dList, string title)
         {
@@ -1908,7 +1908,7 @@ function removeHighlights() {
                     book.SaveAs(pathPrintTmp);
 
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -1916,7 +1916,7 @@ function removeHighlights() {
                 zalbenex.Message("PrintGyousyabetu" + "\n\n" + ex.Message.ToString());
             }
         }
-        public static void PrintExcel(GcMultiRow gcMultiRow, bool b, int begin, int end,bool kaigyou)
+        public static void PrintExcel(GcMultiRow gcMultiRow, bool joinAll, int begin, int end,bool kaigyou)
         {
             string pathPrint = @"./\print/\printExcel.xlsx";
             string pathPrintTmp = @"./\print/\tmp.xlsx";
@@ -1926,7 +1926,7 @@ function removeHighlights() {
                 {
                     var work = book.Worksheets.Worksheet(1);
                     // Rows begin to end-1 are written from sheet row 4. Column B holds the 1-based
-                    // row number. Cell 2 goes through ExcludeTag and then GetBody with b; the
+                    // row number. Cell 2 goes through ExcludeTag and then GetBody with joinAll; the
                     // other cells use ExcludeTag with the kaigyou line-break option.
                     for (int i = begin; i < end; i++)
                     {
@@ -1939,7 +1939,7 @@ function removeHighlights() {
                             }
                             if (k == 2)
                             {
-                                work.Cell(4 + i - begin, 2 + k).Value = AppGlobals.GetBody(AppGlobals.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString()), b);
+                                work.Cell(4 + i - begin, 2 + k).Value = AppGlobals.GetBody(AppGlobals.ExcludeTag(gcMultiRow.Rows[i].Cells[k].Value.ToString()), joinAll);
                             }
                             else
                             {
@@ -1949,7 +1949,7 @@ function removeHighlights() {
                     }
                     book.SaveAs(pathPrintTmp);
 
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -1980,22 +1980,22 @@ function removeHighlights() {
                         // The date is parsed with the current culture. "ddd" is the short weekday
                         // name in that culture, and the hour is 0 to 23. A value that cannot be
                         // parsed throws even when the body is empty.
-                        DateTime dd = DateTime.Parse(datetime);
-                        string ddd = dd.ToString("ddd");
-                        string hhh = dd.Hour.ToString();
+                        DateTime date = DateTime.Parse(datetime);
+                        string weekday = date.ToString("ddd");
+                        string hour = date.Hour.ToString();
                         if (body != "")
                         {
                             work.Cell(4 + gyousuu, 2).Value = (i + 1).ToString();
                             work.Cell(4 + gyousuu, 3).Value = datetime;
-                            work.Cell(4 + gyousuu, 4).Value = hhh;
-                            work.Cell(4 + gyousuu, 5).Value = ddd;
+                            work.Cell(4 + gyousuu, 4).Value = hour;
+                            work.Cell(4 + gyousuu, 5).Value = weekday;
                             work.Cell(4 + gyousuu, 6).Value = gcMultiRow.Rows[i].Cells["textBoxCell2"].Value.ToString();
                             work.Cell(4 + gyousuu, 7).Value = body;
                             gyousuu++;
                         }
                     }
                     book.SaveAs(pathPrintTmp);
-                    var proc = Process.Start(pathPrintTmp);
+                    Process.Start(pathPrintTmp);
                 }
             }
             catch (Exception ex)
@@ -2011,19 +2011,19 @@ function removeHighlights() {
         }
         public static string GetEachChatContent(string html, string seiki, int no)
         {
-            string matches_StrInCurrent = "";
-            List<string> ss = zalbenex.SeikiNukuMultiList(html, seiki, 1);
-            if (ss.Count > 0)
+            string lastMatch = "";
+            List<string> matches = zalbenex.SeikiNukuMultiList(html, seiki, 1);
+            if (matches.Count > 0)
             {
                 // Only the last match of the pattern is kept; no is not used here.
-                matches_StrInCurrent = ss[ss.Count - 1];
+                lastMatch = matches[matches.Count - 1];
             }
-            return matches_StrInCurrent;
+            return lastMatch;
 
         }
         public static string GetChatContent(string html, string[] seiki)
         {
-            string matches_StrInCurrent = "";
+            string content = "";
             List<string> list = new List<string>();
 
             // リストにつめて
@@ -2038,24 +2038,24 @@ function removeHighlights() {
             {
                 if (item.Length > 5)
                 {
-                    matches_StrInCurrent = item;
+                    content = item;
                 }
             }
-            return matches_StrInCurrent;
+            return content;
 
         }
         public static string AddRichNum(RichTextBox richtext)
         {
             int i = 1;
-            string str = string.Empty;
+            string numbered = string.Empty;
             // Every line is numbered, blank ones included. For example, three lines give "1. ",
             // "2. ", "3. ".
-            foreach (string s in richtext.Lines)
+            foreach (string line in richtext.Lines)
             {
-                str = str + i.ToString() + ". " + s + "\r\n";
+                numbered = numbered + i.ToString() + ". " + line + "\r\n";
                 i++;
             }
-            return str;
+            return numbered;
         }
     }
 }
