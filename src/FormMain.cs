@@ -88,19 +88,19 @@ namespace Bing
 
         // プロンプト作成
 
-        private async void MakePrompt(string s)
+        private async void MakePrompt(string template)
         {
             label21.Visible = true;
             // Counts only non-blank lines in both panes, so blank spacer lines do not cause a
             // mismatch. The English count is also stored in AppGlobals.gyousuu.
             int gyousuu = AppGlobals.gyousuu = txtBody.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
-            int gyousuu2 = JapaneseForm.Instance.richJapaneseInp.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
-            if (gyousuu!= gyousuu2)
+            int gyousuuNihongo = JapaneseForm.Instance.richJapaneseInp.Lines.Count(line => !string.IsNullOrWhiteSpace(line));
+            if (gyousuu!= gyousuuNihongo)
             {
                 // OK aborts. Cancel continues despite the mismatch, and line-by-line comparison is
                 // then unavailable.
                 if (zalbenex.Message("日本語と英文の行数が異なります。\r\n" +
-                   "日本語は" + gyousuu2.ToString()+ "行で英文は" + gyousuu.ToString() + "行です。\r\n\r\n" +
+                   "日本語は" + gyousuuNihongo.ToString()+ "行で英文は" + gyousuu.ToString() + "行です。\r\n\r\n" +
                    "このまま続けるにはキャンセルを押してください。この場合は英文対比はできません。", MessageIcon.WarningOKCancel))
                 {
                     return;
@@ -112,7 +112,7 @@ namespace Bing
 
             // "/日本語/" in the template is replaced by the Japanese text. "..." is collapsed before
             // "..", so both become ".".
-            string nakammi = s.Replace("/日本語/", nihongo).Replace("...", ".").Replace("..", ".") + "\r\n" +
+            string nakammi = template.Replace("/日本語/", nihongo).Replace("...", ".").Replace("..", ".") + "\r\n" +
             $"-----------------------------\r\n" + txtBody.Text;
 
             // Nothing is copied to the clipboard and the reply is not fetched if submission fails.
@@ -135,14 +135,14 @@ namespace Bing
 
         private void radioChat_Click(object sender, EventArgs e)
         {
-            string copil = "https://chat.openai.com/";
-            webView2.CoreWebView2.Navigate(copil);
+            string url = "https://chat.openai.com/";
+            webView2.CoreWebView2.Navigate(url);
         }
 
         private void radioBing_Click(object sender, EventArgs e)
         {
-            string copil = "https://chat.openai.com/";
-            webView2.CoreWebView2.Navigate(copil); ;
+            string url = "https://chat.openai.com/";
+            webView2.CoreWebView2.Navigate(url);
         }
 
         // 表示
@@ -202,20 +202,20 @@ namespace Bing
             {
                 // SourceControl is the control that opened the context menu. It is null if the
                 // menu was not opened from a control.
-                var contextMenuStrip = contextMenuStrip2.SourceControl;
-                if (contextMenuStrip != null )
+                var sourceControl = contextMenuStrip2.SourceControl;
+                if (sourceControl != null )
                 {
-                    if (contextMenuStrip.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         txtPrP4.Text = "";
                         return;
                     }
-                    else if (contextMenuStrip.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         txtPrP2.Text = "";
                         return;
                     }
-                    else if (contextMenuStrip.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         txtPrP1.Text = "";
                         return;
@@ -284,11 +284,11 @@ namespace Bing
 
                 this.Text = "Chatton Writer (Free)";
                 tabControl1.SelectedIndex = 2;
-                string r = "select * from chatGPT  ORDER BY inpData ASC";
+                string sql = "select * from chatGPT  ORDER BY inpData ASC";
 
                 try
                 {
-                    gcMultiRowKamoku.DataSource = AppGlobals.displyDataTable = DB.DataDisplaya(r);
+                    gcMultiRowKamoku.DataSource = AppGlobals.displyDataTable = DB.DataDisplaya(sql);
                 }
                 catch (Exception ex)
                 {
@@ -321,9 +321,9 @@ namespace Bing
 
         
             }
-            catch (Exception dad)
+            catch (Exception ex)
             {
-                zalbenex.Message(dad.ToString(), MessageIcon.Stop);
+                zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
         }
 
@@ -381,9 +381,9 @@ namespace Bing
         private async void GetSuikou(bool hayaku)
         {
             int maxRetries = 30; // 最大試行回数
-            int maxRetries2 = 60; // 最大試行回数
+            int maxRetriesSlow = 60; // 最大試行回数
             int delayMs = 400; // 各試行の待機時間（ミリ秒）
-            int delayMs2 = 3000; // 各試行の待機時間（ミリ秒）
+            int delayMsSlow = 3000; // 各試行の待機時間（ミリ秒）
             int previousLength = -1;
             try
             {
@@ -417,7 +417,7 @@ namespace Bing
                 // read.
                 if (!hayaku)
                 {
-                    for (int i = 0; i < maxRetries2; i++)
+                    for (int i = 0; i < maxRetriesSlow; i++)
                     {
                         var result = await webView2.ExecuteScriptAsync(scriptSyutoku);
                         string value = JsonConvert.DeserializeObject<string>(result);
@@ -432,7 +432,7 @@ namespace Bing
                             return;
                         }
                         previousLength = currentLength;
-                        await Task.Delay(delayMs2);
+                        await Task.Delay(delayMsSlow);
 
                     }
                 }
@@ -445,7 +445,7 @@ namespace Bing
                 return;
 
             }
-            catch (Exception DaCaP)
+            catch (Exception ex)
             {
     zalbenex.Message("ChatGptの表示は正しいですか？ChatGPTの仕様変更があった" +
                 "可能性がありますので\n\n「設定」－「スクリプトDL」ボタンを押下してく" +
@@ -487,9 +487,9 @@ namespace Bing
             if (gcMultiRowKamoku.RowCount < 1) return;
             // CurrentRow is cast to Section to read its index. The row-count guard above covers
             // the empty grid.
-            int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
-            string tB = gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString();
-            string tR = gcMultiRowKamoku.GetValue(ISection, "textREMARKS").ToString().Replace("・", "");
+            int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+            string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString();
+            string remarks = gcMultiRowKamoku.GetValue(rowIndex, "textREMARKS").ToString().Replace("・", "");
             label24.Visible = true;
             timer1.Enabled = true;
 
@@ -499,14 +499,14 @@ namespace Bing
         {
             // X(旧Twitter)へ
             if (gcMultiRowKamoku.RowCount < 1) return;
-            int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+            int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
             // The answer is cut by byte length to 280 before tags are added. An empty result means
             // nothing is copied.
-            string buLaCa = AppGlobals.GetByteSubstr(gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString(), 280);
-            buLaCa = AppGlobals.MakeTwitter280(buLaCa, SetConfig.txtTag);
-            if (buLaCa != "")
+            string tweet = AppGlobals.GetByteSubstr(gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString(), 280);
+            tweet = AppGlobals.MakeTwitter280(tweet, SetConfig.txtTag);
+            if (tweet != "")
             {
-                Clipboard.SetText(buLaCa);
+                Clipboard.SetText(tweet);
                 label24.Visible = true;
                 timer1.Enabled = true;
             }
@@ -521,10 +521,10 @@ namespace Bing
                 // トークバックへ
 
                 if (gcMultiRowKamoku.RowCount < 1) return;
-                int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
-                string black = gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString();
-                string remarks = gcMultiRowKamoku.GetValue(ISection, "textREMARKS").ToString();
-                string kikaeri = black + "\r\n\r\n" +
+                int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+                string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString();
+                string remarks = gcMultiRowKamoku.GetValue(rowIndex, "textREMARKS").ToString();
+                string kikaeri = answer + "\r\n\r\n" +
                     remarks.TrimEnd()
                     + "(" + d.ToString("HH時mm分") + ")";
                 if (kikaeri != "")
@@ -582,38 +582,38 @@ namespace Bing
             try
             {
                 if (gcMultiRowKamoku.RowCount < 1) return;
-                int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+                int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
 
-                string pBla = gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString();
+                string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString();
                 // Honorific periods are removed before the split on "." and "?", so "Mr. Smith"
                 // does not end a sentence.
-                pBla = pBla.Replace("Mr.", "Mr ").Replace("Ms.", "Ms ").Replace("Mrs.", "Mrs ").Replace("Miss.", "Miss ");
-                string black = gcMultiRowKamoku.GetValue(ISection, "textQUESTION").ToString();
-                black = black.Replace("Mr.", "Mr ").Replace("Ms.", "Ms ").Replace("Mrs.", "Mrs ").Replace("Miss.", "Miss ");
-                string pBlue = gcMultiRowKamoku.GetValue(ISection, "textREMARKS").ToString();
-                string japaNam = gcMultiRowKamoku.GetValue(ISection, "texTITLE").ToString();
+                answer = answer.Replace("Mr.", "Mr ").Replace("Ms.", "Ms ").Replace("Mrs.", "Mrs ").Replace("Miss.", "Miss ");
+                string question = gcMultiRowKamoku.GetValue(rowIndex, "textQUESTION").ToString();
+                question = question.Replace("Mr.", "Mr ").Replace("Ms.", "Ms ").Replace("Mrs.", "Mrs ").Replace("Miss.", "Miss ");
+                string remarks = gcMultiRowKamoku.GetValue(rowIndex, "textREMARKS").ToString();
+                string title = gcMultiRowKamoku.GetValue(rowIndex, "texTITLE").ToString();
 
                 string prompt = "";
                 string[] separator = { "//" };
                 // The question text is expected to hold the prompt between two "//" markers. With
                 // any other count of parts, prompt stays empty and only one pairing row results.
-                string[] parts = black.Split(separator, StringSplitOptions.None);
+                string[] parts = question.Split(separator, StringSplitOptions.None);
                 if (parts.Length == 3)
                 {
                     prompt = parts[1].Trim().Replace("\r\n", "");
                 }
                 prompt = prompt.Replace("\r\n", "");
                 string[] orSeparator = { ".", "?" };
-                string[] sentences1 = prompt.Split(orSeparator, StringSplitOptions.None);
-                string[] sentences2 = pBla.Split(orSeparator, StringSplitOptions.None);
+                string[] promptSentences = prompt.Split(orSeparator, StringSplitOptions.None);
+                string[] answerSentences = answer.Split(orSeparator, StringSplitOptions.None);
 
 
                 string[] lineSeparator = { "。" };
-                string[] lines = pBlue.Split(lineSeparator, StringSplitOptions.None);
+                string[] lines = remarks.Split(lineSeparator, StringSplitOptions.None);
                 List<string> combinedResults = new List<string>();
                 // Pairs only up to the shortest of the three lists. Extra sentences in any one of
                 // them are dropped.
-                int length = Math.Min(Math.Min(sentences1.Length, sentences2.Length), lines.Length);
+                int length = Math.Min(Math.Min(promptSentences.Length, answerSentences.Length), lines.Length);
                 for (int j = 0; j < length; j++)
                 {
                     // The first triple is always emitted with line breaks. Later fragments of 2
@@ -621,20 +621,20 @@ namespace Bing
                     // skipped.
                     if (j == 0)
                     {
-                        combinedResults.Add("\r\n" + sentences1[j] + ".\r\n");
-                        combinedResults.Add(sentences2[j] + ".\r\n");
+                        combinedResults.Add("\r\n" + promptSentences[j] + ".\r\n");
+                        combinedResults.Add(answerSentences[j] + ".\r\n");
                         combinedResults.Add(lines[j] + "。\r\n\r\n");
                     }
                     else
                     {
-                        if (sentences1[j].Length > 2)
+                        if (promptSentences[j].Length > 2)
                         {
-                            combinedResults.Add(sentences1[j] + ".");
+                            combinedResults.Add(promptSentences[j] + ".");
                         }
 
-                        if (sentences2[j].Length > 2)
+                        if (answerSentences[j].Length > 2)
                         {
-                            combinedResults.Add(sentences2[j] + ".");
+                            combinedResults.Add(answerSentences[j] + ".");
                         }
 
                         if (lines[j].Length > 2)
@@ -646,12 +646,12 @@ namespace Bing
                 }
                 if (isExcel)
                 {
-                    AppGlobals.PrintExcelStudy(combinedResults, japaNam);
+                    AppGlobals.PrintExcelStudy(combinedResults, title);
                 }
                 else
                 {
-                    FormShow reCarda = new FormShow(combinedResults);
-                    reCarda.Show();
+                    FormShow formShow = new FormShow(combinedResults);
+                    formShow.Show();
                 }
             }
             catch (Exception ex)
@@ -665,14 +665,14 @@ namespace Bing
             // プロンプトを付加して表示
 
             if (gcMultiRowKamoku.RowCount < 1) return;
-            int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+            int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
 
-            string pBla = gcMultiRowKamoku.GetValue(ISection, "textANSWER")
+            string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER")
                 .ToString().Replace("//","");
-            string black = gcMultiRowKamoku.GetValue(ISection, "textQUESTION")
+            string question = gcMultiRowKamoku.GetValue(rowIndex, "textQUESTION")
                 .ToString().Replace("//", "");
-            FormShow reCarda = new FormShow("[プロンプト]\r\n" + black + "\r\n\r\n[回答]\r\n" + pBla);
-            reCarda.Show();
+            FormShow formShow = new FormShow("[プロンプト]\r\n" + question + "\r\n\r\n[回答]\r\n" + answer);
+            formShow.Show();
 
         }
 
@@ -692,7 +692,7 @@ namespace Bing
         public static string GetCursorString(RichTextBox textb)
 {
     // 文字列全体を取得する
-    string ssenTaku = textb.Text;
+    string allText = textb.Text;
         
     // キャレットの位置を取得する
     int cursorIndex = textb.SelectionStart;
@@ -702,7 +702,7 @@ namespace Bing
     int found;
         
     // キャレットよりも手前の行がなくなるまで繰り返す
-    while ((found = ssenTaku.IndexOf('\n', currentIndex)) < cursorIndex
+    while ((found = allText.IndexOf('\n', currentIndex)) < cursorIndex
            && found > -1)
     {
         currentIndex = found + 1;
@@ -713,7 +713,7 @@ namespace Bing
     int charCount = cursorIndex - currentIndex + 1;
         
     // 文字列を抜き出す
-    zalbenex.Message(ssenTaku.Substring(charCount - 1, 2));
+    zalbenex.Message(allText.Substring(charCount - 1, 2));
 
     return "";
 }
@@ -722,46 +722,46 @@ namespace Bing
         {
             // When the second context-menu item holds text, that text is translated instead of the
             // selection or the current line, and it is cleared afterwards.
-            string nolAnball = "";
+            string text = "";
             if (contextMenuStrip2.Items[1].Text == "")
             {
                 if (textb.SelectedText == "")
                 {
-                    nolAnball = AppGlobals.GetLineString(textb);
+                    text = AppGlobals.GetLineString(textb);
                 }
                 else
                 {
-                    nolAnball = textb.SelectedText.Trim();
+                    text = textb.SelectedText.Trim();
                 }
             }
             else
             {
-                nolAnball = contextMenuStrip2.Items[1].Text;
+                text = contextMenuStrip2.Items[1].Text;
             }
-            AppGlobals.Translat(nolAnball, "", false);
+            AppGlobals.Translat(text, "", false);
             if (contextMenuStrip2.Items[1].Text != "") contextMenuStrip2.Items[1].Text = "";
         }
 
         private async void HttpPost(LineNumberedRichTextBox textb)
         {
-            string nolAnball = "";
+            string text = "";
             // Uses the same selection-or-line rule as the RichTextBox overload above.
             if (contextMenuStrip2.Items[1].Text == "")
             {
                 if (textb.SelectedText == "")
                 {
-                    nolAnball = AppGlobals.GetLineString(textb);
+                    text = AppGlobals.GetLineString(textb);
                 }
                 else
                 {
-                    nolAnball = textb.SelectedText.Trim();
+                    text = textb.SelectedText.Trim();
                 }
             }
             else
             {
-                nolAnball = contextMenuStrip2.Items[1].Text;
+                text = contextMenuStrip2.Items[1].Text;
             }
-            AppGlobals.Translat(nolAnball, "", false);
+            AppGlobals.Translat(text, "", false);
             if (contextMenuStrip2.Items[1].Text != "") contextMenuStrip2.Items[1].Text = "";
         }
 
@@ -775,18 +775,18 @@ namespace Bing
                     return;
                 }
 
-                var contextMenuStrip = contextMenuStrip2.SourceControl;
-                if (contextMenuStrip != null)
+                var sourceControl = contextMenuStrip2.SourceControl;
+                if (sourceControl != null)
                 {
-                    if (contextMenuStrip.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         HttpPost(txtPrP4);
                     }
-                    else if (contextMenuStrip.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         HttpPost(txtPrP2);
                     }
-                    else if (contextMenuStrip.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         HttpPost(txtPrP1);
                     }
@@ -827,10 +827,10 @@ namespace Bing
                 return;
             }
 
-            int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+            int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
 
-            string answer = gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString();
-            string remark = gcMultiRowKamoku.GetValue(ISection, "textREMARKS").ToString();
+            string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString();
+            string remark = gcMultiRowKamoku.GetValue(rowIndex, "textREMARKS").ToString();
 
             remark = AddNum(remark);
             // The answer's leading whitespace is trimmed first, so a leading blank line does not
@@ -843,23 +843,23 @@ namespace Bing
 
         private void 英和辞書ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var contextMenuStrip = contextMenuStrip2.SourceControl;
+            var sourceControl = contextMenuStrip2.SourceControl;
             // 文字翻訳
             if (contextMenuStrip2.Items[1].Text == "")
             {
-                if (contextMenuStrip != null)
+                if (sourceControl != null)
                 {
-                    if (contextMenuStrip.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         AppGlobals.Dic(txtPrP4);
                         return;
                     }
-                    else if (contextMenuStrip.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         AppGlobals.Dic(txtPrP2);
                         return;
                     }
-                    else if (contextMenuStrip.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         AppGlobals.Dic(txtPrP1);
                         return;
@@ -881,21 +881,21 @@ namespace Bing
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var contextMenuStrip = contextMenuStrip2.SourceControl;
+            var sourceControl = contextMenuStrip2.SourceControl;
 
-            if (contextMenuStrip != null)
+            if (sourceControl != null)
             {
-                if (contextMenuStrip.Name == "txtFooter")
+                if (sourceControl.Name == "txtFooter")
                 {
                     AppGlobals.Copy(txtPrP4);
                     return;
                 }
-                else if (contextMenuStrip.Name == "richTextBody")
+                else if (sourceControl.Name == "richTextBody")
                 {
                     AppGlobals.Copy(txtPrP2);
                     return;
                 }
-                else if (contextMenuStrip.Name == "txtHeader")
+                else if (sourceControl.Name == "txtHeader")
                 {
                     AppGlobals.Copy(txtPrP1);
                     return;
@@ -919,23 +919,23 @@ namespace Bing
             try
             {
                 if (gcMultiRowKamoku.RowCount < 1) return;
-                int ISection = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
-                string jHense = gcMultiRowKamoku.GetValue(ISection, "textANSWER").ToString();
-                string inpData = gcMultiRowKamoku.GetValue(ISection, "textINPDATA").ToString();
+                int rowIndex = ((Section)this.gcMultiRowKamoku.CurrentRow).Index;
+                string answer = gcMultiRowKamoku.GetValue(rowIndex, "textANSWER").ToString();
+                string inpData = gcMultiRowKamoku.GetValue(rowIndex, "textINPDATA").ToString();
 
                 // Only one dictionary window is open at a time. A new one is made only when none
                 // exists or the previous one was disposed.
                 if (AppGlobals.formDictionary == null || AppGlobals.formDictionary.IsDisposed)
                 {
                     //フォーム変数の中身が空か、フォームが破棄されていた場合は新規にインスタンスを作成する
-                    AppGlobals.formDictionary = new FormDictionary(jHense, ISection, inpData);
+                    AppGlobals.formDictionary = new FormDictionary(answer, rowIndex, inpData);
                     AppGlobals.formDictionary.btnWordReg.Enabled = false;
                     AppGlobals.formDictionary.Show();
                 }
             }
-            catch (Exception daUp)
+            catch (Exception ex)
             {
-                zalbenex.Message("アイテム選択してますか？" + daUp.ToString() + "回答変更");
+                zalbenex.Message("アイテム選択してますか？" + ex.ToString() + "回答変更");
             }
         }
 
@@ -967,20 +967,20 @@ namespace Bing
                 // Thirty blank lines are kept, not an empty box, so both panes keep the same line
                 // slots.
                 JapaneseForm.Instance.richJapaneseInp.Lines = Enumerable.Repeat("", 30).ToArray();
-                var contextMenuStrip = contextMenuStrip2.SourceControl;
-                if (contextMenuStrip != null)
+                var sourceControl = contextMenuStrip2.SourceControl;
+                if (sourceControl != null)
                 {
-                    if (contextMenuStrip.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         txtPrP4.Text = "";
                         return;
                     }
-                    else if (contextMenuStrip.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         txtPrP2.Text = "";
                         return;
                     }
-                    else if (contextMenuStrip.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         txtPrP1.Text = "";
                         return;
@@ -1109,17 +1109,17 @@ namespace Bing
                     elapsedTimer.Stop();
 
                     // MP3保存
-                    string YM = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss");
+                    string timestamp = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss");
                     string mp3Path;
                     if (txtTitle.Text == "")
                     {
                         // A missing title gives a name made only from the timestamp. Otherwise the
                         // timestamp goes in parentheses after the title.
-                        mp3Path = AppGlobals.mp3Path + @"\" + YM.Replace("/", "").Replace(":", "") + ".mp3";
+                        mp3Path = AppGlobals.mp3Path + @"\" + timestamp.Replace("/", "").Replace(":", "") + ".mp3";
                     }
                     else
                     {
-                        mp3Path = AppGlobals.mp3Path + @"\" + txtTitle.Text + "(" + YM.Replace("/", "").Replace(":", "") + ").mp3";
+                        mp3Path = AppGlobals.mp3Path + @"\" + txtTitle.Text + "(" + timestamp.Replace("/", "").Replace(":", "") + ").mp3";
                     }
 
                     if (checkRokuon.Checked)
