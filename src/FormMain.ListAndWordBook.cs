@@ -39,19 +39,19 @@ namespace Bing
         /// </summary>
         private void 単語登録ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Control dc = contextMenuStrip2.SourceControl;
+            Control sourceControl = contextMenuStrip2.SourceControl;
             if (contextMenuStrip2.Items[1].Text == "") {
-                if (dc != null)
+                if (sourceControl != null)
                 {
-                    if (dc.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         AppGlobals.WordReg(txtPrP4);
                     }
-                    else if (dc.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         AppGlobals.WordReg(txtPrP2);
                     }
-                    else if (dc.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         AppGlobals.WordReg(txtPrP1);
                     }
@@ -91,16 +91,16 @@ namespace Bing
         /// </summary>
         private void btnSpeak_Click(object sender, EventArgs e)
         {
-            int lengthy = gcMultiRowKamoku.Rows.Count;
+            int rowCount = gcMultiRowKamoku.Rows.Count;
 
-            int beingy = zalbenex.ToInt32(combBeing.Text) - 1;
-            int endy = zalbenex.ToInt32(combEnd.Text);
-            string hensu = "";
-            for (int zz = beingy; zz < endy; zz++)
+            int begin = zalbenex.ToInt32(combBeing.Text) - 1;
+            int end = zalbenex.ToInt32(combEnd.Text);
+            string answers = "";
+            for (int row = begin; row < end; row++)
             {
-                hensu += gcMultiRowKamoku.Rows[zz].Cells["textANSWER"].Value.ToString() + "\r\n\r\n";
+                answers += gcMultiRowKamoku.Rows[row].Cells["textANSWER"].Value.ToString() + "\r\n\r\n";
             }
-            richTextBox.Text = hensu;
+            richTextBox.Text = answers;
             tabControl1.SelectedIndex = 3;
         }
 
@@ -109,18 +109,18 @@ namespace Bing
         /// </summary>
         private void 全コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Control dc = contextMenuStrip2.SourceControl;
-            if (dc != null)
+            Control sourceControl = contextMenuStrip2.SourceControl;
+            if (sourceControl != null)
             {
-                if (dc.Name == "txtFooter")
+                if (sourceControl.Name == "txtFooter")
                 {
                     if (txtPrP4.Text != "") Clipboard.SetText(txtPrP4.Text);
                 }
-                else if (dc.Name == "richTextBody")
+                else if (sourceControl.Name == "richTextBody")
                 {
                     if (txtPrP2.Text != "") Clipboard.SetText(txtPrP2.Text);
                 }
-                else if (dc.Name == "txtHeader")
+                else if (sourceControl.Name == "txtHeader")
                 {
                     if (txtPrP1.Text != "") Clipboard.SetText(txtPrP1.Text);
                 }
@@ -201,7 +201,7 @@ namespace Bing
         private void GazouFukugen()
         {
             DateTime dtNow = DateTime.Now;
-            string tuki = dtNow.ToString("yyyyMMdd HHmmss");
+            string timestamp = dtNow.ToString("yyyyMMdd HHmmss");
 
             try
             {
@@ -209,25 +209,25 @@ namespace Bing
                 byte[] data = (byte[])gcMultiRowKamoku.GetValue(index, "imageCell1");
                 // The mixed slashes are kept as written; Windows accepts both separators and
                 // collapses the doubled ones when the path is used.
-                String tmpdir = Application.StartupPath + "/" + @"\pic/";
+                String picDir = Application.StartupPath + "/" + @"\pic/";
                 if (data != null)
                 {
-                    string fileName2 = "";
+                    string fileName = "";
                     Image img = Func.ByteArrayToImage(data);
                     if (img.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Jpeg))
                     {
-                        fileName2 = tmpdir + @"\" + tuki + ".jpg";
+                        fileName = picDir + @"\" + timestamp + ".jpg";
                     }
                     else if (img.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Png))
                     {
-                        fileName2 = tmpdir + @"\" + tuki + ".png";
+                        fileName = picDir + @"\" + timestamp + ".png";
                     }
 
                     // Through a FileStream: Mono maps the backslashes there, not in libgdiplus's Save(path).
-                    using (var fs = File.Create(fileName2)) img.Save(fs, img.RawFormat);
+                    using (var fs = File.Create(fileName)) img.Save(fs, img.RawFormat);
                     img.Dispose();
 
-                    Process.Start(tmpdir);
+                    Process.Start(picDir);
                 }
             }
             catch (DirectoryNotFoundException)
@@ -324,18 +324,18 @@ namespace Bing
                     zalbenex.Message("ファイル名を入力して"); return false;
                 }
 
-                string p = Path.GetExtension(file);
-                if (p != ".jpg" && p != ".jpeg" && p != ".png" && p != ".JPEG" && p != ".PNG" && p != ".JPG")
+                string extension = Path.GetExtension(file);
+                if (extension != ".jpg" && extension != ".jpeg" && extension != ".png" && extension != ".JPEG" && extension != ".PNG" && extension != ".JPG")
                 {
-                    zalbenex.Message(p + "ファイルは使えません。使えるファイルはjpgかpngファイルです。", MessageIcon.Stop);
+                    zalbenex.Message(extension + "ファイルは使えません。使えるファイルはjpgかpngファイルです。", MessageIcon.Stop);
                     return false;
                 }
 
                 byte[] data = File.ReadAllBytes(file);
-                int index2 = gcMultiRowKamoku.CurrentRow.Index;
+                int index = gcMultiRowKamoku.CurrentRow.Index;
                 // idougo keeps the row index that the display refresh run after this call can use.
-                idougo = index2;
-                string inpdata = gcMultiRowKamoku.GetValue(index2, "textINPDATA").ToString();
+                idougo = index;
+                string inpdata = gcMultiRowKamoku.GetValue(index, "textINPDATA").ToString();
                 using (FbConnection con = new FbConnection(AppGlobals.conString))
                 {
                     try
@@ -376,7 +376,7 @@ namespace Bing
         {
             if (gcMultiRowKamoku.RowCount < 1) { return; }
             string fName;
-            fName = fName = zalbenex.OpenFile(ExtendedFileFilterContents.AllFile);
+            fName = zalbenex.OpenFile(ExtendedFileFilterContents.AllFile);
             if (fName == "" || fName == null)
             {
                 return;
@@ -450,11 +450,11 @@ namespace Bing
         {
             try
             {
-                string[] fName2 = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 DataTable table = new DataTable();
                 if (tabControl1.SelectedIndex == 2)
                 {
-                    impImage(fName2[0]);
+                    impImage(files[0]);
                     btnDsp_Click(null, null);
                 }
 
@@ -511,31 +511,31 @@ namespace Bing
         /// </summary>
         private void toolStripMenuItem7_Click(object sender, EventArgs e)
         {
-            string wordSe = "";
-            string URL = "";
+            string word = "";
+            string url = "";
 
             if (contextMenuStrip2.Items[1].Text == "") {
-                Control dc = contextMenuStrip2.SourceControl;
-                if (dc != null)
+                Control sourceControl = contextMenuStrip2.SourceControl;
+                if (sourceControl != null)
                 {
-                    if (dc.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
-                        wordSe = Func.SelectWord(txtPrP4, contextMenuStrip2.Items[1].Text);
+                        word = Func.SelectWord(txtPrP4, contextMenuStrip2.Items[1].Text);
                     }
-                    else if (dc.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
-                        wordSe = Func.SelectWord(txtPrP2, contextMenuStrip2.Items[1].Text);
+                        word = Func.SelectWord(txtPrP2, contextMenuStrip2.Items[1].Text);
                     }
-                    else if (dc.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
-                        wordSe = Func.SelectWord(txtPrP1, contextMenuStrip2.Items[1].Text);
+                        word = Func.SelectWord(txtPrP1, contextMenuStrip2.Items[1].Text);
                     }
                     else
                     {
-                        wordSe = Func.SelectWord(txtBody, contextMenuStrip2.Items[1].Text);
+                        word = Func.SelectWord(txtBody, contextMenuStrip2.Items[1].Text);
                     }
                 }
-                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(wordSe + " 意味");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 意味");
                 if (contextMenuStrip2.Items[1].Text != "")
                 {
                     contextMenuStrip2.Items[1].Text = "";
@@ -543,11 +543,11 @@ namespace Bing
             }
             else
             {
-                wordSe = contextMenuStrip2.Items[1].Text;
-                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(wordSe + " 英語");
+                word = contextMenuStrip2.Items[1].Text;
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 英語");
             }
 
-            Process.Start(new ProcessStartInfo { FileName = URL, UseShellExecute = true });
+            Process.Start(new ProcessStartInfo { FileName = url, UseShellExecute = true });
             if (contextMenuStrip2.Items[1].Text != "")
             {
                 contextMenuStrip2.Items[1].Text = "";
@@ -583,49 +583,49 @@ namespace Bing
                 //== 保存から直接の時   ==//
                 try
                 {
-                    string sFName = "";
+                    string folder = "";
                     if (openfileNameTango == "")
                     {
-                        sFName = Application.StartupPath + "\\pathData";
+                        folder = Application.StartupPath + "\\pathData";
                     }
                     else
                     {
-                        sFName = Path.GetDirectoryName(openfileNameTango);
+                        folder = Path.GetDirectoryName(openfileNameTango);
                     }
 
-                    string wFileT = "";
-                    int index2 = 0;
-                    int maxv = 0;
-                    int indexS = 0; int wIndex = 0;
-                    foreach (string ss in Directory.GetFiles(sFName, "*"))
+                    string newFile = "";
+                    int number = 0;
+                    int maxNumber = 0;
+                    int maxSainan = 0; int sainanNumber = 0;
+                    foreach (string file in Directory.GetFiles(folder, "*"))
                     {
-                        string ssV = zalbenex.SeikiNuku(Path.GetFileName(ss), "難覚[0-9]+");
-                        string ssS = zalbenex.SeikiNuku(Path.GetFileName(ss), "SAINAN[0-9]+");
-                        if (ssV != "")
+                        string nankakuMatch = zalbenex.SeikiNuku(Path.GetFileName(file), "難覚[0-9]+");
+                        string sainanMatch = zalbenex.SeikiNuku(Path.GetFileName(file), "SAINAN[0-9]+");
+                        if (nankakuMatch != "")
                         {
-                            index2 = zalbenex.ToInt32(zalbenex.SeikiNuku(ssV, "[0-9]+"));
-                            if (maxv < index2)
+                            number = zalbenex.ToInt32(zalbenex.SeikiNuku(nankakuMatch, "[0-9]+"));
+                            if (maxNumber < number)
                             {
-                                maxv = index2;
+                                maxNumber = number;
                             }
                         }
 
-                        if (ssS != "")
+                        if (sainanMatch != "")
                         {
-                            wIndex = zalbenex.ToInt32(zalbenex.SeikiNuku(ssS, "[0-9]+"));
-                            if (indexS < wIndex)
+                            sainanNumber = zalbenex.ToInt32(zalbenex.SeikiNuku(sainanMatch, "[0-9]+"));
+                            if (maxSainan < sainanNumber)
                             {
-                                indexS = wIndex;
+                                maxSainan = sainanNumber;
                             }
                         }
 
                     }
 
-                    wFileT = sFName + "\\難覚" + (maxv + 1).ToString() + ".xml";
+                    newFile = folder + "\\難覚" + (maxNumber + 1).ToString() + ".xml";
                     AppGlobals.displyTableWord.WriteXmlSchema("schema.xml");
-                    AppGlobals.displyTableWord.WriteXml(wFileT);
+                    AppGlobals.displyTableWord.WriteXml(newFile);
 
-                    zalbenex.Message("難覚ファイル「" + Path.GetFileName(wFileT) + "」を作成しました");
+                    zalbenex.Message("難覚ファイル「" + Path.GetFileName(newFile) + "」を作成しました");
 
                 }
                 catch (Exception ex)
@@ -668,7 +668,7 @@ namespace Bing
                 opFileDlg.CheckPathExists = true;
                 opFileDlg.Multiselect = true;
 
-                DataTable dt1 = new DataTable();
+                DataTable nextTable = new DataTable();
 
                 if (opFileDlg.ShowDialog() == DialogResult.OK)
                 {
@@ -683,10 +683,10 @@ namespace Bing
                         }
                         else
                         {
-                            dt1.Clear();
-                            dt1.ReadXmlSchema("schema.xml");
-                            dt1.ReadXml(opFileDlg.FileNames[i]);
-                            dtNini.Merge(dt1);
+                            nextTable.Clear();
+                            nextTable.ReadXmlSchema("schema.xml");
+                            nextTable.ReadXml(opFileDlg.FileNames[i]);
+                            dtNini.Merge(nextTable);
                         }
                     }
                 }
@@ -733,18 +733,18 @@ namespace Bing
                     return;
                 }
 
-                Control dc = contextMenuStrip2.SourceControl;
-                if (dc != null)
+                Control sourceControl = contextMenuStrip2.SourceControl;
+                if (sourceControl != null)
                 {
-                    if (dc.Name == "txtFooter")
+                    if (sourceControl.Name == "txtFooter")
                     {
                         YomuTxt(txtPrP4);
                     }
-                    else if (dc.Name == "richTextBody")
+                    else if (sourceControl.Name == "richTextBody")
                     {
                         YomuTxt(txtPrP2);
                     }
-                    else if (dc.Name == "txtHeader")
+                    else if (sourceControl.Name == "txtHeader")
                     {
                         YomuTxt(txtPrP1);
                     }
@@ -772,22 +772,22 @@ namespace Bing
         /// next menu use reads the control. The LineNumberedRichTextBox overload below follows the
         /// same steps.
         /// </summary>
-        public void YomuTxt(RichTextBox textb)
+        public void YomuTxt(RichTextBox textBox)
         {
-            string wordSe = "";
+            string text = "";
             if (contextMenuStrip2.Items[1].Text == "") { 
-                if (textb.SelectedText == "")
+                if (textBox.SelectedText == "")
                 {
-                    wordSe = AppGlobals.GetLineString(textb);
+                    text = AppGlobals.GetLineString(textBox);
                 }
                 else {
-                    wordSe = textb.SelectedText.Trim();
+                    text = textBox.SelectedText.Trim();
                 }
             }
             else {
-                wordSe = contextMenuStrip2.Items[1].Text;
+                text = contextMenuStrip2.Items[1].Text;
             }
-            AppGlobals.formMain.richTextBox.Text = wordSe;
+            AppGlobals.formMain.richTextBox.Text = text;
             AppGlobals.formMain.Yomu();
             AppGlobals.formMain.richTextBox.Text = "";
 
@@ -796,22 +796,22 @@ namespace Bing
                 contextMenuStrip2.Items[1].Text = "";
             }
         }
-        public void YomuTxt(LineNumberedRichTextBox textb)
+        public void YomuTxt(LineNumberedRichTextBox textBox)
         {
-            string wordSe = "";
+            string text = "";
             if (contextMenuStrip2.Items[1].Text == "") { 
-                if (textb.SelectedText == "")
+                if (textBox.SelectedText == "")
                 {
-                    wordSe = AppGlobals.GetLineString(textb);
+                    text = AppGlobals.GetLineString(textBox);
                 }
                 else {
-                    wordSe = textb.SelectedText.Trim();
+                    text = textBox.SelectedText.Trim();
                 }
             }
             else {
-                wordSe = contextMenuStrip2.Items[1].Text;
+                text = contextMenuStrip2.Items[1].Text;
             }
-            AppGlobals.formMain.richTextBox.Text = wordSe;
+            AppGlobals.formMain.richTextBox.Text = text;
             AppGlobals.formMain.Yomu();
             AppGlobals.formMain.richTextBox.Text = "";
 
@@ -834,10 +834,10 @@ namespace Bing
         private void btnToukei_Click(object sender, EventArgs e)
         {
 
-            int beingy = zalbenex.ToInt32(combBeing.Text) - 1;
-            int endy = zalbenex.ToInt32(combEnd.Text);
+            int begin = zalbenex.ToInt32(combBeing.Text) - 1;
+            int end = zalbenex.ToInt32(combEnd.Text);
 
-            AppGlobals.PrintExcelToukei(gcMultiRowKamoku, beingy, endy);
+            AppGlobals.PrintExcelToukei(gcMultiRowKamoku, begin, end);
         }
 
         private void toolStripMenuItem15_Click(object sender, EventArgs e)
@@ -893,13 +893,13 @@ namespace Bing
                 string web = gcMultiRowKamoku.GetValue(index, "IMGFAILENAME").ToString();
                 web = web.Replace(".webp", "");
 
-                string wEi = answer + "\r\n\r\n" + waei.TrimEnd();
-                wEi = wEi + "\r\n\r\n↓この題材でクリック英訳⇔和訳、読み上げをします。↓\r\n";
-                wEi = wEi + "[blogcard url=\"https://blog.example/"+ web + "/?lang=en\"]";
+                string text = answer + "\r\n\r\n" + waei.TrimEnd();
+                text = text + "\r\n\r\n↓この題材でクリック英訳⇔和訳、読み上げをします。↓\r\n";
+                text = text + "[blogcard url=\"https://blog.example/"+ web + "/?lang=en\"]";
 
-                if (wEi != "")
+                if (text != "")
                 {
-                    Clipboard.SetText(wEi);
+                    Clipboard.SetText(text);
                     label23.Visible = true;
                     timer1.Enabled = true;
                 }
@@ -1107,7 +1107,7 @@ namespace Bing
         /// </summary>
         private async System.Threading.Tasks.Task<bool> TenkSubmit(string textToInsert)
         {
-            bool flag = true;
+            bool succeeded = true;
             string escapedText = textToInsert.Replace("\\", "\\\\").Replace("`", "\\`").Replace("${", "\\${");
             string finalScript = scriptTemplate.Replace("{escapedText}", escapedText);
 
@@ -1122,7 +1122,7 @@ namespace Bing
             string result = JsonConvert.DeserializeObject<string>(resultJson);
             if (result != "inserted")
             {
-                flag = false;
+                succeeded = false;
                 zalbenex.Message($"転記、送信ができませんでした。ChatGPTの仕様変更があった可能性がありますので" +
                     $"\n\n「設定」－「スクリプトDL」ボタンを押下してください。" +
                     $"押下後は現在のChatGPT取得スクリプトのバージョンが同じか異なるかを確認してください。" +
@@ -1132,7 +1132,7 @@ namespace Bing
                 // Tab 4, sub-tab 1 is the settings page the message above points the user to.
                 tabControl1.SelectedIndex = 4; tabControl2.SelectedIndex = 1;
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -1154,8 +1154,8 @@ namespace Bing
             // "a//b//c" that is "b".
             if (prompt.Contains("//"))
             {
-                string[] sarray = new string[] { "//" };
-                prompt = prompt.Split(sarray, StringSplitOptions.None)[1];
+                string[] separators = new string[] { "//" };
+                prompt = prompt.Split(separators, StringSplitOptions.None)[1];
             }
             // Full-width spaces are removed from the title before the date part is appended.
             string sTitle = gcMultiRowKamoku.GetValue(index, "texTITLE").ToString().Replace("　","");

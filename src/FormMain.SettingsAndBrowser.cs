@@ -42,8 +42,8 @@ namespace Bing
         }
         private void btnAdcollum_Click(object sender, EventArgs e)
         {
-            string sqla = "ALTER TABLE chatGPT ADD  postKind  varchar(54)";
-            zalbenex.Message(DB.Commit(AppGlobals.conString, sqla).ToString() + "個成功");
+            string sql = "ALTER TABLE chatGPT ADD  postKind  varchar(54)";
+            zalbenex.Message(DB.Commit(AppGlobals.conString, sql).ToString() + "個成功");
         }
         private void gcMultiRowKamoku_CellFormatting(object sender, GrapeCity.Win.MultiRow.CellFormattingEventArgs e)
         {
@@ -120,8 +120,8 @@ namespace Bing
 
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            string host = contextMenuStrip2.Items[1].Text;
-            string url = "https://www.google.com/search?q=" + Uri.EscapeDataString(host + " いらすとや");
+            string word = contextMenuStrip2.Items[1].Text;
+            string url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " いらすとや");
             Process.Start(new ProcessStartInfo
             {
                 FileName = url,
