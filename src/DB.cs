@@ -89,10 +89,10 @@ namespace Bing
 
                 // Every row whose body matches the combo text is deleted, so duplicate entries all
                 // go at once.
-                string sql2 = "DELETE "
+                string sql = "DELETE "
                    + " FROM " + table
                    + " WHERE body = '" + combo.Text.Replace("'", "''") + "'";
-                DB.Commit(AppGlobals.conString, sql2);
+                DB.Commit(AppGlobals.conString, sql);
 
                 DB.ImpCombo(combo, table);
             }
@@ -130,13 +130,13 @@ namespace Bing
             // error.
             try
             {
-                FirebirdSql.Data.FirebirdClient.FbConnection myConnection2
+                FirebirdSql.Data.FirebirdClient.FbConnection connection
                    = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString);
 
-                myConnection2.Open();
+                connection.Open();
 
                 AppGlobals.adapter
-                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
+                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, connection);
 
                 // AddWithKey loads the primary key into the table schema, and the command builder
                 // needs that key to generate update and delete commands for AppGlobals.adapter.
@@ -150,7 +150,7 @@ namespace Bing
 
                 AppGlobals.adapter.Fill(AppGlobals.displyDataTable);
 
-                myConnection2.Close();
+                connection.Close();
 
                 return AppGlobals.displyDataTable;
             }
@@ -200,10 +200,10 @@ namespace Bing
 
             string phonetic = "";
             string usage = "";
-            string phonetict = "";
-            bool bl = false;
+            string translation = "";
+            bool idioms = false;
 
-            phonetict = translat;
+            translation = translat;
 
             usage = yourei;
 
@@ -214,8 +214,8 @@ namespace Bing
             string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
                    + word.Replace("'", "''") + "','"
                    + phonetic.Replace("'", "''") + "','"
-                   + phonetict.Replace("'", "''") + "' ,'"
-                   + usage.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + " )";
+                   + translation.Replace("'", "''") + "' ,'"
+                   + usage.Replace("'", "''") + "'," + idioms.ToString() + ",'False'," + itemsNo.ToString() + " )";
 
             return DB.Commit(AppGlobals.conString, sql);
 
@@ -227,23 +227,23 @@ namespace Bing
         public static int Impdata(string word, string inpPhonetict, string translat, string yourei, int itemsNo, int important, bool hon, string youreiNihongo)
         {
 
-            string phonetic = "";
-            string usage = "";
-            string phonetict = "";
-            bool bl = false;
+            string usageText = "";
+            string wordText = "";
+            string translation = "";
+            bool idioms = false;
 
-            // The local names are swapped, but the values still line up with the columns: word
+            // The values line up with the columns: word
             // into word, inpPhonetict into phonetic, translat into translat and yourei into usage.
-            usage = word;
-            phonetict = translat;
-            phonetic = yourei;
+            wordText = word;
+            translation = translat;
+            usageText = yourei;
             // A null youreiNihongo is stored as an empty string. hon is stored as the text True or
             // False in yobi1.
             string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,important,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
-                  + usage.Replace("'", "''") + "','"
+                  + wordText.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
-                  + phonetict.Replace("'", "''") + "' ,'"
-                  + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + "," + important.ToString() + ",'" + hon.ToString() + "','" + (youreiNihongo ?? "").Replace("'", "''") + "' )";
+                  + translation.Replace("'", "''") + "' ,'"
+                  + usageText.Replace("'", "''") + "'," + idioms.ToString() + ",'False'," + itemsNo.ToString() + "," + important.ToString() + ",'" + hon.ToString() + "','" + (youreiNihongo ?? "").Replace("'", "''") + "' )";
             return DB.Commit(AppGlobals.conString, sql);
 
         }
@@ -253,19 +253,19 @@ namespace Bing
         public static int Impdata(string word, string inpPhonetict, string translat, string yourei, int itemsNo, bool hon)
         {
 
-            string phonetic = "";
-            string usage = "";
-            string phonetict = "";
-            bool bl = false;
+            string usageText = "";
+            string wordText = "";
+            string translation = "";
+            bool idioms = false;
 
-            usage = word;
-            phonetict = translat;
-            phonetic = yourei;
+            wordText = word;
+            translation = translat;
+            usageText = yourei;
             string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
-                  + usage.Replace("'", "''") + "','"
+                  + wordText.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
-                  + phonetict.Replace("'", "''") + "' ,'"
-                  + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "' )";
+                  + translation.Replace("'", "''") + "' ,'"
+                  + usageText.Replace("'", "''") + "'," + idioms.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "' )";
             return DB.Commit(AppGlobals.conString, sql);
 
         }
@@ -274,24 +274,24 @@ namespace Bing
         public static int Impdata(string word, string inpPhonetict, string translat, string yourei, int itemsNo, bool hon, string usagenihongo)
         {
 
-            string phonetic = "";
-            string usage = "";
+            string usageText = "";
+            string wordText = "";
             string youreinihongo = "";
-            string phonetict = "";
-            bool bl = false;
+            string translation = "";
+            bool idioms = false;
 
             // A null usagenihongo is stored as an empty string.
             youreinihongo = usagenihongo;
 
 
-            usage = word;
-            phonetict = translat;
-            phonetic = yourei;
+            wordText = word;
+            translation = translat;
+            usageText = yourei;
             string sql = "INSERT INTO   wordtable (inpData,word,phonetic,translat,usage,idioms,oboeta,itemsNo,yobi1,usagenihongo) VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','"
-                  + usage.Replace("'", "''") + "','"
+                  + wordText.Replace("'", "''") + "','"
                   + inpPhonetict.Replace("'", "''") + "','"
-                  + phonetict.Replace("'", "''") + "' ,'"
-                  + phonetic.Replace("'", "''") + "'," + bl.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "','" + (youreinihongo ?? "").Replace("'", "''") + "' )";
+                  + translation.Replace("'", "''") + "' ,'"
+                  + usageText.Replace("'", "''") + "'," + idioms.ToString() + ",'False'," + itemsNo.ToString() + ",'" + hon.ToString() + "','" + (youreinihongo ?? "").Replace("'", "''") + "' )";
             return DB.Commit(AppGlobals.conString, sql);
 
         }
@@ -304,13 +304,13 @@ namespace Bing
         {
             try
             {
-                FirebirdSql.Data.FirebirdClient.FbConnection myConnection2
+                FirebirdSql.Data.FirebirdClient.FbConnection connection
                    = new FirebirdSql.Data.FirebirdClient.FbConnection(AppGlobals.conString);
 
-                myConnection2.Open();
+                connection.Open();
 
                 AppGlobals.adapter2
-                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
+                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, connection);
 
                 AppGlobals.adapter2.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
@@ -320,7 +320,7 @@ namespace Bing
 
                 AppGlobals.adapter2.Fill(table);
 
-                myConnection2.Close();
+                connection.Close();
 
                 return table;
             }
@@ -340,13 +340,13 @@ namespace Bing
         {
             try
             {
-                FirebirdSql.Data.FirebirdClient.FbConnection myConnection2
+                FirebirdSql.Data.FirebirdClient.FbConnection connection
                    = new FirebirdSql.Data.FirebirdClient.FbConnection(conString);
 
-                myConnection2.Open();
+                connection.Open();
 
                 var adapter
-                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, myConnection2);
+                    = new FirebirdSql.Data.FirebirdClient.FbDataAdapter(sql, connection);
 
                 adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
@@ -356,7 +356,7 @@ namespace Bing
 
                 adapter.Fill(table);
 
-                myConnection2.Close();
+                connection.Close();
 
                 return table;
             }
@@ -390,8 +390,8 @@ namespace Bing
                         var reader = command.ExecuteReader();
 
                         reader.Read();
-                        int count = reader.IsDBNull(0) ? 0 : reader.GetInt32(0);
-                        return count + 1;
+                        int maxId = reader.IsDBNull(0) ? 0 : reader.GetInt32(0);
+                        return maxId + 1;
                     }
                 }
                 catch (Exception ex)

@@ -15,8 +15,7 @@ namespace Bing
             try
             {
                 ImageConverter imgconv = new ImageConverter();
-                Image img = (Image)imgconv.ConvertFrom(b);
-                return img;
+                return (Image)imgconv.ConvertFrom(b);
             }
             catch(Exception)
             {
@@ -25,12 +24,12 @@ namespace Bing
         }
         #region 抽出
         //選択単語抽出
-        public static string SelectWord(RichTextBox textb, string contextMenuStrip)
+        public static string SelectWord(RichTextBox textb, string menuText)
         {
-            // A non-empty contextMenuStrip wins and is returned untrimmed. Otherwise the trimmed
+            // A non-empty menuText wins and is returned untrimmed. Otherwise the trimmed
             // selection is used, or the current line when nothing is selected.
             string sarch = "";
-            if (contextMenuStrip == "")
+            if (menuText == "")
             {
                 if (textb.SelectedText == "")
                 {
@@ -43,17 +42,17 @@ namespace Bing
             }
             else
             {
-                sarch = contextMenuStrip;
+                sarch = menuText;
             }
             return sarch;
         }
         /// <summary>
         /// Same rules as the RichTextBox overload.
         /// </summary>
-        public static string SelectWord(LineNumberedRichTextBox textb, string contextMenuStrip)
+        public static string SelectWord(LineNumberedRichTextBox textb, string menuText)
         {
             string sarch = "";
-            if (contextMenuStrip == "")
+            if (menuText == "")
             {
                 if (textb.SelectedText == "")
                 {
@@ -66,7 +65,7 @@ namespace Bing
             }
             else
             {
-                sarch = contextMenuStrip;
+                sarch = menuText;
             }
             return sarch;
         }

@@ -183,13 +183,13 @@ public static string SeikiNuku(string nakami,string seiki)// 正規抜く ペア
 
     public static List<string> SeikiNukuMultiList(string nakami, string seiki, int dore)// 正規抜く ペアリングとは 切り出しとは
     {
-        List<string> al = new List<string>();
+        List<string> list = new List<string>();
         Regex reg = new Regex(seiki, RegexOptions.Singleline);
-        foreach (Match m2 in reg.Matches(nakami))
+        foreach (Match match in reg.Matches(nakami))
         {
-            al.Add(m2.Groups[dore].Value);
+            list.Add(match.Groups[dore].Value);
         }
-        return al;
+        return list;
 
     }
 
@@ -198,9 +198,9 @@ public static string SeikiNuku(string nakami,string seiki)// 正規抜く ペア
         System.Collections.Specialized.StringCollection sc = new System.Collections.Specialized.StringCollection();
         System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(seiki);
 
-        foreach (System.Text.RegularExpressions.Match m2 in reg.Matches(nakami))
+        foreach (System.Text.RegularExpressions.Match match in reg.Matches(nakami))
         {
-            sc.Add(m2.Groups[dore].Value);
+            sc.Add(match.Groups[dore].Value);
         }
         return sc;
 
@@ -212,9 +212,9 @@ public static string SeikiNuku(string nakami,string seiki)// 正規抜く ペア
         System.Collections.Specialized.StringCollection sc = new System.Collections.Specialized.StringCollection();
         System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(seiki);
 
-        foreach (System.Text.RegularExpressions.Match m2 in reg.Matches(nakami))
+        foreach (System.Text.RegularExpressions.Match match in reg.Matches(nakami))
         {
-            sc.Add(m2.Groups[0].Value);
+            sc.Add(match.Groups[0].Value);
         }
         return sc;
 
@@ -222,8 +222,7 @@ public static string SeikiNuku(string nakami,string seiki)// 正規抜く ペア
 
 public static string[] Divide(string s)
 {
-    string[] sArray = s.Split(new Char[] { ' ', '/' });
-    return sArray;
+    return s.Split(new Char[] { ' ', '/' });
 }
 
 public static int ToInt32(string st)
@@ -440,9 +439,9 @@ public static void Message()
 MessageBox.Show("実験","情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 }
 
-public static void Message(string me)
+public static void Message(string message)
 {
-MessageBox.Show(me, "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+MessageBox.Show(message, "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 }
 
 public static void Message(long elapsedMilliseconds)
@@ -450,21 +449,21 @@ public static void Message(long elapsedMilliseconds)
 MessageBox.Show("実験", "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 }
 
-public static bool Message(string me, MessageIcon w)
+public static bool Message(string message, MessageIcon icon)
 {
-switch (w)
+switch (icon)
 {
     case MessageIcon.Warning:
-        MessageBox.Show(me, "情報", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        MessageBox.Show(message, "情報", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return true;
     case MessageIcon.Information:
-        MessageBox.Show(me, "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(message, "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         return true;
     case MessageIcon.Question:
-        MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Question);
+        MessageBox.Show(message, "確認", MessageBoxButtons.OK, MessageBoxIcon.Question);
         return true;
     case MessageIcon.WarningOKCancel:
-        if (MessageBox.Show(me, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+        if (MessageBox.Show(message, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
         {
             return true;
         }
@@ -473,13 +472,13 @@ switch (w)
             return false;
         }
     case MessageIcon.Hand:
-        MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(message, "確認", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return true;
     case MessageIcon.Stop:
-        MessageBox.Show(me, "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+        MessageBox.Show(message, "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         return true;
     case MessageIcon.StopOKCancel:
-        if (MessageBox.Show(me, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) == DialogResult.OK)
+        if (MessageBox.Show(message, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) == DialogResult.OK)
         {
             return true;
         }
@@ -495,10 +494,10 @@ switch (w)
 public static void Sleep(long milliSecond,bool withDoEvents)
 {
 
-const long SecToTick = 10000;
-long ta = DateTime.Now.Ticks;
+const long MilliSecToTick = 10000;
+long start = DateTime.Now.Ticks;
 
-while (DateTime.Now.Ticks - ta < (milliSecond * SecToTick))
+while (DateTime.Now.Ticks - start < (milliSecond * MilliSecToTick))
 
 {
     //Do Sleepするものじゃないけどね・・
@@ -515,7 +514,7 @@ public static string Path
 {
 get
 {
-return s;
+return path;
 }
 }
 
@@ -607,7 +606,7 @@ return "";
 
 }
 
-private static string s = "";
+private static string path = "";
 
 }
 }
