@@ -14,10 +14,10 @@ namespace Bing
 
     public partial class FormBig : Form
     {
-        FormMain f1;
+        FormMain mainForm;
         public FormBig(FormMain f)
         {
-            f1 = f;
+            mainForm = f;
             this.InitializeComponent();
 
         }
@@ -49,24 +49,24 @@ namespace Bing
         private string DelKaigyo(string s)
         {
             StringReader sr = new StringReader(s);
-            string bunch = "";
-            string t = "";
+            string line = "";
+            string result = "";
 
             while (sr.Peek() > -1)
             {
-                bunch = sr.ReadLine();
-                if (bunch.Length > 0)
+                line = sr.ReadLine();
+                if (line.Length > 0)
                 {
-                    t += bunch + "\r\n";
+                    result += line + "\r\n";
                 }
             }
             sr.Close();
-            return t;
+            return result;
         }
         private void FormBig_Load(object sender, EventArgs e)
         {
-            Font fo = new Font(new FontFamily("MS Gothic"), (float)SetConfig.font, FontStyle.Bold);
-            richTextAllDis.Font = fo;
+            Font font = new Font(new FontFamily("MS Gothic"), SetConfig.font, FontStyle.Bold);
+            richTextAllDis.Font = font;
 
             // richJapaneseInp on this instance is read when saving, so the form is shown here.
             if (!JapaneseForm.Instance.Visible)
@@ -92,7 +92,7 @@ namespace Bing
         {
             labelHozon.Visible = false;
             timer1.Enabled = false;
-            f1.btnDsp_Click(null, null);
+            mainForm.btnDsp_Click(null, null);
             if (AppGlobals.fc != null && !AppGlobals.fc.IsDisposed)
             {
                 AppGlobals.fc.Close();
@@ -101,7 +101,7 @@ namespace Bing
         }
         private void ResultReg()
         {
-            string inpdata = JapaneseForm.Instance.richJapaneseInp.Text;
+            string remarks = JapaneseForm.Instance.richJapaneseInp.Text;
             string ssql = "INSERT INTO   chatGPT (inpData,title,question,answer,remarks) VALUES " +
                 "(@inpData,@title,@question,@answer,@remarks)";
             int r = 0;
@@ -110,10 +110,10 @@ namespace Bing
             using (var cmd = new FbCommand(ssql, con))
             {
                 cmd.Parameters.Add("@inpData", FbDbType.VarChar).Value = DateTime.Today.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
-                cmd.Parameters.Add("@title", FbDbType.VarChar).Value = f1.comboAddQuestion.Text;
+                cmd.Parameters.Add("@title", FbDbType.VarChar).Value = mainForm.comboAddQuestion.Text;
                 cmd.Parameters.Add("@question", FbDbType.VarChar).Value = AppGlobals.qestionText;
                 cmd.Parameters.Add("@answer", FbDbType.VarChar).Value = AppGlobals.nakammi;
-                cmd.Parameters.Add("@remarks", FbDbType.VarChar).Value = inpdata;
+                cmd.Parameters.Add("@remarks", FbDbType.VarChar).Value = remarks;
                 con.Open();
                 r = cmd.ExecuteNonQuery();
             }
@@ -325,48 +325,48 @@ namespace Bing
         /// </summary>
         private string SelectWord(LineNumberedRichTextBox textb)
         {
-            string Wd = "";
+            string word = "";
 
             if (contextMenuStrip1.Items[1].Text == "")
             {
                 if (textb.SelectedText == "")
                 {
-                    Wd = AppGlobals.GetLineString(textb);
+                    word = AppGlobals.GetLineString(textb);
                 }
                 else
                 {
-                    Wd = textb.SelectedText;
+                    word = textb.SelectedText;
                 }
             }
             else
             {
-                Wd = contextMenuStrip1.Items[1].Text; ;
+                word = contextMenuStrip1.Items[1].Text;
             }
 
             if (contextMenuStrip1.Items[1].Text != "") contextMenuStrip1.Items[1].Text = "";
-            return Wd;
+            return word;
         }
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
-            string Wd = "";
-            string URL = "";
+            string word = "";
+            string url = "";
             // With the box empty, the selection or line is searched with 意味. Otherwise the typed
-            // text is searched with 英語. If SourceControl is null, Wd stays empty and only the
+            // text is searched with 英語. If SourceControl is null, word stays empty and only the
             // suffix is searched.
             if (contextMenuStrip1.Items[1].Text == "")
             {
                 if (contextMenuStrip1.SourceControl != null)
                 {
-                    Wd = SelectWord(richTextAllDis);
+                    word = SelectWord(richTextAllDis);
                 }
-                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(Wd + " 意味");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 意味");
             }
             else
             {
-                Wd = contextMenuStrip1.Items[1].Text;
-                URL = "https://www.google.com/search?q=" + Uri.EscapeDataString(Wd + " 英語");
+                word = contextMenuStrip1.Items[1].Text;
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(word + " 英語");
             }
-            System.Diagnostics.Process.Start(new ProcessStartInfo { FileName = URL, UseShellExecute = true });
+            System.Diagnostics.Process.Start(new ProcessStartInfo { FileName = url, UseShellExecute = true });
             if (contextMenuStrip1.Items[1].Text != "") contextMenuStrip1.Items[1].Text = "";
         }
 
@@ -391,7 +391,7 @@ namespace Bing
             {
                 zalbenex.Message(ex.ToString(), MessageIcon.Stop);
             }
-            string inpdata = JapaneseForm.Instance.richJapaneseInp.Text;
+            string remarks = JapaneseForm.Instance.richJapaneseInp.Text;
             string datetime = DateTime.Now.ToString("yyyy/MM/dd H:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
             //サムネイル画像の取り出し
@@ -419,7 +419,7 @@ namespace Bing
                     cmd.Parameters.Add("@title", FbDbType.VarChar).Value = txtTitle.Text;
                     cmd.Parameters.Add("@question", FbDbType.VarChar).Value = AppGlobals.formMain.txtBody.Text;
                     cmd.Parameters.Add("@answer", FbDbType.VarChar).Value = richTextAllDis.Text;
-                    cmd.Parameters.Add("@remarks", FbDbType.VarChar).Value = inpdata;
+                    cmd.Parameters.Add("@remarks", FbDbType.VarChar).Value = remarks;
                     con.Open();
                     r = cmd.ExecuteNonQuery(); // INSERT文を実行
                 }
@@ -441,18 +441,18 @@ namespace Bing
 
         private void btnMakeHtml_Click(object sender, EventArgs e)
         {
-            string sentence1 = JapaneseForm.Instance.richJapaneseInp.Text;
-            string sentence2 = AppGlobals.formMain.txtBody.Text;
-            string sentence3 = richTextAllDis.Text;
+            string japanese = JapaneseForm.Instance.richJapaneseInp.Text;
+            string question = AppGlobals.formMain.txtBody.Text;
+            string answer = richTextAllDis.Text;
 
-            List<string> sentence11 = sentence1.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
+            List<string> japaneseLines = japanese.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
                  .Where(line => !string.IsNullOrWhiteSpace(line)).ToList();
-            List<string> sentence22 = sentence2.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
+            List<string> questionLines = question.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
                 .Where(line => !string.IsNullOrWhiteSpace(line)).ToList();
-            List<string> sentence33 = sentence3.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
+            List<string> answerLines = answer.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None)
                 .Where(line => !string.IsNullOrWhiteSpace(line)).ToList();
 
-            AppGlobals.MakeHtml(sentence1,sentence2,sentence3,txtTitle.Text,AppGlobals.postKind,"","");
+            AppGlobals.MakeHtml(japanese,question,answer,txtTitle.Text,AppGlobals.postKind,"","");
         }
 
       

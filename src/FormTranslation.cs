@@ -58,8 +58,8 @@ namespace Bing
             }
             // Only the size comes from the setting. The family stays the designer's and the style
             // is forced to bold.
-            Font font1 = new System.Drawing.Font(richJapaneseInp.Font.FontFamily, SetConfig.FontTranslation, FontStyle.Bold);
-            richJapaneseInp.Font = font1;
+            Font font = new System.Drawing.Font(richJapaneseInp.Font.FontFamily, SetConfig.FontTranslation, FontStyle.Bold);
+            richJapaneseInp.Font = font;
 
         }
         private void FormTranslation_FormClosing(object sender, FormClosingEventArgs e)
@@ -155,17 +155,17 @@ namespace Bing
         {
             try
             {
-                string st = "";
+                string text = "";
                 if(richJapaneseInp.SelectedText == "")
                 {
-                    st = richJapaneseInp.Text;
+                    text = richJapaneseInp.Text;
 
                 }
                 else
                 {
-                    st = richJapaneseInp.SelectedText;
+                    text = richJapaneseInp.SelectedText;
                 }
-                AppGlobals.Translat(st, "", false);
+                AppGlobals.Translat(text, "", false);
                 if(contextMenuStrip1.Items[1] is ToolStripTextBox && contextMenuStrip1.Items[1].Text != "")
                 {
                     contextMenuStrip1.Items[1].Text = "";

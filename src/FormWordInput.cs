@@ -25,7 +25,7 @@ namespace Bing
         private RichTextBox txtReibun;
         public Button btnWordReg;
         private Label label1;
-        string sarch = "";
+        string searchWord = "";
         string bun = "";
         private TextBox txtImi;
         private TextBox txtHatuon;
@@ -54,7 +54,7 @@ namespace Bing
         /// </summary>
         public FormWordInput(string _word,string _bun)
         {
-            sarch = _word.Trim();
+            searchWord = _word.Trim();
             bun = _bun;
             InitializeComponent();
         }
@@ -65,7 +65,7 @@ namespace Bing
         /// instance. It returns silently when the key check fails. The target language is always
         /// JA.
         /// </summary>
-        public static async void Translat(string st)
+        public static async void Translat(string text)
         {
             if (!AppGlobals.CheckAuth_key())
             {
@@ -75,14 +75,14 @@ namespace Bing
             using (var httpClient = new HttpClient())
             using (var request = new HttpRequestMessage(new HttpMethod("POST"), SetConfig.URL_Deepl))
             {
-                var statet = AppGlobals.IsJapanese(st);
+                var isJapanese = AppGlobals.IsJapanese(text);
                 //APIキーと変換文章
-                List<string> valuse = new List<string>();
-                valuse.Add("auth_key=" + SetConfig.auth_key);
-                valuse.Add("text=" + WebUtility.UrlEncode(st));
-                valuse.Add("target_lang=JA");
+                List<string> values = new List<string>();
+                values.Add("auth_key=" + SetConfig.auth_key);
+                values.Add("text=" + WebUtility.UrlEncode(text));
+                values.Add("target_lang=JA");
                 // Only the text is URL-encoded, e.g. "auth_key=<key>&text=...&target_lang=JA".
-                request.Content = new StringContent(string.Join("&", valuse));
+                request.Content = new StringContent(string.Join("&", values));
                 request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/x-www-form-urlencoded");
 
                 var response = await httpClient.SendAsync(request);
@@ -95,8 +95,8 @@ namespace Bing
                 }
                 var jsonResult = Newtonsoft.Json.JsonConvert.DeserializeObject(responseBody);
                 // Only the first entry of translations is read.
-                string transaltedText = ((Newtonsoft.Json.Linq.JObject)jsonResult)["translations"][0]["text"].ToString();
-                AppGlobals.fcWordInput.richTextYaku.Text = transaltedText;
+                string translatedText = ((Newtonsoft.Json.Linq.JObject)jsonResult)["translations"][0]["text"].ToString();
+                AppGlobals.fcWordInput.richTextYaku.Text = translatedText;
             }
         }
         #endregion
@@ -105,10 +105,10 @@ namespace Bing
         private void FormWordInput_Load(object sender, EventArgs e)
         {
             txtReibun.Text = bun;
-            if (sarch != "")
+            if (searchWord != "")
             {
                 // Prefix match, so "run" also finds "runway". Only the first row is used.
-                string com = "select * from EngTable where TANGO LIKE '" + sarch.Replace("'", "''") + "%'";
+                string com = "select * from EngTable where TANGO LIKE '" + searchWord.Replace("'", "''") + "%'";
                 DataRow dr = null;
                 if (DB.DataDisplaya(com, AppGlobals.conString2).Rows.Count > 0)
                 {
@@ -127,7 +127,7 @@ namespace Bing
                 else
                 {
                     // With no match, the search word itself fills the word box.
-                    textTango.Text = sarch;
+                    textTango.Text = searchWord;
                 }
             }
 
@@ -162,7 +162,7 @@ namespace Bing
                 AppGlobals.formMain.btnADTango_Click(null, null);
                 zalbenex.Message("「" + textTango.Text + "」を単語帳に登録しました。");
                 Close();
-            };
+            }
         }
 
 
@@ -170,19 +170,19 @@ namespace Bing
 
         private void btnWeb_Click(object sender, EventArgs e)
         {
-            string st = "";
+            string url = "";
             // radioButton2 starts checked, so the search adds 意味 unless 発音記号 is picked.
             if (radioButton1.Checked)
             {
-                st = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 発音記号");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 発音記号");
             }
             else
             {
-                st = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 意味");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(textTango.Text + " 意味");
             }
             var p = new ProcessStartInfo()
             {
-                FileName = st,
+                FileName = url,
                 UseShellExecute = true
             };
             Process.Start(p);

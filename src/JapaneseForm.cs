@@ -50,7 +50,7 @@ namespace Bing
         {
             translationForm = null;
             this.Bounds = SetConfig.rect2;
-            Font font = new Font("MS UI Gothic", (float)SetConfig.font3, FontStyle.Regular, GraphicsUnit.Point,128);
+            Font font = new Font("MS UI Gothic", SetConfig.font3, FontStyle.Regular, GraphicsUnit.Point,128);
             richJapaneseInp.LineNumberFont = richJapaneseInp.Font = font;
             // JapaneseInp.txt must exist under pathData; ReadAllText throws otherwise.
             richJapaneseInp.Text = File.ReadAllText(datapath + "\\JapaneseInp.txt");
@@ -197,22 +197,22 @@ namespace Bing
         {
 
             string selectWord ="";
-            String Url = "";
+            String url = "";
             if (contextMenuStrip1.Items[1].Text == "")
             {
                 selectWord= SelectWord(richJapaneseInp);
-                Url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
 
             }
             else
             {
                 selectWord= contextMenuStrip1.Items[1].Text;
 
-                Url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
+                url = "https://www.google.com/search?q=" + Uri.EscapeDataString(selectWord + " 英語");
 
             }
 
-            Process.Start(new ProcessStartInfo() { FileName = Url, UseShellExecute = true });
+            Process.Start(new ProcessStartInfo() { FileName = url, UseShellExecute = true });
 
             if (contextMenuStrip1.Items[1].Text != "")
                 contextMenuStrip1.Items[1].Text = "";
