@@ -1074,8 +1074,8 @@ function removeHighlights() {
         public static FbDataAdapter adapter = null;
         public static FbDataAdapter adapter2 = null;
         public static FbDataAdapter adapterNani = null;
-        public static DataTable displyDataTable = null;
-        public static DataTable displyTableWord = null;
+        public static DataTable displayDataTable = null;
+        public static DataTable displayTableWord = null;
         /// <summary>
         /// This is the MEC folder under the current user's desktop. It is only built here; it is
         /// not created.
@@ -1084,8 +1084,8 @@ function removeHighlights() {
         public static string postKind = "";
         public static string conString = "";
         public static string conString2 = "";
-        public static string qestionText = "";
-        public static FormTranslation fc = null;
+        public static string questionText = "";
+        public static FormTranslation formTranslation = null;
         public static FormWordInput fcWordInput = null;
         public static string nakammi = "";
         public static string dbFilePath = "";
@@ -1435,18 +1435,18 @@ function removeHighlights() {
                     // throws and is reported by the outer catch.
                     dynamic resJson = JsonConvert.DeserializeObject(resString);
                     string translatedText = resJson["translations"][0]["text"].ToString();
-                    fc = new FormTranslation(isNihongo);
-                    fc.Show();
+                    formTranslation = new FormTranslation(isNihongo);
+                    formTranslation.Show();
                     // For a Japanese round trip, the translation is shown above the original
                     // Japanese text.
                     if (isNihongo)
                     {
-                        fc.richJapaneseInp.Text = "[回答を翻訳]\r\n" + translatedText + "\r\n\r\n[オリジナル日本語]\r\n" + nihongo;
+                        formTranslation.richJapaneseInp.Text = "[回答を翻訳]\r\n" + translatedText + "\r\n\r\n[オリジナル日本語]\r\n" + nihongo;
                     }
 
                     else
                     {
-                        fc.richJapaneseInp.Text = translatedText;
+                        formTranslation.richJapaneseInp.Text = translatedText;
                     }
                 }
             }
@@ -1605,16 +1605,16 @@ function removeHighlights() {
 
                     // 結果抽出
                     dynamic result = JsonConvert.DeserializeObject(resString);
-                    fc = new FormTranslation(isNihongo);
-                    fc.Show();
+                    formTranslation = new FormTranslation(isNihongo);
+                    formTranslation.Show();
                     if (isNihongo)
                     {
-                        fc.richJapaneseInp.Text = "[回答を翻訳]\r\n" + result.translations[0].text.ToString() + "\r\n\r\n" + "[オリジナル日本語]\r\n" + nihongo;
+                        formTranslation.richJapaneseInp.Text = "[回答を翻訳]\r\n" + result.translations[0].text.ToString() + "\r\n\r\n" + "[オリジナル日本語]\r\n" + nihongo;
                     }
 
                     else
                     {
-                        fc.richJapaneseInp.Text = result.translations[0].text.ToString();
+                        formTranslation.richJapaneseInp.Text = result.translations[0].text.ToString();
                     }
                 }
             }

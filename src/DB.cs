@@ -125,7 +125,7 @@ namespace Bing
         /// <returns></returns>
         public static System.Data.DataTable DataDisplaya(string sql)
         {
-            // Each call replaces the shared AppGlobals.adapter and AppGlobals.displyDataTable, so a table
+            // Each call replaces the shared AppGlobals.adapter and AppGlobals.displayDataTable, so a table
             // returned earlier is no longer the one held in AppGlobals. Returns null after showing the
             // error.
             try
@@ -142,17 +142,17 @@ namespace Bing
                 // needs that key to generate update and delete commands for AppGlobals.adapter.
                 AppGlobals.adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                AppGlobals.displyDataTable = new DataTable();
+                AppGlobals.displayDataTable = new DataTable();
 
                 // The builder attaches itself to the adapter, so a later Update on AppGlobals.adapter can
                 // write edits back even though cb is not used again.
                 var cb = new FirebirdSql.Data.FirebirdClient.FbCommandBuilder(AppGlobals.adapter);
 
-                AppGlobals.adapter.Fill(AppGlobals.displyDataTable);
+                AppGlobals.adapter.Fill(AppGlobals.displayDataTable);
 
                 connection.Close();
 
-                return AppGlobals.displyDataTable;
+                return AppGlobals.displayDataTable;
             }
             catch (Exception e)
             {
@@ -232,8 +232,8 @@ namespace Bing
             string translation = "";
             bool idioms = false;
 
-            // The values line up with the columns: word
-            // into word, inpPhonetict into phonetic, translat into translat and yourei into usage.
+            // The values line up with the columns: word into word, inpPhonetict into phonetic,
+            // translat into translat and yourei into usage.
             wordText = word;
             translation = translat;
             usageText = yourei;
@@ -298,7 +298,7 @@ namespace Bing
 
         /// <summary>
         /// Same as DataDisplaya but uses AppGlobals.adapter2 and a table of its own, so the list's adapter
-        /// and AppGlobals.displyDataTable from DataDisplaya stay as they were.
+        /// and AppGlobals.displayDataTable from DataDisplaya stay as they were.
         /// </summary>
         public static System.Data.DataTable DataDisplaya2(string sql)
         {

@@ -86,16 +86,16 @@ namespace Bing
         }
         /// <summary>
         /// timer1 ticks once, 2000 ms after a successful insert. It disables itself, refreshes the
-        /// main form, closes fc if it is still open, and then closes this form.
+        /// main form, closes formTranslation if it is still open, and then closes this form.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             labelHozon.Visible = false;
             timer1.Enabled = false;
             mainForm.btnDsp_Click(null, null);
-            if (AppGlobals.fc != null && !AppGlobals.fc.IsDisposed)
+            if (AppGlobals.formTranslation != null && !AppGlobals.formTranslation.IsDisposed)
             {
-                AppGlobals.fc.Close();
+                AppGlobals.formTranslation.Close();
             }
             Close();
         }
@@ -111,7 +111,7 @@ namespace Bing
             {
                 cmd.Parameters.Add("@inpData", FbDbType.VarChar).Value = DateTime.Today.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
                 cmd.Parameters.Add("@title", FbDbType.VarChar).Value = mainForm.comboAddQuestion.Text;
-                cmd.Parameters.Add("@question", FbDbType.VarChar).Value = AppGlobals.qestionText;
+                cmd.Parameters.Add("@question", FbDbType.VarChar).Value = AppGlobals.questionText;
                 cmd.Parameters.Add("@answer", FbDbType.VarChar).Value = AppGlobals.nakammi;
                 cmd.Parameters.Add("@remarks", FbDbType.VarChar).Value = remarks;
                 con.Open();

@@ -171,11 +171,11 @@ namespace Bing
             {
                 if (AppGlobals.adapter2 != null)
                 {
-                    AppGlobals.adapter2.Update(AppGlobals.displyTableWord);
+                    AppGlobals.adapter2.Update(AppGlobals.displayTableWord);
                 }
-                if (AppGlobals.displyTableWord != null)
+                if (AppGlobals.displayTableWord != null)
                 {
-                    AppGlobals.displyTableWord.AcceptChanges();
+                    AppGlobals.displayTableWord.AcceptChanges();
                 }
             }
             catch (Exception ex)
@@ -187,8 +187,8 @@ namespace Bing
         public void btnADTango_Click(object sender, EventArgs e)
         {
             // The word book; TableName lets the 難覚 saves write it as XML.
-            gcMultiRowWord.DataSource = AppGlobals.displyTableWord = DB.DataDisplaya2("select * from wordtable ORDER BY itemsNo ASC");
-            if (AppGlobals.displyTableWord != null) AppGlobals.displyTableWord.TableName = "wordtable";
+            gcMultiRowWord.DataSource = AppGlobals.displayTableWord = DB.DataDisplaya2("select * from wordtable ORDER BY itemsNo ASC");
+            if (AppGlobals.displayTableWord != null) AppGlobals.displayTableWord.TableName = "wordtable";
         }
 
         private void btnImportant_Click(object sender, EventArgs e)
@@ -562,7 +562,7 @@ namespace Bing
 
         /// <summary>
         /// Saves the word list as XML. When dtNini has rows it overwrites the last opened file.
-        /// Otherwise it writes displyTableWord to a new file named "難覚" plus one more than the
+        /// Otherwise it writes displayTableWord to a new file named "難覚" plus one more than the
         /// highest number found among the folder's file names, so with 難覚3.xml present the result
         /// is 難覚4.xml, and 難覚1.xml when none exist. The SAINAN number is gathered here but not used
         /// for the name. schema.xml in the working directory is rewritten on each save.
@@ -622,8 +622,8 @@ namespace Bing
                     }
 
                     newFile = folder + "\\難覚" + (maxNumber + 1).ToString() + ".xml";
-                    AppGlobals.displyTableWord.WriteXmlSchema("schema.xml");
-                    AppGlobals.displyTableWord.WriteXml(newFile);
+                    AppGlobals.displayTableWord.WriteXmlSchema("schema.xml");
+                    AppGlobals.displayTableWord.WriteXml(newFile);
 
                     zalbenex.Message("難覚ファイル「" + Path.GetFileName(newFile) + "」を作成しました");
 
@@ -929,7 +929,7 @@ namespace Bing
         }
 
         /// <summary>
-        /// Saves dtNini when it has rows and otherwise displyTableWord, so an empty loaded list
+        /// Saves dtNini when it has rows and otherwise displayTableWord, so an empty loaded list
         /// falls back to the current word table.
         /// </summary>
         private void toolStripMenuItem17_Click(object sender, EventArgs e)
@@ -943,8 +943,8 @@ namespace Bing
                 }
                 else
                 {
-                    AppGlobals.displyTableWord.WriteXmlSchema("schema.xml");
-                    AppGlobals.displyTableWord.WriteXml(sFName);
+                    AppGlobals.displayTableWord.WriteXmlSchema("schema.xml");
+                    AppGlobals.displayTableWord.WriteXml(sFName);
                 }
                 zalbenex.Message(Path.GetFileName(sFName) + "を作成しました。");
         }

@@ -288,7 +288,7 @@ namespace Bing
 
                 try
                 {
-                    gcMultiRowKamoku.DataSource = AppGlobals.displyDataTable = DB.DataDisplaya(sql);
+                    gcMultiRowKamoku.DataSource = AppGlobals.displayDataTable = DB.DataDisplaya(sql);
                 }
                 catch (Exception ex)
                 {
@@ -351,10 +351,10 @@ namespace Bing
             // The adapter is updated before AcceptChanges. Accepting first would clear the row
             // states, and Update would then write nothing.
             if (AppGlobals.adapter != null)
-                AppGlobals.adapter.Update(AppGlobals.displyDataTable);
+                AppGlobals.adapter.Update(AppGlobals.displayDataTable);
 
-            if (AppGlobals.displyDataTable != null)
-                AppGlobals.displyDataTable.AcceptChanges();
+            if (AppGlobals.displayDataTable != null)
+                AppGlobals.displayDataTable.AcceptChanges();
         }
 
         private void btnProductUp_Click(object sender, EventArgs e)

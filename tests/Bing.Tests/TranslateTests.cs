@@ -54,12 +54,12 @@ namespace Bing.Tests
         /// <summary>Runs a menu action and returns the text of the translation window it opens.</summary>
         static string Translated(Action act)
         {
-            var before = AppGlobals.fc;
+            var before = AppGlobals.formTranslation;
             act();
-            Assert.True(Ui.Pump(() => AppGlobals.fc != before && AppGlobals.fc != null && AppGlobals.fc.richJapaneseInp.Text != ""),
+            Assert.True(Ui.Pump(() => AppGlobals.formTranslation != before && AppGlobals.formTranslation != null && AppGlobals.formTranslation.richJapaneseInp.Text != ""),
                 "no translation shown: " + string.Join("|", Ui.Messages));
-            Assert.True(AppGlobals.fc.Visible);
-            return AppGlobals.fc.richJapaneseInp.Text;
+            Assert.True(AppGlobals.formTranslation.Visible);
+            return AppGlobals.formTranslation.richJapaneseInp.Text;
         }
 
         static void Select(RichTextBox box, string part) => box.Select(box.Text.IndexOf(part), part.Length);
@@ -191,7 +191,7 @@ namespace Bing.Tests
             {
                 form.txtBody.Text = "school is new。I study";
                 Translated(() => Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null));
-                var fc = AppGlobals.fc;
+                var fc = AppGlobals.formTranslation;
                 Ui.Call(fc, "改行ToolStripMenuItem_Click", null, null);
                 Assert.Equal("【訳】学校 です 新しい。\n私 勉強する", fc.richJapaneseInp.Text.Replace("\r", ""));
 
@@ -204,7 +204,7 @@ namespace Bing.Tests
                 Assert.StartsWith("[EN] 【訳】 school is new 。",
                     Translated(() => Ui.Call(fc, "全翻訳ToolStripMenuItem_Click", null, null)));
 
-                var en = AppGlobals.fc;
+                var en = AppGlobals.formTranslation;
                 Select(en.richJapaneseInp, "school");
                 Ui.Call(en, "英和辞書ToolStripMenuItem_Click", null, null);
                 Assert.Equal("school【skúːl】", Ui.Get<TextBox>(AppGlobals.formDictionary, "textTango").Text);
@@ -246,7 +246,7 @@ namespace Bing.Tests
                 try
                 {
                     SetConfig.URL_Deepl = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/v2/translate";
-                    var before = AppGlobals.fc;
+                    var before = AppGlobals.formTranslation;
                     form.txtBody.Text = "hello";
                     Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null);
                     AppGlobals.fcWordInput = new FormWordInput("hello", "hello world");
@@ -258,7 +258,7 @@ namespace Bing.Tests
                     Assert.True(Ui.Opened().Contains("https://manual.example/deepl-signup/")
                         || Ui.Messages.Exists(m => m.Contains("Win32Exception")), string.Join("|", Ui.Messages));
                     Assert.False(probe.Pending());
-                    Assert.Same(before, AppGlobals.fc);
+                    Assert.Same(before, AppGlobals.formTranslation);
                     Assert.Equal("", AppGlobals.fcWordInput.richTextYaku.Text);
                 }
                 finally { probe.Stop(); }
@@ -270,7 +270,7 @@ namespace Bing.Tests
         {
             WithDeepL((form, url) =>
             {
-                var before = AppGlobals.fc;
+                var before = AppGlobals.formTranslation;
                 form.tabControl1.SelectedIndex = 0;
                 form.txtBody.Text = "hello";
                 Ui.Call(form, "全翻訳ToolStripMenuItem_Click", null, null);
@@ -286,7 +286,7 @@ namespace Bing.Tests
                 Assert.True(Ui.Pump(() => Ui.Messages.Count > 1));
                 Assert.StartsWith("翻訳中にエラーが発生しました: BadRequest", Ui.Messages[1]);
                 Assert.Equal(0, form.tabControl1.SelectedIndex);
-                Assert.Same(before, AppGlobals.fc);
+                Assert.Same(before, AppGlobals.formTranslation);
 
                 SetConfig.auth_key = "wrong-key"; // the word window's example translation shows the refusal too
                 AppGlobals.fcWordInput = new FormWordInput("study", "We study");
